@@ -1,0 +1,4 @@
+namespace BBServer
+{
+  public delegate string SetString();
+}
