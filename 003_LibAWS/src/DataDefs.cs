@@ -68,7 +68,9 @@ namespace LibAWS.DataDefs
             }
 
             LocalS3FileInfo newFile = new LocalS3FileInfo(oneObject);
-            this.FilesList.Add(newFile);
+            newFile.FileName = oneObject.Key.Substring(oneObject.Key.IndexOf('/') + 1); // the key under this folder: files of nested folders keep their path
+            if (!oneObject.Key.EndsWith("/")) // a "folder/" marker is not a file
+                this.FilesList.Add(newFile);
         }
 
         private void AddNewFolder(LocalS3FolderInfo newFolder)

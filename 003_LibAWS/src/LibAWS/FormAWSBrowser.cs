@@ -70,7 +70,7 @@ namespace LibAWS
 
     private RegionEndpoint convertRegionEndpoint( string endpointStr )
       {
-      switch (endpointStr)
+      switch (endpointStr.Trim()) // FormReporting saves the names with a trailing space
         {
         case "Africa (Cape Town)":
           return RegionEndpoint.AFSouth1;

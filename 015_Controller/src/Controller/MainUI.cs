@@ -1907,7 +1907,7 @@ namespace Controller.UI
         {
             LibCommon.Interop.InitialiseAWSConfig();
             Cursor.Current = Cursors.WaitCursor;
-            FormAWSBrowser dialogBrowserManager = new FormAWSBrowser(FormAWSBrowser.SelectAction.selectDesign);
+            FormAWSBrowser dialogBrowserManager = new FormAWSBrowser(FormAWSBrowser.SelectAction.designArchiveSelectToImport);
 
             if (DialogResult.OK == dialogBrowserManager.ShowDialog())
             {

@@ -610,7 +610,7 @@ namespace Config
         private void buttonCalendarFile_Click(object sender, EventArgs e)
         {
             string fileType = ".dcal";
-            FormAWSBrowser fBrowser = new FormAWSBrowser(FormAWSBrowser.SelectAction.SelectFile);
+            FormAWSBrowser fBrowser = new FormAWSBrowser(FormAWSBrowser.SelectAction.calendarSelectToSetup);
             fBrowser.ShowDialog();
             if (!string.IsNullOrEmpty(fBrowser.SelectedAWSFileKey))
             {
@@ -627,7 +627,7 @@ namespace Config
 
         private void buttonAWSFolderBrowse_Click(object sender, EventArgs e)
         {
-            FormAWSBrowser fBrowser = new FormAWSBrowser(FormAWSBrowser.SelectAction.SelectFolder);
+            FormAWSBrowser fBrowser = new FormAWSBrowser(FormAWSBrowser.SelectAction.folderSelectAsSource);
             if (DialogResult.OK == fBrowser.ShowDialog() && !string.IsNullOrEmpty(fBrowser.SelectedAWSFolderKey))
             {
                 MAWSFolderSettings.FolderKey = fBrowser.SelectedAWSFolderKey;
@@ -637,7 +637,7 @@ namespace Config
 
         private void buttonAWSDesignBrowse_Click(object sender, EventArgs e)
         {
-            FormAWSBrowser fBrowser = new FormAWSBrowser(FormAWSBrowser.SelectAction.SelectDesign);
+            FormAWSBrowser fBrowser = new FormAWSBrowser(FormAWSBrowser.SelectAction.calendarSelectToSetup);
             fBrowser.ShowDialog();
             if (!string.IsNullOrEmpty(fBrowser.SelectedAWSFileKey))
             {

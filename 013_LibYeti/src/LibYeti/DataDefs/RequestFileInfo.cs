@@ -28,7 +28,7 @@ namespace LibYeti.DataDefs {
 
 			ResponseFileInfo obj = new ResponseFileInfo();
 
-			if (response.Contains( "error" )) {
+			if (ResponseError.IsError( response )) {
 				obj.error = ResponseError.FromJson( response );
 			}
 			else {

@@ -27,7 +27,7 @@ namespace LibYeti.DataDefs {
 
 			ResponseFolderListing obj = new ResponseFolderListing();
 
-			if (response.Contains( "error" )) {
+			if (ResponseError.IsError( response )) {
 				obj.error = ResponseError.FromJson( response );
 			}
 			else {
