@@ -143,7 +143,7 @@ namespace Designer.UserControls
                     else
                     {
                         Interop.UseEncryption = false;
-                        text = new StreamReader(filepath).ReadToEnd(); 
+                        text = new StreamReader(fileStream).ReadToEnd(); 
                     }
 
                     XmlDesignHandler designHandler = null;
@@ -415,7 +415,7 @@ namespace Designer.UserControls
             xdp.AddAttributeToNode(xdp.Root, "Notes", m_notes);
 
             string timeZone = m_timeZoneStr;
-            if (Writers.TryGetKey(TimeZonesDictionary, m_timeZoneStr, ref timeZone))
+            if (Writers.TryGetKey(TimeZonesDictionary, m_timeZoneStr, out timeZone))
             {
                 xdp.AddAttributeToNode(xdp.Root, "TimeZone", timeZone);
             }
@@ -525,7 +525,7 @@ namespace Designer.UserControls
 
         public static Dictionary<string, string> GetTimeZones(string countryCode)
         {
-            var instant = SystemClock.Instance.Now;
+            var instant = SystemClock.Instance.GetCurrentInstant();
             var tzdb = DateTimeZoneProviders.Tzdb;
 
             return (from location in NodaTime.TimeZones.TzdbDateTimeZoneSource.Default.ZoneLocations

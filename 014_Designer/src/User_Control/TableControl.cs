@@ -157,7 +157,7 @@ namespace Designer.UserControls
             }
             else
             {
-                BackgroundImage = DefaultBackground;
+                BackgroundImage = DefaultBackground = Resources.bkg;
             }
 
             AllowUserToResizeRows = false;
@@ -325,7 +325,7 @@ namespace Designer.UserControls
             string badge = CaptureScreen();
             XmlNode node;
             designHandler.AppendNewNode(designHandler.Root, "TableView", out node);            
-            DesignUtils.SaveFileRef(designHandler, node, ControlImage, Width, Height);
+            DesignUtils.SaveFileRef(designHandler, node, badge, Width, Height);
             XmlNode backgroundNode;
             designHandler.AppendNewNode(node, "Background", out backgroundNode);
             DesignUtils.SaveFileRef(designHandler, backgroundNode, BackgroundFile, Width, Height);

@@ -31,6 +31,13 @@ namespace LibCommon
             return false;
         }
 
+        /// <summary>A shallow copy of the object: a new object of its type holding the same field values.</summary>
+        public static object CloneObject(this object source)
+        {
+            return typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(source, null);
+        }
+
         public static T FromJson<T>(this string json)
         {
             return JsonConvert.DeserializeObject<T>(json);

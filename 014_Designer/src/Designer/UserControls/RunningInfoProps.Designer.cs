@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Threading;
 using System.Windows.Forms;
-using LibLogging;
+using Logging;
 using LibUtils;
 
 namespace Designer.UserControls

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 using Designer.XmlUtils;
-using MPHelper;
+using WMPLib;
 using System.IO;
 using LibUtils;
 using LibCommon;

@@ -255,11 +255,10 @@ namespace Designer.XmlUtils
 				.CData(child, data);
 		}
 
-		public static void LoadBitmap(XmlDesignHandler config, XmlNode parent, string data)
+		public static string LoadBitmap(XmlDesignHandler config, XmlNode parent, string data)
 		{
-			XmlNode child;
-			config.AppendNewNode(parent, "bitmap", out child)
-				.CData(child, data);
+			XmlNode child = config.SelectSingleNode(parent, "bitmap");
+			return child != null ? child.InnerText : data;
 		}
 
 		#region Reading And Writing InfoEvents

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using Designer.LayoutManager;
+using Designer.Behaviours;
 using System.Xml;
 using Designer.XmlUtils;
 using LibCommon;

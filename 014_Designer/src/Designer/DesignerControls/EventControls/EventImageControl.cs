@@ -6,11 +6,11 @@ using System.Windows.Forms;
 using Designer.Properties;
 using Designer.XmlUtils;
 using System.Xml;
-using Designer.EventDriven.UserControls.Props;
+using Designer.Text;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using Designer.Dialogs;
+using System.IO;
 
 namespace Designer.EventDriven.UserControls
 {

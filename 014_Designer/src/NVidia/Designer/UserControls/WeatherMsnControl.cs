@@ -1,5 +1,5 @@
-using Designer.StringsAndKeys;
-using Designer.UserControls.Props;
+using Designer.Properties;
+using Designer.Text;
 using Designer.XmlUtils;
 using LibCommon;
 using System;

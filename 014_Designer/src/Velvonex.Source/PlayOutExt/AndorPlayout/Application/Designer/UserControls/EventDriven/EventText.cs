@@ -176,7 +176,7 @@ namespace Designer.EventDriven.UserControls
 
         public void Decrement()
         {
-            Limits.CURRENT_TEXT--;
+            Limits.CURRENT_EVENT_TEXT--;
         }
 
         public XmlNode StreamToXml(XmlDesignHandler designHandler)
