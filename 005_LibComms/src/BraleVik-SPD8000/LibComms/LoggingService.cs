@@ -50,7 +50,7 @@ namespace LibComms
 
         private void setMyLocalAddress()
         {
-            m_localAddress = Comms.GetLocalIPv4(NetworkInterfaceType.Ethernet );
+            m_localAddress = IPAddress.Parse(Comms.GetMyIPAddressString());
             Comms.SetMyIPAddressString(m_localAddress.ToString());
         }
 

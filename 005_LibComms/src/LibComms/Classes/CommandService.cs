@@ -3,7 +3,7 @@ using System.Text;
 using System.Net.Sockets;
 using System.IO;
 using System.Net;
-using LibNetUtils;
+using System.Net.NetworkInformation;
 
 namespace LibComms
 {

@@ -145,7 +145,8 @@ namespace LibComms
 
         public static String GetMyIPAddressString()
         {
-            return GetLocalIPv4(NetworkInterfaceType.Ethernet).ToString();
+            string stored = LibComms.Properties.Settings.Default.MyIPAddress;
+            return String.IsNullOrEmpty(stored) ? GetLocalIPv4(NetworkInterfaceType.Ethernet).ToString() : stored;
         }
 
         /// <summary>

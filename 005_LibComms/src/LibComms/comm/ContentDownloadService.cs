@@ -7,7 +7,7 @@ using System.Text;
 using System.Drawing;
 using System.Linq;
 
-using LibLogging;
+using Logging;
 using LibPackaging;
 
 namespace LibComms

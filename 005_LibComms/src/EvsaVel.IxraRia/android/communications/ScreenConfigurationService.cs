@@ -347,7 +347,7 @@ namespace LibComms
                 }
             }
 
-            else if (2 <= length && 0x1C == data[0] && 0x01 == data[1] || 0x02 == data[1])
+            else if (2 <= length && 0x1C == data[0] && (0x01 == data[1] || 0x02 == data[1]))
             {
                 lock (locker)
                 {
@@ -369,7 +369,7 @@ namespace LibComms
                 }
             }
 
-            else if (2 <= length && 0x1B == data[1] && 0x01 == data[0] || 0x02 == data[0])
+            else if (2 <= length && 0x1B == data[1] && (0x01 == data[0] || 0x02 == data[0]))
             {
                 lock (locker)
                 {
@@ -391,7 +391,7 @@ namespace LibComms
                 }
             }
 
-            else if (2 <= length && 0x1F == data[1] && 0x01 == data[0] || 0x02 == data[0])
+            else if (2 <= length && 0x1F == data[1] && (0x01 == data[0] || 0x02 == data[0]))
             {
                 lock (locker)
                 {
@@ -699,7 +699,7 @@ namespace LibComms
                 }
             }
 
-            else if (2 <= length && 0x33 == data[0] && 0x01 == data[1] || 0x02 == data[1])
+            else if (2 <= length && 0x33 == data[0] && (0x01 == data[1] || 0x02 == data[1]))
             {
                 lock (locker)
                 {
@@ -707,7 +707,7 @@ namespace LibComms
                     {
                         if (source.Equals(pendingAddress))
                         {
-                            if (0x02 == data[0])
+                            if (0x02 == data[1])
                             {
                                 WifiSetingsWrote = false;
                             }

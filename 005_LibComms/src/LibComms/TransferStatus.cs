@@ -1,0 +1,7 @@
+namespace LibComms
+{
+    public enum TransferStatus
+    {
+        Idle,
+    }
+}
