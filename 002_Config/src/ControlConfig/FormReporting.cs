@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 using LibUtils;
 using LibCommon;
-using LibNetUtils;
+using NetUtils;
 
 namespace Config
 {

@@ -10,7 +10,7 @@ using Spire.Pdf;
 using LibComms;
 using LibCommon;
 using LibUtils;
-using LibNetUtils;
+using NetUtils;
 using Logging;
 
 namespace BBServer
@@ -424,7 +424,7 @@ namespace BBServer
             HideTextEditor();
 
             string fileName = "";
-            if (CommonDialogs.SelectImage(this, out fileName))
+            if (CommonDialogs.SelectImage(this, ref fileName))
                 HandleMediaFile(fileName);
         }
 

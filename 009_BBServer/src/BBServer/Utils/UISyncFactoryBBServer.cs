@@ -19,7 +19,6 @@ using LibComms;
 using LibCommon;
 
 using LibUtils;
-using LibUtils.Forms;
 using BBServer;
 
 

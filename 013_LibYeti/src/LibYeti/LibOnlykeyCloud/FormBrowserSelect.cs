@@ -9,7 +9,6 @@ namespace LibYeti
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using Properties;
-    using static LibCommon.Enumerators;
     using LibCommon;
 
     //**********************************************************
