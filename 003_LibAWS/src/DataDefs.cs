@@ -226,6 +226,7 @@ namespace LibAWS.DataDefs
 
             foreach (S3Object oneObject in s3objList.S3Objects)
             {
+                oneObject.BucketName = name; // ListObjects leaves it empty
                 if (oneObject.Key.Contains("/"))
                 {
                     LocalS3FolderInfo info = new LocalS3FolderInfo(oneObject);

@@ -7,31 +7,40 @@ using Amazon.S3;
 
 namespace Cloud.Tests
 {
-    /// <summary>moto's S3 on 127.0.0.1; the AWS SDK is pointed at it by its own setting, AWS_ENDPOINT_URL_S3.</summary>
+    /// <summary>moto's S3 server on 127.0.0.1; the AWS SDK finds it by its own endpoint setting, AWS_ENDPOINT_URL_S3.</summary>
     public sealed class Moto : IDisposable
     {
         private readonly Process m_process;
+        public readonly string Url;
         public readonly AmazonS3Client Client;
 
-        public Moto()
+        /// <param name="checkKeys">moto then checks every request's key against its IAM users (there are none)</param>
+        public Moto(bool checkKeys = false)
         {
             int port = Ui.FreePort();
-            m_process = Process.Start(new ProcessStartInfo("moto_server", $"-H 127.0.0.1 -p {port}") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-            m_process.ErrorDataReceived += (s, e) => { }; m_process.BeginErrorReadLine();
-            m_process.OutputDataReceived += (s, e) => { }; m_process.BeginOutputReadLine();
-            Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", $"http://127.0.0.1:{port}");
-            for (int i = 0; i < 100; i++)
+            Url = "http://127.0.0.1:" + port;
+            var start = new ProcessStartInfo("moto_server", $"-H 127.0.0.1 -p {port}") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
+            if (checkKeys)
+                start.EnvironmentVariables["INITIAL_NO_AUTH_ACTION_COUNT"] = "0";
+            m_process = Process.Start(start);
+            m_process.BeginErrorReadLine();
+            m_process.BeginOutputReadLine();
+            for (int i = 0; i < 150; i++)
             {
                 try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); break; } }
                 catch (SocketException) { Thread.Sleep(100); }
             }
+            Use();
             Client = new AmazonS3Client("testing", "testing", Amazon.RegionEndpoint.APSoutheast2);
         }
+
+        /// <summary>Points the SDK (clients made from now on) at this server.</summary>
+        public void Use() => Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", Url);
 
         public void Dispose()
         {
             try { m_process.Kill(); } catch (InvalidOperationException) { }
-            Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", null);
+            m_process.Dispose();
         }
     }
 }

@@ -417,7 +417,7 @@ namespace LibAWS
         return;
         }
       Cursor.Current = Cursors.WaitCursor;
-      string objBucketPath = objInfo.RootPath();
+      string objBucketPath = objInfo.RootPath().TrimEnd( '/' ); // S3DirectoryInfo adds the "/" itself
       try
         {
         S3DirectoryInfo directory = new S3DirectoryInfo( m_s3Client, objInfo.BucketName, objBucketPath );
@@ -441,7 +441,7 @@ namespace LibAWS
         }
       Cursor.Current = Cursors.Default;
       m_uiSync.PositiveInfo( "Delete succeseful: " + objInfo.ToString() );
-      treeView.Nodes.Remove( node );
+      node.Remove(); // under Mono, treeView.Nodes.Remove only finds top-level nodes
       }
 
     private void treeNewFolderpMenuItem_Click( object sender, EventArgs e )
@@ -458,7 +458,7 @@ namespace LibAWS
         newFolderName = newFolder.NewFolderName;
         }
 
-      string folderPath = newFolderName + @"/";
+      string folderPath = newFolderName; // S3DirectoryInfo adds the "/" itself
       try
         {
         S3DirectoryInfo directory = new S3DirectoryInfo( m_s3Client, objInfo.BucketName, folderPath );
