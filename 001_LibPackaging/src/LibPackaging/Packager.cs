@@ -341,7 +341,7 @@ namespace LibPackaging
 			// If packaging is successful, a package will be returned.
 			// The Length of the package stream is the package length.
 			// Read from the stream when you are ready to zip it.
-			PackageStream = new FileStream(outFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+			PackageStream = new FileStream(outFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
 
 			using (var pkg = Package.Open(PackageStream, FileMode.Create))
 			{

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 
 namespace LibComms
 {
@@ -48,7 +49,7 @@ namespace LibComms
                 {
                     Logging.Logger.Instance.LogError("Messaging: cannot join " + m_multicastEp.Address + " on " + m_localAddress + ": " + e.Message);
                 }
-                queueReceive();
+                new Thread(receiveLoop) { IsBackground = true, Name = "MessagingService" }.Start();
             }
         }
 
@@ -115,62 +116,48 @@ namespace LibComms
             }
         }
 
-        private void queueReceive()
+        // A thread of its own: replies must be handed on while the callers' tasks wait for them.
+        private void receiveLoop()
         {
-            try
+            while (!disposed)
             {
-                udpClient.BeginReceive(receiveCallback, null);
-            }
-            catch (ObjectDisposedException)
-            {
-            }
-        }
-
-        private void receiveCallback(IAsyncResult ar)
-        {
-            IPEndPoint ep = new IPEndPoint(IPAddress.Any, 0);
-            byte[] data;
-
-            try
-            {
-                data = udpClient.EndReceive(ar, ref ep);
-            }
-            catch (ObjectDisposedException)
-            {
-                return;
-            }
-            catch (SocketException ex)
-            {
-                if (!disposed && ex.SocketErrorCode != SocketError.OperationAborted)
-                {
-                    queueReceive();
-                }
-                return;
-            }
-
-            queueReceive();
-
-            if (data == null || ep.Address.Equals(m_localAddress))
-            {
-                // our own multicast coming back
-                return;
-            }
-
-            IMessageSink[] current;
-            lock (locker)
-            {
-                current = sinks.ToArray();
-            }
-
-            foreach (IMessageSink sink in current)
-            {
+                IPEndPoint ep = new IPEndPoint(IPAddress.Any, 0);
+                byte[] data;
                 try
                 {
-                    sink.SinkMessage(ep.Address, data, data.Length);
+                    data = udpClient.Receive(ref ep);
                 }
-                catch (Exception e)
+                catch (ObjectDisposedException)
                 {
-                    Logging.Logger.Instance.LogError("Messaging: " + sink.GetType().Name + " failed on a message from " + ep.Address + ": " + e.Message);
+                    return;
+                }
+                catch (SocketException)
+                {
+                    continue;
+                }
+
+                if (ep.Address.Equals(m_localAddress))
+                {
+                    // our own multicast coming back
+                    continue;
+                }
+
+                IMessageSink[] current;
+                lock (locker)
+                {
+                    current = sinks.ToArray();
+                }
+
+                foreach (IMessageSink sink in current)
+                {
+                    try
+                    {
+                        sink.SinkMessage(ep.Address, data, data.Length);
+                    }
+                    catch (Exception e)
+                    {
+                        Logging.Logger.Instance.LogError("Messaging: " + sink.GetType().Name + " failed on a message from " + ep.Address + ": " + e.Message);
+                    }
                 }
             }
         }

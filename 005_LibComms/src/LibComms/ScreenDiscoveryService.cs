@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 
 namespace LibComms
 {
@@ -91,58 +90,56 @@ namespace LibComms
         }
 
         /// <summary>
-        /// Reads every settings group of one display, one after the other, and hands each to the host.
+        /// Reads every settings group of one display, one after the other (each read starts when the one
+        /// before has answered), and hands each to the host.
         /// </summary>
         public void RefreshScreen(IPAddress address)
         {
-            Task.Factory.StartNew(() => refreshScreen(address));
-        }
-
-        private void refreshScreen(IPAddress address)
-        {
             string ip = address.ToString();
-
-            BasicSettings basic = read<BasicSettings>(address, configurationService.ReadBasicSettings);
-            if (basic == null)
+            List<Action<Action>> steps = new List<Action<Action>>
             {
-                return;
-            }
-            MainUiSync.MainSetAvailablility(address, true);
-            MainUiSync.MainSetApkGlobalVolBackVol(ip, basic.ApkVers, basic.AndroidId, basic.GlobalVolume, basic.BackgroundVolume);
-            MainUiSync.MainSetBasicSettings(ip, basic);
-
-            push<DisplaySettings>(address, configurationService.ReadDisplaySettings, s => MainUiSync.MainSetDisplaySettings(ip, s));
-            push<EventsChannelSettings>(address, configurationService.ReadEventsChannelSettings, s => MainUiSync.MainSetDisplayEventsChannelSettings(ip, s));
-            push<WebPrivateSettings>(address, configurationService.ReadPrivateWebSettings, s => MainUiSync.MainSetWebDesignSettings(ip, s));
-            push<AWSCalendarSettings>(address, configurationService.ReadAWSCalendarSettings, s => MainUiSync.MainAWSCalendarSettings(ip, s));
-            push<ShareFolderSettings>(address, configurationService.ReadShareFolderSettings, s => MainUiSync.MainShareFolderSettings(ip, s));
-            push<AWSFolderSettings>(address, configurationService.ReadAWSFolderSettings, s => MainUiSync.MainAWSFolderSettings(ip, s));
-            push<AWSFileSettings>(address, configurationService.ReadAWSFileSettings, s => MainUiSync.MainAWSFileSettings(ip, s));
-            push<WebLoggingSettings>(address, configurationService.ReadWebLoggingSettings, s => MainUiSync.MainSetWebLoggingSettings(ip, s));
-            push<ReportingSettingsHTTP>(address, configurationService.ReadHTTPReportingSettings, s => MainUiSync.MainReportingSettingsHTTP(ip, s));
-            push<ReportingSettingsSQS>(address, configurationService.ReadSQSReportingSettings, s => MainUiSync.MainReportingSettingsSQS(ip, s));
-            push<ConfigWiFi>(address, configurationService.ReadWiFiSettings, s => MainUiSync.MainSetWiFiSettings(ip, s));
+                next => configurationService.ReadBasicSettings(address, basic =>
+                {
+                    if (basic == null) return;
+                    MainUiSync.MainSetAvailablility(address, true);
+                    MainUiSync.MainSetApkGlobalVolBackVol(ip, basic.ApkVers, basic.AndroidId, basic.GlobalVolume, basic.BackgroundVolume);
+                    MainUiSync.MainSetBasicSettings(ip, basic);
+                    next();
+                }),
+                step<DisplaySettings>(address, configurationService.ReadDisplaySettings, s => MainUiSync.MainSetDisplaySettings(ip, s)),
+                step<EventsChannelSettings>(address, configurationService.ReadEventsChannelSettings, s => MainUiSync.MainSetDisplayEventsChannelSettings(ip, s)),
+                step<WebPrivateSettings>(address, configurationService.ReadPrivateWebSettings, s => MainUiSync.MainSetWebDesignSettings(ip, s)),
+                step<AWSCalendarSettings>(address, configurationService.ReadAWSCalendarSettings, s => MainUiSync.MainAWSCalendarSettings(ip, s)),
+                step<ShareFolderSettings>(address, configurationService.ReadShareFolderSettings, s => MainUiSync.MainShareFolderSettings(ip, s)),
+                step<AWSFolderSettings>(address, configurationService.ReadAWSFolderSettings, s => MainUiSync.MainAWSFolderSettings(ip, s)),
+                step<AWSFileSettings>(address, configurationService.ReadAWSFileSettings, s => MainUiSync.MainAWSFileSettings(ip, s)),
+                step<WebLoggingSettings>(address, configurationService.ReadWebLoggingSettings, s => MainUiSync.MainSetWebLoggingSettings(ip, s)),
+                step<ReportingSettingsHTTP>(address, configurationService.ReadHTTPReportingSettings, s => MainUiSync.MainReportingSettingsHTTP(ip, s)),
+                step<ReportingSettingsSQS>(address, configurationService.ReadSQSReportingSettings, s => MainUiSync.MainReportingSettingsSQS(ip, s)),
+                step<ConfigWiFi>(address, configurationService.ReadWiFiSettings, s => MainUiSync.MainSetWiFiSettings(ip, s)),
+            };
+            run(steps, 0);
         }
 
-        private static void push<T>(IPAddress address, Action<IPAddress, Action<T>> readSettings, Action<T> report) where T : class
+        private static void run(List<Action<Action>> steps, int index)
         {
-            T settings = read(address, readSettings);
-            if (settings != null)
+            if (index < steps.Count)
             {
-                report(settings);
+                steps[index](() => run(steps, index + 1));
             }
         }
 
         // ScreenConfigurationService answers through a callback (null when the display did not answer).
-        private static T read<T>(IPAddress address, Action<IPAddress, Action<T>> readSettings) where T : class
+        private static Action<Action> step<T>(IPAddress address, Action<IPAddress, Action<T>> readSettings, Action<T> report) where T : class
         {
-            T result = null;
-            using (ManualResetEvent done = new ManualResetEvent(false))
+            return next => readSettings(address, settings =>
             {
-                readSettings(address, settings => { result = settings; done.Set(); });
-                done.WaitOne();
-            }
-            return result;
+                if (settings != null)
+                {
+                    report(settings);
+                }
+                next();
+            });
         }
     }
 

@@ -60,7 +60,7 @@ namespace LibComms
             {
                 if (m_localAddress != null)
                 {
-                    udpClient.Client.Bind(new IPEndPoint(m_localAddress, CONFIG.LOGGING_PORT));
+                    udpClient.Client.Bind(new IPEndPoint(IPAddress.Any, CONFIG.LOGGING_PORT));
                     udpClient.JoinMulticastGroup(m_multicastEp.Address, m_localAddress);
                 }
                 else

@@ -254,7 +254,7 @@ namespace LibComms
         void uploadMediaImpl(string bbName, string filename, IPAddress ipaddress, byte[] data, long contentLength)
         {
             // make the timeout longer based on the file size
-            SOCKET_TIMEOUT = (int)contentLength / 1000;
+            SOCKET_TIMEOUT = Math.Max(SOCKET_TIMEOUT, (int)contentLength / 1000);
 
             TcpClient client = new TcpClient();
 
