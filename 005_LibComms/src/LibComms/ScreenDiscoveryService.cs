@@ -9,8 +9,10 @@ namespace LibComms
     /// <summary>
     /// Finds the displays on the network and keeps the host's display list up to date.
     /// Every SCAN_PERIOD it marks all displays unavailable and multicasts the discovery request [0x04];
-    /// each display answers [0x04, 0x2C, nameLength, name] and is reported available (and added, the first
-    /// time it is seen). RefreshScreen reads all settings of one display and pushes them to the host.
+    /// each display answers [0x04, 0x2C, nameLength, name] and is reported available; the first time this
+    /// service hears from a display it is also reported as new (MainAddNewDisplay: the host adds it unless its
+    /// list has it already) and its settings are read. RefreshScreen reads all settings of one display and
+    /// pushes them to the host.
     /// </summary>
     public class ScreenDiscoveryService : IMessageSink
     {
@@ -81,11 +83,21 @@ namespace LibComms
                 knownScreens[source] = name;
             }
 
-            MainUiSync.MainSetAvailablility(source, true);
-            if (isNew)
+            try
             {
-                RefreshScreen(source);
-                MainUiSync.MainAddNewDisplay(source, name);
+                if (isNew)
+                {
+                    MainUiSync.MainAddNewDisplay(source, name);
+                }
+                MainUiSync.MainSetAvailablility(source, true);
+            }
+            finally
+            {
+                // a host without a display list (BBServer) throws above; its settings are read all the same
+                if (isNew)
+                {
+                    RefreshScreen(source);
+                }
             }
         }
 

@@ -145,8 +145,10 @@ namespace LibComms
 
         public static String GetMyIPAddressString()
         {
+            // the address chosen in Config, while this PC still has it
             string stored = LibComms.Properties.Settings.Default.MyIPAddress;
-            return String.IsNullOrEmpty(stored) ? GetLocalIPv4(NetworkInterfaceType.Ethernet).ToString() : stored;
+            bool isMine = NetworkInterface.GetAllNetworkInterfaces().Any(ni => ni.GetIPProperties().UnicastAddresses.Any(ip => ip.Address.ToString() == stored));
+            return isMine ? stored : GetLocalIPv4(NetworkInterfaceType.Ethernet).ToString();
         }
 
         /// <summary>
