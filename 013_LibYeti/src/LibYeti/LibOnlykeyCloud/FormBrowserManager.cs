@@ -47,40 +47,43 @@ namespace LibYeti
                 try
                 {
                     var authorize = RequestAuthorize.MakeRequestAsync(new RequestAuthorize(Interop.YetiKey1, Interop.YetiKey2, Interop.YetiRootURL)).Result;
-                    ResponseError error = authorize.error;
-                    if (error.status != "error" && upload)
+                    if (Failed(authorize.error))
+                        return;
+                    if (upload)
                     {
                         // no folder info when ROOT itself was picked
-                        string folderId = select.SelectedFolderInfo?.FolderId ?? "";
-                        var response = RequestFileUpload.MakeRequestAsync(authorize, folderId, m_file).Result;
-                        error = response.error;
-                        if (error.status != "error")
+                        var response = RequestFileUpload.MakeRequestAsync(authorize, select.SelectedFolderInfo?.FolderId ?? "", m_file).Result;
+                        if (!Failed(response.error))
                             Info("Uploaded " + response.data.filename + " to " + (select.SelectedFolderInfo?.FolderName ?? "ROOT"), Color.Green);
+                        return;
                     }
-                    else if (error.status != "error")
+                    string temporaryFile = Path.GetTempFileName();
+                    if (Failed(RequestFileDownload.MakeRequestAsync(authorize, select.SelectedFileInfo.FileId, temporaryFile).Result.error))
                     {
-                        string temporaryFile = Path.GetTempFileName();
-                        var response = RequestFileDownload.MakeRequestAsync(authorize, select.SelectedFileInfo.FileId, temporaryFile).Result;
-                        error = response.error;
-                        if (error.status != "error")
-                        {
-                            TemporaryFilePath = temporaryFile;
-                            WebFileName = select.SelectedFileInfo.FileName;
-                            DialogResult = DialogResult.OK;
-                            Close();
-                            return;
-                        }
                         File.Delete(temporaryFile);
+                        return;
                     }
-                    if (error.status == "error")
-                        Info(error.response, Color.Red);
+                    TemporaryFilePath = temporaryFile;
+                    WebFileName = select.SelectedFileInfo.FileName;
+                    DialogResult = DialogResult.OK;
+                    Close();
                 }
                 catch (Exception ex)
                 {
                     Info((ex.InnerException ?? ex).Message, Color.Red);
                 }
-                Cursor.Current = Cursors.Default;
+                finally
+                {
+                    Cursor.Current = Cursors.Default;
+                }
             }
+        }
+
+        private bool Failed(ResponseError error)
+        {
+            if (error.status == "error")
+                Info(error.response, Color.Red);
+            return error.status == "error";
         }
 
         private void Info(string text, Color color)
