@@ -226,7 +226,7 @@ namespace LibAWS.DataDefs
 
             foreach (S3Object oneObject in s3objList.S3Objects)
             {
-                oneObject.BucketName = name; // ListObjects leaves it empty
+                oneObject.BucketName = name; // the SDK sets it only when the listing names the bucket before its objects
                 if (oneObject.Key.Contains("/"))
                 {
                     LocalS3FolderInfo info = new LocalS3FolderInfo(oneObject);

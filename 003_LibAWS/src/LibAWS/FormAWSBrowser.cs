@@ -175,15 +175,15 @@ namespace LibAWS
         response.Buckets.ForEach( bckt =>
         {
           var request = new ListObjectsRequest { BucketName = bckt.BucketName };
-          ListObjectsResponse fileDetailsResult;
+          ListObjectsResponse fileDetailsResult, allPages = null;
           do
             {
             fileDetailsResult = m_s3Client.ListObjects( request );
-          LocalS3BucketInfo bucketinfo = new LocalS3BucketInfo( bckt.BucketName, bckt.CreationDate, fileDetailsResult );
-          bucketsList.Add( bucketinfo );
+          if (allPages == null) allPages = fileDetailsResult; else allPages.S3Objects.AddRange( fileDetailsResult.S3Objects ); // one bucket node for all pages of 1000
           request.Marker = fileDetailsResult.NextMarker;
           }
           while (fileDetailsResult.IsTruncated);
+          bucketsList.Add( new LocalS3BucketInfo( bckt.BucketName, bckt.CreationDate, allPages ) );
            } );
         if (bucketsList.Count > 0)
           {
