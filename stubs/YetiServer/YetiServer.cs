@@ -74,7 +74,7 @@ namespace YetiServer
             {
                 string call = context.Request.Url.AbsolutePath.Substring(new Uri(RootUrl).AbsolutePath.TrimEnd('/').Length);
                 HttpContent upload = null;
-                NameValueCollection form = call == "/file/get" ? System.Web.HttpUtility.ParseQueryString(context.Request.Url.Query) : ReadForm(context.Request, out upload);
+                NameValueCollection form = call == "/file/get" ? context.Request.Url.ParseQueryString() : ReadForm(context.Request, out upload);
                 if (call == "/authorize")
                     answer = Authorize(form["key1"], form["key2"]);
                 else if (!Authorized(form))
