@@ -12,7 +12,7 @@ using System.Drawing;
 using System.Net.NetworkInformation;
 
 using LibCommon;
-using EventLogging;
+using Logging;
 using Logging;
 using System.Data.SqlClient;
 using LibUtils;
@@ -269,6 +269,7 @@ namespace Watcher
         {
             if (e.RowIndex >= 0)
             {
+                m_gridViewDevices.ClearSelection(); m_gridViewDevices.Rows[e.RowIndex].Selected = true; // Mono raises CellClick before it selects the row
                 textBoxSerialName.Text = (string)m_gridViewDevices.SelectedRows[0].Cells["serial"].Value;
             }
         }
@@ -391,6 +392,7 @@ namespace Watcher
         }
         private void gridViewDeviceSpecs_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex >= 0) { m_gridViewDeviceSpecs.ClearSelection(); m_gridViewDeviceSpecs.Rows[e.RowIndex].Selected = true; } // Mono raises CellClick before it selects the row
             textBoxHWType.Text = (string)m_gridViewDeviceSpecs.SelectedRows[0].Cells["type_spec"].Value;
             textBoxRAMSize.Text = m_gridViewDeviceSpecs.SelectedRows[0].Cells["ram_size"].Value.ToString();
             textBoxHDSize.Text = m_gridViewDeviceSpecs.SelectedRows[0].Cells["hd_size"].Value.ToString();
@@ -455,6 +457,7 @@ namespace Watcher
             {
                 labelDeviceSpecsInfo.Text = "";
                 pictureBoxDeviceSpecs.Image = null;
+                ((Timer)s).Stop();
                 m_labelTimer = null;
                 return;
             };

@@ -8,8 +8,6 @@ using LibUtils;
 using LibCommon;
 using Logging;
 using System.Data;
-using Amazon.SimpleSystemsManagement.Model;
-using Amazon.SimpleSystemsManagement;
 using System.Net.Mail;
 
 namespace Watcher
@@ -90,6 +88,7 @@ namespace Watcher
             {
                 labelInfoAlert.Text = "";
                 pictureInfoAlert.Image = null;
+                ((Timer)sender).Stop();
                 m_labelTimer = null;
             };
             m_labelTimer.Start();
@@ -279,6 +278,7 @@ namespace Watcher
             {
                 labelInfoReport.Text = "";
                 pictureInfoReport.Image = null;
+                ((Timer)sender).Stop();
                 m_labelTimer = null;
             };
 
@@ -360,6 +360,7 @@ namespace Watcher
             {
                 labelUserSettingsInfo.Text = "";
                 pictureBoxUserSettings.Image = null;
+                ((Timer)sender).Stop();
                 m_labelTimer = null;
             };
             m_labelTimer.Start();
@@ -499,6 +500,7 @@ namespace Watcher
         private void gridViewUserSettings_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Fill settings editing widgets with selected user
+            if (e.RowIndex >= 0) { m_gridViewUserSettings.ClearSelection(); m_gridViewUserSettings.Rows[e.RowIndex].Selected = true; } // Mono raises CellClick before it selects the row
             textUserBoxLoginName.Text = (string)(m_gridViewUserSettings.SelectedRows[0].Cells["login_name"].Value);
             textBoxUserFullName.Text = (string)(m_gridViewUserSettings.SelectedRows[0].Cells["full_name"].Value);
             textBoxUserEmailAddress.Text = (string)(m_gridViewUserSettings.SelectedRows[0].Cells["email"].Value);

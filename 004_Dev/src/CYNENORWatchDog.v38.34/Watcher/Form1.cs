@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Linq;
 using LibCommon;
-using Amazon.RDS.Model;
 using Watcher.Properties;
 using Logging;
 using LibUtils;
@@ -438,7 +437,7 @@ namespace Watcher
         {
             Logger.Instance.LogError("Update All Devices Card Alerts From DB");
 
-            List<string> alertTypes = new List<string>() { "MEM", "CPU", "HDD", "ERR", "LIN" };
+            List<string> alertTypes = new List<string>() { "LIN", "MEM", "CPU", "HDD", "ERR" };
 
             SqlDataReader reader = null;            
             foreach (CardDevice deviceCard in m_deviceCards)
