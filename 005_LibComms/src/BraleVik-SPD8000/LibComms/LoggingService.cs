@@ -50,7 +50,7 @@ namespace LibComms
 
         private void setMyLocalAddress()
         {
-            m_localAddress = Comms.GetLocalIPv4(NetworkInterfaceType.Ethernet );
+            m_localAddress = IPAddress.Parse(Comms.GetMyIPAddressString());
             Comms.SetMyIPAddressString(m_localAddress.ToString());
         }
 
@@ -60,7 +60,7 @@ namespace LibComms
             {
                 if (m_localAddress != null)
                 {
-                    udpClient.Client.Bind(new IPEndPoint(m_localAddress, CONFIG.LOGGING_PORT));
+                    udpClient.Client.Bind(new IPEndPoint(IPAddress.Any, CONFIG.LOGGING_PORT));
                     udpClient.JoinMulticastGroup(m_multicastEp.Address, m_localAddress);
                 }
                 else

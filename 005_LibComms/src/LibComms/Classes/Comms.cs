@@ -145,7 +145,10 @@ namespace LibComms
 
         public static String GetMyIPAddressString()
         {
-            return GetLocalIPv4(NetworkInterfaceType.Ethernet).ToString();
+            // the address chosen in Config, while this PC still has it
+            string stored = LibComms.Properties.Settings.Default.MyIPAddress;
+            bool isMine = NetworkInterface.GetAllNetworkInterfaces().Any(ni => ni.GetIPProperties().UnicastAddresses.Any(ip => ip.Address.ToString() == stored));
+            return isMine ? stored : GetLocalIPv4(NetworkInterfaceType.Ethernet).ToString();
         }
 
         /// <summary>
