@@ -124,9 +124,9 @@ namespace SqlServer
                         WriteMessage(stream, reply.ToArray());
                     }
                 }
-                catch (IOException)
+                catch (Exception)
                 {
-                    // client went away
+                    // the client went away, or the server was stopped
                 }
             }
         }

@@ -342,7 +342,7 @@ namespace Watcher
                 }
                 if (exists > 0)
                 {
-                    foreach (DataGridViewRow row in m_gridViewDeviceSpecs.Rows)
+                    foreach (DataGridViewRow row in m_gridViewDeviceSpecs.Rows.Cast<DataGridViewRow>().ToList())
                     {
                         if ((string)row.Cells["type_spec"].Value == hw_type)
                         {

@@ -464,7 +464,7 @@ namespace Watcher
             // Remove row with the user
             if (nRecords > 0)
             {
-                foreach (DataGridViewRow dr in m_gridViewUserSettings.Rows)
+                foreach (DataGridViewRow dr in m_gridViewUserSettings.Rows.Cast<DataGridViewRow>().ToList())
                 {
                     if ((string)dr.Cells["login_name"].Value == name)
                     {

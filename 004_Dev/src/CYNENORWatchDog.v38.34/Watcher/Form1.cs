@@ -650,7 +650,7 @@ namespace Watcher
             try
             {
                 // remove the row in the device info grit view with the repot serial
-                foreach (DataGridViewRow row in m_gridViewDevices.Rows)
+                foreach (DataGridViewRow row in m_gridViewDevices.Rows.Cast<DataGridViewRow>().ToList())
                 {
                     if ((string)row.Cells["serial"].Value == reportDeviceInfo.serial)
                     {
@@ -700,7 +700,7 @@ namespace Watcher
         public void DeleteDeviceInfoFromDb(ReportDeviceInfo reportDeviceInfo)
         {
             // remove the row in the device info grit view with the repot serial
-            foreach (DataGridViewRow row in m_gridViewDevices.Rows)
+            foreach (DataGridViewRow row in m_gridViewDevices.Rows.Cast<DataGridViewRow>().ToList())
             {
                 if ((string)row.Cells["serial"].Value == reportDeviceInfo.serial)
                 {
