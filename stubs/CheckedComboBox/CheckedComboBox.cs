@@ -62,7 +62,7 @@ namespace Watcher
             m_list.BackColor = BackColor;
             m_list.ForeColor = ForeColor;
             m_list.Font = Font;
-            int height = Math.Min(Math.Max(m_list.Items.Count, 1), 10) * (m_list.ItemHeight + 2) + 4;
+            int height = Math.Min(Math.Max(m_list.Items.Count, 1), 10) * (m_list.ItemHeight + 4) + 8;
             m_dropDown.Items[0].Size = new System.Drawing.Size(Width, height);
             m_dropDown.Show(this, 0, Height);
             BeginInvokeIfReady(() => DroppedDown = false);
