@@ -82,16 +82,25 @@ namespace Cloud.Tests
         }
 
         [Fact]
-        public void Browser_WithAWrongKey_ShowsTheApiError()
+        public void Browser_WithAWrongKey_ShowsTheApiError_AndLoadsOnceItsSettingsHoldTheRightOne()
         {
             m_yeti.Account("k1", "wrong");
             using (var browser = new FormBrowserSelect(FormBrowserSelect.SelectA.file))
             {
                 browser.Show();
-                Ui.Get<ToolStripMenuItem>(browser, "loadToolStripMenuItem").PerformClick();
+                var load = Ui.Get<ToolStripMenuItem>(browser, "loadToolStripMenuItem");
+                load.PerformClick();
                 Assert.Contains("The key pair did not match.", Ui.Get<TextBox>(browser, "textBoxInfo").Text);
                 Assert.Empty(Ui.Get<TreeView>(browser, "treeView").Nodes);
+
+                Ui.WhenOpen<FormCloudSettings>(form => { Ui.Get<TextBox>(form, "textBoxKey2").Text = "k2"; Ui.Get<Button>(form, "buttonSave").PerformClick(); });
+                Ui.Get<ToolStripMenuItem>(browser, "settingsToolStripMenuItem").PerformClick();
+                load.PerformClick();
+                Assert.NotNull(Ui.Node(Ui.Get<TreeView>(browser, "treeView"), "ROOT", "designs"));
             }
+            Interop.YetiKey2 = "";
+            Interop.InitialiseYetiConfig();
+            Assert.Equal("k2", Interop.YetiKey2);
         }
 
         [Fact]
