@@ -19,12 +19,12 @@ namespace Cloud.Tests
         {
             int port = Ui.FreePort();
             Url = "http://127.0.0.1:" + port;
-            var start = new ProcessStartInfo("moto_server", $"-H 127.0.0.1 -p {port}") { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
+            // its log goes to /dev/null, not to pipes of ours: under Mono, pipes of a killed process read on after
+            // Dispose can close a file descriptor that the next file opened has taken over
+            var start = new ProcessStartInfo("bash", $"-c \"exec moto_server -H 127.0.0.1 -p {port} >/dev/null 2>&1\"") { UseShellExecute = false };
             if (checkKeys)
                 start.EnvironmentVariables["INITIAL_NO_AUTH_ACTION_COUNT"] = "0";
             m_process = Process.Start(start);
-            m_process.BeginErrorReadLine();
-            m_process.BeginOutputReadLine();
             for (int i = 0; i < 150; i++)
             {
                 try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); break; } }
@@ -39,7 +39,7 @@ namespace Cloud.Tests
 
         public void Dispose()
         {
-            try { m_process.Kill(); } catch (InvalidOperationException) { }
+            try { m_process.Kill(); m_process.WaitForExit(); } catch (InvalidOperationException) { }
             m_process.Dispose();
         }
     }
