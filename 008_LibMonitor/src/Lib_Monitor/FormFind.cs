@@ -229,6 +229,7 @@ namespace Monitor
         {
             this.Location = new Point(m_parent.Location.X, m_parent.Location.Y);    // line it up with the parent.
             this.Icon = Monitor.Properties.Resources.Find;  // format form.
+            this.buttonColorChange.BackColor = Monitor.Properties.Settings.Default.Highlight;
         }
 
         private void FormFind_FormClosing(object sender, FormClosingEventArgs e)

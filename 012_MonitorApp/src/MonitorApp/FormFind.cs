@@ -189,6 +189,7 @@ namespace MonitorApp
         private void FormFind_Load(object sender, EventArgs e)
         {
             Icon = Properties.Resources.Find;
+            buttonColorChange.BackColor = Properties.Settings.Default.Highlight;
         }
 
         private void FormFind_FormClosing(object sender, FormClosingEventArgs e)

@@ -46,6 +46,7 @@ namespace MonitorApp {
             LibCommon.Theme.CustomiseForm(this);
 
             this.AllLines = new List<string>();
+            this.IpAddresses = new List<string>();
             this.comboBoxIPFilter.Text = "ALL";
             this.comboBoxLogColor.Text = "ALL";
             this.comboBoxHWareLog.Text = "Disabled";
@@ -107,7 +108,7 @@ namespace MonitorApp {
             else if (logLevel == "INFO") {
                 return (LOG_INFO);
             }
-            else if (logLevel == "FATAL") {
+            else if (logLevel == "FATAL" || logLevel == "CRITICAL") {
                 return (LOG_FATAL);
             }
             else if (logLevel == "DISABLED") {
@@ -120,21 +121,21 @@ namespace MonitorApp {
             if (this.Loading)
                 return;
 
-            Comms.CommsMessagingService.SendLogLevelRequest(IP, logLevelFromString(logLevel));
+            Comms.CommsLoggingService.SendLogLevelRequest(IP, logLevelFromString(logLevel));
         }
 
         public void sendHwarePeriodRequest(string IP, string period) {
             if (this.Loading)
                 return;
 
-            Comms.CommsMessagingService.SendHwarePeriodRequest(IP, period);
+            Comms.CommsLoggingService.SendHwarePeriodRequest(IP, period);
         }
 
         public void sendNetworkPeriodRequest(string IP, string period) {
             if (this.Loading)
                 return;
 
-            Comms.CommsMessagingService.SendNetworkPeriodRequest(IP, period);
+            Comms.CommsLoggingService.SendNetworkPeriodRequest(IP, period);
         }
 
         public void OnSelectionChanged(DataGridView gridView, int SelectedRowChanged) {

@@ -764,6 +764,7 @@ namespace LibComms
 
                 writer.Write((byte)0x01);
                 writer.Flush();
+                targetStream.Position = 0;
                 Image image = Image.FromStream(targetStream);
 
                 m_logUiSync.MonitorUpdateImage(image);

@@ -1,6 +1,6 @@
 using LibCommon;
 using LibComms;
-using LibComms.Comms;
+using static LibComms.Comms;
 using LibUtils;
 using Logging;
 using Monitor.Properties;
@@ -51,6 +51,7 @@ namespace Monitor
         {
             InitializeComponent();
             AllLines = new List<string>();
+            IpAddresses = new List<string>();
             comboBoxIP.Text = "ALL";
             comboBoxLogColor.Text = "ALL";
             comboBoxIP.Text = "ALL" ;
@@ -522,7 +523,7 @@ namespace Monitor
             if (logLevel == "DEBUG") return 18;
             if (logLevel == "ERROR") return 20;
             if (logLevel == "INFO") return 19;
-            if (logLevel == "FATAL") return 21;
+            if (logLevel == "FATAL" || logLevel == "CRITICAL") return 21;
             if (logLevel == "DISABLED") return 99;
             return 18;
         }
