@@ -75,28 +75,6 @@ namespace MonitorTests
         }
 
         [Fact]
-        public void Rollover_AtMaxLines_WritesTheLinesToALogFileAndStartsAnew()
-        {
-            Setting("MaxLines", 3);
-            try
-            {
-                using (var window = new Window())
-                {
-                    FormMain form = window.Form;
-                    foreach (string text in new[] { "one", "two", "three" }) Log(form, Lobby, 19, text);
-                    Until(() => form.richTextBoxInfo.Text.Contains("Succesefully saved log file"), "rollover");
-                    string[] lines = File.ReadAllLines(Directory.GetFiles(Logs, "*-Info.log").Single());
-                    Assert.Equal(new[] { "one", "two", "three" }, lines.Select(l => l.Split(' ').Last()));
-                    Assert.Empty(form.AllLines);
-                }
-            }
-            finally
-            {
-                Setting("MaxLines", 20000);
-            }
-        }
-
-        [Fact]
         public void RemoteControl_LogLevelAndReportPeriods_ReachTheChosenScreenOnly()
         {
             using (var window = new Window())

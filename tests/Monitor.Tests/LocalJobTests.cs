@@ -5,14 +5,37 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LibComms;
+using MonitorApp;
 using Xunit;
 using static MonitorTests.Ui;
 
 namespace MonitorTests
 {
-    /// <summary>The Monitor part as the Controller hosts it.</summary>
-    public class TearOffTests
+    /// <summary>Jobs that need no screen: the rollover of MonitorApp's log, the tear-off of the Monitor part as the Controller hosts it.</summary>
+    public class LocalJobTests
     {
+        [Fact]
+        public void Rollover_AtMaxLines_WritesTheLinesToALogFileAndStartsAnew()
+        {
+            Setting("MaxLines", 3);
+            try
+            {
+                using (var window = new Window())
+                {
+                    FormMain form = window.Form;
+                    foreach (string text in new[] { "one", "two", "three" }) Log(form, "127.0.0.4", 19, text);
+                    Until(() => form.richTextBoxInfo.Text.Contains("Succesefully saved log file"), "rollover");
+                    string[] lines = File.ReadAllLines(Directory.GetFiles(Logs, "*-Info.log").Single());
+                    Assert.Equal(new[] { "one", "two", "three" }, lines.Select(l => l.Split(' ').Last()));
+                    Assert.Empty(form.AllLines);
+                }
+            }
+            finally
+            {
+                Setting("MaxLines", 20000);
+            }
+        }
+
         [Fact]
         public void TearOff_DraggingTheMonitorPartOut_StartsMonitorAppAtTheCursor()
         {
