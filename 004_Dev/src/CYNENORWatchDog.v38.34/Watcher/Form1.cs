@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Linq;
 using LibCommon;
-using Amazon.RDS.Model;
 using Watcher.Properties;
 using Logging;
 using LibUtils;
@@ -438,7 +437,7 @@ namespace Watcher
         {
             Logger.Instance.LogError("Update All Devices Card Alerts From DB");
 
-            List<string> alertTypes = new List<string>() { "MEM", "CPU", "HDD", "ERR", "LIN" };
+            List<string> alertTypes = new List<string>() { "LIN", "MEM", "CPU", "HDD", "ERR" };
 
             SqlDataReader reader = null;            
             foreach (CardDevice deviceCard in m_deviceCards)
@@ -651,7 +650,7 @@ namespace Watcher
             try
             {
                 // remove the row in the device info grit view with the repot serial
-                foreach (DataGridViewRow row in m_gridViewDevices.Rows)
+                foreach (DataGridViewRow row in m_gridViewDevices.Rows.Cast<DataGridViewRow>().ToList())
                 {
                     if ((string)row.Cells["serial"].Value == reportDeviceInfo.serial)
                     {
@@ -701,7 +700,7 @@ namespace Watcher
         public void DeleteDeviceInfoFromDb(ReportDeviceInfo reportDeviceInfo)
         {
             // remove the row in the device info grit view with the repot serial
-            foreach (DataGridViewRow row in m_gridViewDevices.Rows)
+            foreach (DataGridViewRow row in m_gridViewDevices.Rows.Cast<DataGridViewRow>().ToList())
             {
                 if ((string)row.Cells["serial"].Value == reportDeviceInfo.serial)
                 {
