@@ -380,7 +380,7 @@ namespace BBCaster
         }
         #region Context Menu
 
-        internal void UpdateStatus(List<BBClientInfo> Clients)
+        public void UpdateStatus(List<BBClientInfo> Clients)
         {
             String[] ClientNames = new String[Clients.Count];
             int i = 0;
