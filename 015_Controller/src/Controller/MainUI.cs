@@ -202,6 +202,7 @@ namespace Controller.UI
 
         private void DataGridViewDisplays_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (sender != null) { BeginInvoke((MethodInvoker)(() => DataGridViewDisplays_CellClick(null, e))); return; } // after the grid has selected the row (Mono selects it after CellClick)
             if(m_currentControl != null && DataGridViewDisplays.SelectedRows.Count > 0) 
             { 
                 ((ControllerEventHandler)m_currentControl).OnSelectionChanged(DataGridViewDisplays.SelectedRows[0]);
@@ -788,10 +789,12 @@ namespace Controller.UI
         private void buttonCleanUp_Click(object sender, EventArgs e)
         {
             buttonRefresh_Click(null,null);
-            m_Timer.Tick += delegate (object o, EventArgs ea)
+            EventHandler cleanUp = null;
+            m_Timer.Tick += cleanUp = delegate (object o, EventArgs ea)
             {
+                m_Timer.Tick -= cleanUp;
                 m_Timer.Stop();
-                foreach(DataGridViewRow row in DataGridViewDisplays.Rows)
+                foreach(DataGridViewRow row in DataGridViewDisplays.Rows.Cast<DataGridViewRow>().ToList())
                 {
                     if (!((DisplayDescriptor)row.Tag).Availability)
                     {
@@ -998,7 +1001,7 @@ namespace Controller.UI
         {
             if(m_currentControl != null)
             { 
-                ((ControllerEventHandler)m_currentControl).HandleControlEnd(); 
+                if (!((ControllerEventHandler)m_currentControl).HandleControlEnd()) return;
             }
 
             Cursor.Current = Cursors.WaitCursor;
@@ -1020,7 +1023,7 @@ namespace Controller.UI
         {
             if(m_currentControl != null)
             { 
-                ((ControllerEventHandler)m_currentControl).HandleControlEnd(); 
+                if (!((ControllerEventHandler)m_currentControl).HandleControlEnd()) return;
             }
 
             Cursor.Current = Cursors.WaitCursor;
@@ -1043,7 +1046,7 @@ namespace Controller.UI
         {
             if(m_currentControl != null)
             { 
-                ((ControllerEventHandler)m_currentControl).HandleControlEnd(); 
+                if (!((ControllerEventHandler)m_currentControl).HandleControlEnd()) return;
             }
 
             Cursor.Current = Cursors.WaitCursor;
@@ -1066,7 +1069,7 @@ namespace Controller.UI
         {
             if(m_currentControl != null)
             { 
-                ((ControllerEventHandler)m_currentControl).HandleControlEnd(); 
+                if (!((ControllerEventHandler)m_currentControl).HandleControlEnd()) return;
             }
 
             Cursor.Current = Cursors.WaitCursor;
@@ -1088,7 +1091,7 @@ namespace Controller.UI
         {
             if(m_currentControl != null)
             { 
-                ((ControllerEventHandler)m_currentControl).HandleControlEnd(); 
+                if (!((ControllerEventHandler)m_currentControl).HandleControlEnd()) return;
             }
 
             Cursor.Current = Cursors.WaitCursor;
@@ -1634,6 +1637,7 @@ namespace Controller.UI
             Cursor.Current = Cursors.WaitCursor;
             Size size = new Size();
             OneDroid.SizeFromString(m_currentDesignInfo.Width, m_currentDesignInfo.Height, ref size);
+            if (m_currentControl != null && !((ControllerEventHandler)m_currentControl).HandleControlEnd()) return;
             MaximumSize = MinimumSize = new Size(0, 0);
             if (m_currentControl != null)
             {
@@ -1644,6 +1648,7 @@ namespace Controller.UI
             if (!m_controlDesigner.FileLoadedOk)
             {
                 ThemedMessageBox.Show(this, "Errors loading file: " + fileName + ". \n For more information please check the log file.\nPlease select a valid file and try again!", "Error", MessageBoxButtons.OK);
+                m_currentControl = null;
                 return;
             }
             m_controlDesigner.Size = m_controlDesigner.RequiredSize;
