@@ -18,7 +18,7 @@ using System.Windows.Forms;
 
 using NetUtils;
 using LibComms;
-using LibComms.Comms;
+using static LibComms.Comms;
 using LibCommon;
 using Logging;
 using LibUtils;

@@ -155,6 +155,7 @@ namespace BBServer
             // Save the last width, height
             Properties.Settings.Default.LastCaptureSize = new Size(m_captureRectangle.Width, m_captureRectangle.Height);
             Properties.Settings.Default.Save();
+            Comms.StopBBComms();
 
             base.OnClosed(e);
         }
@@ -452,6 +453,7 @@ namespace BBServer
         private void textToolStripMenuItem_Click(object sender, EventArgs e)
         {
             m_textEditor.Visible = true;
+            m_currentFileName = m_localFilePath;
             ToolStripStatusLabelInfo.Text = "";
 
             MediaAvailablForUpload = true;

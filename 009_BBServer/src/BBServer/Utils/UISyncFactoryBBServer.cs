@@ -144,7 +144,6 @@ namespace Utils
 
         public void MainAddNewDisplay(IPAddress ipaddress, string name)
         {
-            throw new NotImplementedException();
         }
 
         public void MainSetDesignFileName(string fileName)
