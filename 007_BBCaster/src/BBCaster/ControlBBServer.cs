@@ -151,7 +151,7 @@ namespace BBCaster
                 if (Info != null)
                 {
                     labelLocation.Text = Info.X.ToString() + "," + Info.Y.ToString();
-                    labelSize.Text = Info.Width.ToString() + "," + Info.Width.ToString();
+                    labelSize.Text = Info.Width.ToString() + "," + Info.Height.ToString();
                 }
                 else
                 {
