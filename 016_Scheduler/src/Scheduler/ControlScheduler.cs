@@ -102,9 +102,9 @@ namespace Scheduler
         public ControlScheduler(List<string> allScreens)
         {
             m_allScreens = allScreens;
+            m_taskService = new Microsoft.Win32.TaskScheduler.TaskService();
             try
             {
-                m_taskService = new Microsoft.Win32.TaskScheduler.TaskService();
                 m_tasksFolder = m_taskService.GetFolder(Properties.Settings.Default.SchedulersFolder);
             }
             catch (Exception)
@@ -145,7 +145,7 @@ namespace Scheduler
                 foreach (string file in dirs)
                 {
                     FileInfo fi = new FileInfo(file);
-                    if ((fi.Extension.Contains(CONST.DroidFileExtension) && (fi.Extension.Contains(CONST.PlayFileExtension))))
+                    if ((fi.Extension.Contains(CONST.DroidFileExtension) || (fi.Extension.Contains(CONST.PlayFileExtension))))
                     {
                         DisplayInfo dspTemp = ProcUtil.GetDspFromXML(file);
 
@@ -174,7 +174,7 @@ namespace Scheduler
             comboMonths.Clear();
             for (int i = 0; i < 12; i++)
             {
-                comboMonths.Items.Add(System.Globalization.CultureInfo.CurrentUICulture.DateTimeFormat.MonthNames[i]);
+                comboMonths.Items.Add(System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat.MonthNames[i]);
             }
 
             comboDays.Clear();

@@ -1,0 +1,30 @@
+namespace Scheduler.Properties
+{
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+
+        public static Settings Default
+        {
+            get { return defaultInstance; }
+        }
+
+        /// <summary>The Task Scheduler folder that holds the schedules.</summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1Droid")]
+        public string SchedulersFolder
+        {
+            get { return ((string)(this["SchedulersFolder"])); }
+            set { this["SchedulersFolder"] = value; }
+        }
+
+        /// <summary>The uploader program a schedule runs (outside this suite); empty until set in Settings.</summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string UploaderPath
+        {
+            get { return ((string)(this["UploaderPath"])); }
+            set { this["UploaderPath"] = value; }
+        }
+    }
+}
