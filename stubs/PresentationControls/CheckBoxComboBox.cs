@@ -1,6 +1,6 @@
 // Stand-in for PresentationControls.CheckBoxComboBox, the CodeProject "ComboBox with check boxes" control (not
 // served), with CheckBoxComboBoxItem and CheckBoxProperties: the members the Scheduler calls. Every entry of
-// Items has a check box in CheckBoxItems (found by index or by its text); the drop-down shows those boxes, and
+// Items has a check box in CheckBoxItems (found by index or by its text); the drop-down lists them as check items, and
 // the combo shows the checked ones' texts. In DropDownList style, Clear() leaves the blank first item the
 // control keeps in that style (callers skip items whose Text is empty).
 using System;
@@ -41,8 +41,7 @@ namespace PresentationControls
     public class CheckBoxComboBox : ComboBox
     {
         private readonly CheckBoxComboBoxItemList m_items = new CheckBoxComboBoxItemList();
-        private readonly FlowLayoutPanel m_panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
-        private readonly ToolStripDropDown m_dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+        private readonly ToolStripDropDownMenu m_dropDown = new ToolStripDropDownMenu { ShowImageMargin = false, ShowCheckMargin = true };
 
         public CheckBoxProperties CheckBoxProperties { get; set; } = new CheckBoxProperties();
         public string DisplayMemberSingleItem { get; set; } = "";
@@ -51,7 +50,7 @@ namespace PresentationControls
         {
             DrawMode = DrawMode.OwnerDrawFixed;
             DropDownHeight = 1;
-            m_dropDown.Items.Add(new ToolStripControlHost(m_panel) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false });
+            m_dropDown.Closing += (s, e) => e.Cancel = e.CloseReason == ToolStripDropDownCloseReason.ItemClicked;
         }
 
         /// <summary>A check box for each entry of Items, in their order; boxes of entries still there keep their state.</summary>
@@ -98,11 +97,14 @@ namespace PresentationControls
         protected override void OnDropDown(EventArgs e)
         {
             base.OnDropDown(e);
-            m_panel.Controls.Clear();
-            m_panel.Controls.AddRange(CheckBoxItems.Where(i => i.Text.Length > 0).ToArray());
-            m_panel.BackColor = BackColor;
-            int height = Math.Min(m_panel.Controls.Count, 12) * 24 + 6;
-            m_dropDown.Items[0].Size = new Size(Math.Max(Width, 120), height);
+            m_dropDown.Items.Clear();
+            m_dropDown.Font = Font;
+            foreach (CheckBoxComboBoxItem item in CheckBoxItems.Where(i => i.Text.Length > 0))
+            {
+                ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Text) { Checked = item.Checked, CheckOnClick = true, ForeColor = item.ForeColor };
+                menuItem.CheckedChanged += (s, e2) => item.Checked = menuItem.Checked;
+                m_dropDown.Items.Add(menuItem);
+            }
             m_dropDown.Show(this, 0, Height);
             BeginInvoke((Action)(() => DroppedDown = false));
         }
