@@ -156,10 +156,10 @@ namespace Scheduler.Tests
         }
 
         [Theory]
-        [InlineData("OneTime")]
-        [InlineData("Daily")]
-        [InlineData("Monthly")]
-        public void EachKindOfTrigger_IsBuiltFromTheForm_AndReadBackIntoIt(string kind)
+        [InlineData("OneTime", 0)]
+        [InlineData("Daily", 2)]
+        [InlineData("Monthly", 4)]
+        public void EachKindOfTrigger_IsBuiltFromTheForm_AndReadBackIntoIt(string kind, int repeat)
         {
             CultureInfo ui = Thread.CurrentThread.CurrentUICulture;
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
@@ -174,7 +174,7 @@ namespace Scheduler.Tests
                     host.Check("comboMonths", "January", "December");
                     host.Check("comboDays", "1", "15");
                     host.Get<CheckBox>("checkBoxEveryMinutes").Checked = true;
-                    host.Get<ComboBox>("comboBoxRepeatEveryMinutes").SelectedIndex = 2;
+                    host.Get<ComboBox>("comboBoxRepeatEveryMinutes").SelectedIndex = repeat;
                     host.Get<CheckBox>("checkBoxExpireEnabled").Checked = true;
                     host.Get<DateTimePicker>("dateTimePickerScheduleEnd").Value = end;
                     Assert.Empty(host.Save());
@@ -186,7 +186,7 @@ namespace Scheduler.Tests
                     Assert.Equal(kind == "Daily" ? 3 : 1, restarted.Get<NumericUpDown>("numericUpDownRecurDays").Value);
                     Assert.Equal(kind == "Monthly" ? new[] { "January", "December" } : new string[0], restarted.Checked("comboMonths"));
                     Assert.Equal(kind == "Monthly" ? new[] { "1", "15" } : new string[0], restarted.Checked("comboDays"));
-                    Assert.Equal("15 minutes", restarted.Get<ComboBox>("comboBoxRepeatEveryMinutes").Text);
+                    Assert.Equal(repeat, restarted.Get<ComboBox>("comboBoxRepeatEveryMinutes").SelectedIndex);
                     Assert.True(restarted.Get<CheckBox>("checkBoxExpireEnabled").Checked);
                     Assert.Equal(end, restarted.Get<DateTimePicker>("dateTimePickerScheduleEnd").Value);
                     Assert.Equal(DateTime.Today.AddDays(1).AddHours(9), restarted.Get<DateTimePicker>("dateTimePickerScheduleStart").Value);

@@ -1594,7 +1594,7 @@ namespace Scheduler
             this.comboBoxRepeatEveryMinutes.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.comboBoxRepeatEveryMinutes.FormattingEnabled = true;
             this.comboBoxRepeatEveryMinutes.Items.AddRange(new object[] {
-            "5  minutes",
+            "5 minutes",
             "10 minutes",
             "15 minutes",
             "30 minutes",
