@@ -184,7 +184,7 @@ namespace Controller.UI
             }
 
             DirectoryInfo directoryImages = new DirectoryInfo(Interop.DirectoryForImages());
-            foreach (FileInfo file in directoryImages.GetFiles("_*"))
+            foreach (FileInfo file in directoryImages.Exists ? directoryImages.GetFiles("_*") : new FileInfo[0])
             {
                 try
                 {
@@ -1622,7 +1622,7 @@ namespace Controller.UI
                 {
                     UpdateRecentFilesMenu(textBoxInputFile.Text);
 
-                    currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile);
+                    currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile) ?? new DisplayInfo();
                     currentDesignInfo.IsMultiPage = m_currentDesignFile.Contains("odp");
 
                     if (OneDroid.SizeFromString(currentDesignInfo.Width, currentDesignInfo.Height, ref size))
@@ -1692,7 +1692,7 @@ namespace Controller.UI
             }
 
             UpdateRecentFilesMenu(textBoxInputFile.Text);
-            var currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile);
+            var currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile) ?? new DisplayInfo();
             currentDesignInfo.IsMultiPage = m_currentDesignFile.Contains("odp");
 
             Size size = new Size();
@@ -1790,7 +1790,7 @@ namespace Controller.UI
             {
                 textBoxInputFile.Text = m_currentDesignFile;
 
-                currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile);
+                currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile) ?? new DisplayInfo();
                 currentDesignInfo.IsMultiPage = m_currentDesignFile.Contains("odp");
 
                 if (OneDroid.SizeFromString(currentDesignInfo.Width, currentDesignInfo.Height, ref size))
@@ -1895,7 +1895,7 @@ namespace Controller.UI
                     {
                         textBoxInputFile.Text = m_currentDesignFile;
 
-                        currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile);
+                        currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile) ?? new DisplayInfo();
                         currentDesignInfo.IsMultiPage = m_currentDesignFile.Contains("odp");
 
                         if (OneDroid.SizeFromString(currentDesignInfo.Width, currentDesignInfo.Height, ref size))
@@ -1992,7 +1992,7 @@ namespace Controller.UI
                     {
                         textBoxInputFile.Text = m_currentDesignFile;
 
-                        currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile);
+                        currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile) ?? new DisplayInfo();
                         currentDesignInfo.IsMultiPage = m_currentDesignFile.Contains("odp");
 
                         if (OneDroid.SizeFromString(currentDesignInfo.Width, currentDesignInfo.Height, ref size))
@@ -2084,7 +2084,7 @@ namespace Controller.UI
 
             {
 
-                currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile);
+                currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile) ?? new DisplayInfo();
                 currentDesignInfo.IsMultiPage = m_currentDesignFile.Contains("odp");
 
 
@@ -2109,7 +2109,7 @@ namespace Controller.UI
 
             textBoxInputFile.Text = m_currentDesignFile;
 
-            currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile);
+            currentDesignInfo = ProcUtil.GetDspFromXML(m_currentDesignFile) ?? new DisplayInfo();
             currentDesignInfo.IsMultiPage = m_currentDesignFile.Contains("odp");
 
 

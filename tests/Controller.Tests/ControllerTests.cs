@@ -1,0 +1,313 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using Controller.UI;
+using LibAudio;
+using LibCommon;
+using LibComms;
+using LibUtils;
+using Xunit;
+using static Controller.Tests.Ui;
+
+namespace Controller.Tests
+{
+    /// <summary>The Controller's jobs, each through its window as a user would do it, against two display stand-ins.</summary>
+    [Collection("players")]
+    public class ControllerTests
+    {
+        private readonly Players m_players;
+
+        public ControllerTests(Players players)
+        {
+            m_players = players;
+        }
+
+        private static void Close(MainUI form)
+        {
+            form.Close();
+            form.Dispose();
+            Pump(200);
+        }
+
+        [Fact]
+        public void Discovery_ListsTheDisplays_AddAndCleanUp_SavedAndShownUnavailableAtTheNextStart()
+        {
+            MainUI form = OpenWithPlayers();
+            try
+            {
+                Assert.Equal("Lobby", Cell(form, Players.Lobby, "DisplayName"));
+                Assert.Equal("Hall", Cell(form, Players.Hall, "DisplayName"));
+
+                // Add Device: an address typed in the grid's menu, Enter
+                form.DataGridViewDisplays.ContextMenuStrip.Show(form.DataGridViewDisplays, new Point(10, 30));
+                Field<ToolStripMenuItem>(form, "addDeviceToolStripMenuItem").ShowDropDown();
+                ToolStripTextBox ip = Field<ToolStripTextBox>(form, "toolStripTextBoxIP");
+                ip.Text = "127.0.0.9";
+                ip.Focus();
+                Call(ip, "OnKeyPress", new KeyPressEventArgs('\r'));
+                Assert.Equal("User.Added", Cell(form, IPAddress.Parse("127.0.0.9"), "DisplayName"));
+
+                // Clean Up: what does not answer the refresh goes, twice in a row
+                for (int i = 0; i < 2; i++)
+                {
+                    Click(form, "buttonCleanUp");
+                    Until(() => form.GetRowByIpAddress("127.0.0.9") == null, "unanswered display removed");
+                    Pump(1200);
+                    Assert.Equal(2, form.DataGridViewDisplays.Rows.Count);
+                    form.AddNewDisplay(IPAddress.Parse("127.0.0.9"), "User.Added");
+                }
+            }
+            finally
+            {
+                Close(form);
+            }
+
+            // the list was saved at closing: shown unavailable, then each display once, available again
+            form = Open();
+            try
+            {
+                Assert.Equal(3, form.DataGridViewDisplays.Rows.Count);
+                Assert.False(Row(form, Players.Lobby).Availability);
+                Until(() => Row(form, Players.Lobby).Availability && Row(form, Players.Hall).Availability, "saved displays available again");
+                Pump(500);
+                Assert.Equal(3, form.DataGridViewDisplays.Rows.Count);
+                form.RemoveRow("127.0.0.9");
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void RemoteCommand_FromTheGridMenu_IsAcknowledged()
+        {
+            MainUI form = OpenWithPlayers();
+            try
+            {
+                Select(form, Players.Hall);
+                Call(form, "toolStripMenuItemRestartApp_Click", null, EventArgs.Empty);
+                Until(() => Cell(form, Players.Hall, "StatusFromDisplay") == "Success - Remote command.", "restart acknowledged");
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void Upload_ChecksEachDisplay_WarnsOfAnotherSize_AndSendsTheDesign()
+        {
+            string design = m_players.Design("lobby.xml", 1920, 1080, 1);
+            string lobbyDesign = Path.Combine(m_players.Folder(Players.Lobby), "design.zip");
+            string hallDesign = Path.Combine(m_players.Folder(Players.Hall), "design.zip");
+            MainUI form = OpenWithPlayers();
+            try
+            {
+                Field<TextBox>(form, "textBoxInputFile").Text = design;
+                Select(form, Players.Lobby, Players.Hall);
+
+                // Hall is 1280x720: the code's warning, cancelled: nothing sent
+                string warning = Answer<ErrorDialogDetailed>(() => Click(form, "buttonUploadDesign"), DialogResult.Cancel);
+                Assert.Contains("127.0.0.3 has different resolution, current: 1280x720, new: 1920x1080", warning);
+                Assert.DoesNotContain("127.0.0.2", warning);
+                Pump(1000);
+                Assert.False(File.Exists(lobbyDesign));
+
+                // going on sends it to both, with progress in the grid
+                Answer<ErrorDialogDetailed>(() => Click(form, "buttonUploadDesign"), DialogResult.OK);
+                Until(() => File.Exists(lobbyDesign) && File.Exists(hallDesign) && !Row(form, Players.Hall).Uploading, "design received");
+                Until(() => Cell(form, Players.Lobby, "StatusFromDisplay") == "Transfer completed.", "upload reported");
+
+                // a design for a later revision than Lobby's (1Droid) is refused
+                long length = new FileInfo(lobbyDesign).Length;
+                Field<TextBox>(form, "textBoxInputFile").Text = m_players.Design("rev3.xml", 1920, 1080, 3);
+                Select(form, Players.Lobby);
+                string refused = Answer<ErrorDialogDetailed>(() => Click(form, "buttonUploadDesign"), DialogResult.Cancel);
+                Assert.Contains("127.0.0.2 doesnt support this revision, current: '1Droid', new: '3Droid' Please Upgrade your display software!", refused);
+                Assert.DoesNotContain("Continue", refused);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        private class RefusingPart : UserControl, ControllerEventHandler
+        {
+            public bool Refuse = true;
+            public int Selected;
+            public Keys Key;
+            public void OnSelectionChanged(DataGridViewRow row) { Selected++; }
+            public void OnKeyDown(KeyEventArgs e) { Key = e.KeyData; }
+            public bool HandleControlEnd() { return !Refuse; }
+        }
+
+        [Fact]
+        public void Parts_HostedByTheirButtons_FollowTheSelection_AndMayRefuseToEnd()
+        {
+            MainUI form = OpenWithPlayers();
+            try
+            {
+                var parts = new (string Button, Type Part)[]
+                {
+                    ("buttonConfig", typeof(Config.ControlConfig)), ("buttonMonitor", typeof(Monitor.ControlMonitor)),
+                    ("buttonBBServer", typeof(BBCaster.ControlBBServer)), ("buttonInstaller", typeof(Installer.ControlInstaller)),
+                    ("buttonScheduler", typeof(Scheduler.ControlScheduler)),
+                };
+                Control previous = null;
+                foreach (var part in parts)
+                {
+                    Click(form, part.Button);
+                    Control shown = form.Controls.OfType<UserControl>().Single();
+                    Assert.IsType(part.Part, shown);
+                    Assert.NotSame(previous, shown);
+                    Assert.True(form.Height >= shown.Bottom);
+                    previous = shown;
+                }
+
+                Click(form, "buttonConfig");
+                Select(form, Players.Hall);
+                Until(() => Get<TextBox>(form, "textBoxDisplayName").Text == "Hall", "Config shows the display selected");
+
+                Click(form, "buttonMonitor");
+                Call(form, "MainUI_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.F));
+                Until(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "FormFind" && f.Visible), "Ctrl+F: the monitor's Find");
+                Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "FormFind").Hide();
+
+                // a part that refuses to end stays, and keeps the window open
+                Click(form, "buttonConfig");
+                var refusing = new RefusingPart();
+                form.Controls.Remove(form.Controls.OfType<UserControl>().Single());
+                form.Controls.Add(refusing);
+                typeof(MainUI).GetField("m_currentControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, refusing);
+                Select(form, Players.Lobby);
+                Call(form, "MainUI_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Delete));
+                Assert.Equal(1, refusing.Selected);
+                Assert.Equal(Keys.Control | Keys.Delete, refusing.Key);
+                Click(form, "buttonMonitor");
+                Click(form, "buttonBBServer");
+                form.Close();
+                Assert.Same(refusing, form.Controls.OfType<UserControl>().Single());
+                Assert.True(form.Visible);
+                refusing.Refuse = false;
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void Designer_NewAndRecent_OpenTheDesignerWithTheDesign()
+        {
+            string design = m_players.Design("hall.xml", 1280, 720, 2);
+            MainUI form = Open();
+            try
+            {
+                Answer<FormNewSelect>(() => Call(form, "toolStripDesignMenuNew_Click", null, EventArgs.Empty), DialogResult.OK,
+                    dialog => { Get<ComboBox>(dialog, "comboBoxSize").SelectedIndex = 1; Call(Get<Button>(dialog, "buttonOK"), "OnClick", EventArgs.Empty); });
+                Until(() => form.Controls.OfType<Designer.UserControls.ControlDesigner>().Any(), "new design in the designer");
+                Assert.Equal(new Size(1080, 1920), form.Controls.OfType<Designer.UserControls.ControlDesigner>().Single().m_displayInfo.GetSize());
+
+                Call(form, "openRecentFileClick", new ToolStripMenuItem(design), EventArgs.Empty);
+                Designer.UserControls.ControlDesigner opened = form.Controls.OfType<Designer.UserControls.ControlDesigner>().Single();
+                Assert.Equal(design, opened.CurrentDesignFile);
+                Assert.Equal(new Size(1280, 720), opened.m_displayInfo.GetSize());
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void WiFiAndAudioSettings_AreWrittenAndKept()
+        {
+            MainUI form = OpenWithPlayers();
+            try
+            {
+                Select(form, Players.Lobby);
+                Answer<FormWiFiSetup>(() => new FormWiFiSetup(form).ShowDialog(form), DialogResult.Cancel, dialog =>
+                {
+                    Until(() => Get<Label>(dialog, "labelStatus").Text.StartsWith("Wi-Fi of 127.0.0.2"), "Wi-Fi read");
+                    Get<TextBox>(dialog, "textBoxSSID").Text = "lobby-net";
+                    Get<ComboBox>(dialog, "comboBoxSecurity").Text = "WPA2";
+                    Call(Get<Button>(dialog, "buttonWrite"), "OnClick", EventArgs.Empty);
+                    Until(() => Get<Label>(dialog, "labelStatus").Text == "127.0.0.2: Wi-Fi settings written.", "Wi-Fi written");
+                });
+                Assert.Equal("lobby-net", Await<ConfigWiFi>(cb => Comms.CommsScreenConfigurationService.ReadWiFiSettings(Players.Lobby, cb)).SSID);
+                Assert.Equal("lobby-net", Row(form, Players.Lobby).MConfigWiFi.SSID);
+
+                Answer<AudioSettings>(() => Call(form, "buttonSetAudio_Click", null, EventArgs.Empty), DialogResult.None, dialog =>
+                {
+                    Get<TextBox>(dialog, "textBoxAddress").Text = "127.0.0.5";
+                    Get<NumericUpDown>(dialog, "numericPort").Value = 7123;
+                    Call(Get<Button>(dialog, "buttonOK"), "OnClick", EventArgs.Empty);
+                });
+                Assert.Equal("127.0.0.5:7123", CONST.AudioIpAddressOut + ":" + CONST.AudioPortOut);
+                Assert.Equal("127.0.0.5", Setting("AudioIpAddressOut"));
+                Assert.Contains("G.722 16kHz (64kbps)", CONST.SelectedCodec + Answer<AudioSettings>(() => new AudioSettings().ShowDialog(), DialogResult.Cancel));
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        private static T Await<T>(Action<Action<T>> call)
+        {
+            T result = default(T);
+            bool done = false;
+            call(r => { result = r; done = true; });
+            Until(() => done, "callback");
+            return result;
+        }
+    }
+
+    /// <summary>The rules the grid rests on.</summary>
+    [Collection("players")]
+    public class RuleTests
+    {
+        [Fact]
+        public void Addresses_SortOctetByOctet_NamesAsText()
+        {
+            MainUI form = Open();
+            try
+            {
+                foreach (string ip in new[] { "10.0.0.20", "9.1.1.1", "10.0.0.3", "10.0.0.100" })
+                {
+                    form.AddNewDisplay(IPAddress.Parse(ip), "d" + ip);
+                }
+                form.DataGridViewDisplays.Sort(form.DataGridViewDisplays.Columns["IPAddress"], ListSortDirection.Ascending);
+                Assert.Equal(new[] { "9.1.1.1", "10.0.0.3", "10.0.0.20", "10.0.0.100" },
+                    form.DataGridViewDisplays.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["IPAddress"].Value).Where(v => !((string)v).StartsWith("127.")));
+                foreach (string ip in new[] { "10.0.0.20", "9.1.1.1", "10.0.0.3", "10.0.0.100" })
+                {
+                    form.RemoveRow(ip);
+                }
+            }
+            finally
+            {
+                form.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void GridWidths_AreKeptBetweenRuns()
+        {
+            Setting("GridWidths", "70|90|64|50|120|200");
+            MainUI form = Open();
+            Assert.Equal(new[] { 70, 90, 64, 50, 120, 200 }, form.DataGridViewDisplays.Columns.Cast<DataGridViewColumn>().Select(c => c.Width));
+            form.DataGridViewDisplays.Columns[0].Width = 66;
+            form.Close();
+            form.Dispose();
+            Assert.Equal("66|90|64|50|120|200", Setting("GridWidths"));
+        }
+    }
+}
