@@ -3,31 +3,29 @@ using System.Windows.Forms;
 
 namespace LibUtils
 {
-    // An ErrorProvider that remembers which controls it flagged, so a control's Validate() can ask HasErrors.
+    // The validation errors of the controls of a design: remembers which controls it flagged, so that a control's
+    // Validate() can ask HasErrors, and shows each message as the control's tooltip. (An ErrorProvider's own icons
+    // would be child windows of the design canvas under Mono, whose children must all be design controls.)
     public class ErrrHandler : ErrorProvider
     {
-        private readonly HashSet<Control> m_flagged = new HashSet<Control>();
-
-        public ErrrHandler()
-        {
-            BlinkStyle = ErrorBlinkStyle.NeverBlink;
-        }
+        private readonly Dictionary<Control, string> m_errors = new Dictionary<Control, string>();
+        private readonly ToolTip m_toolTip = new ToolTip();
 
         public bool HasErrors
         {
-            get { return m_flagged.Count > 0; }
+            get { return m_errors.Count > 0; }
         }
 
         public void AddError(Control control, string message)
         {
-            m_flagged.Add(control);
-            SetError(control, message);
+            m_errors[control] = message;
+            m_toolTip.SetToolTip(control, message);
         }
 
         public void ClearError(Control control)
         {
-            m_flagged.Remove(control);
-            SetError(control, "");
+            m_errors.Remove(control);
+            m_toolTip.SetToolTip(control, null);
         }
     }
 }

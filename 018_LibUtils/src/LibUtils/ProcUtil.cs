@@ -27,8 +27,9 @@ namespace LibUtils
         // Events 5 as the Designer's toolbox groups them); the Common controls run on every revision
         private static readonly Dictionary<string, int> RevisionOfElement = new Dictionary<string, int>
         {
-            { "BBClient", 2 }, { "WebView", 2 },
+            { "BBClient", 2 }, { "WebView", 2 }, { "RSS", 2 },
             { "NetworkPlayer", 3 }, { "VideoSlice", 3 }, { "VideoHttpAdaptive", 3 }, { "CalendarPlayer", 3 },
+            { "MediaPlayer", 3 }, { "VideoIPCam", 3 }, { "VideoLocal", 3 },
             { "WeatherTail", 4 }, { "WeatherBox", 4 }, { "WeatherMsn", 4 },
             { "EventDrivenImage", 5 }, { "EventDrivenText", 5 }, { "EventDrivenAudio", 5 },
             { "EventDrivenVideo", 5 }, { "EventDrivenSlideShow", 5 },
