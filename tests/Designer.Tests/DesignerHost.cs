@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -39,6 +40,12 @@ namespace Designer.Tests
         public string FileName;
         public Color PickColor = Color.SeaGreen;
 
+        static DesignerHost()
+        {
+            // the suite's working folder (relative under Mono): file dialogs start in it
+            Directory.CreateDirectory(@"C:\braneRix");
+        }
+
         public DesignerHost(string fileName, int width = 800, int height = 600, int revision = 5)
             : this(fileName, new DisplayInfo(new Size(width, height), revision))
         {
@@ -70,31 +77,37 @@ namespace Designer.Tests
                     foreach (Button b in Buttons(box))
                         if (pick == null || b.DialogResult == Reply)
                             pick = b;
-                    pick.PerformClick();
+                    Press(pick);
                 }
                 else if (form.GetType().FullName.Contains("DialogForm") && form.Text == "Color")
                 {
                     var owner = (ColorDialog)form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                     owner.Color = PickColor;
-                    Buttons(form).First(b => b.Text == "OK").PerformClick();
+                    Press(Buttons(form).First(b => b.Text == "OK"));
                 }
                 else if (form.GetType().FullName.Contains("DialogForm"))
                 {
                     // Mono's file dialog: the editable combo box is the file name
                     All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
-                    Buttons(form).First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                    Press(Buttons(form).First(b => b.Text == "Save" || b.Text == "Open"));
                 }
                 else if (form.GetType().Name.Contains("MessageBox"))
                 {
                     Messages.Add(form.Text);
-                    Buttons(form).First(b => b.Text == "Yes" || b.Text == "OK").PerformClick();
+                    Press(Buttons(form).First(b => b.Text == "Yes" || b.Text == "OK"));
                 }
-                else
+                else if (form is ErrorDialog)
                 {
                     Messages.Add(form.GetType().Name + ":" + form.Text);
                     form.Close();
                 }
             }
+        }
+
+        // pressed after this tick, so that a dialog the press opens is answered by the next ticks
+        private static void Press(Button button)
+        {
+            button.BeginInvoke((Action)button.PerformClick);
         }
 
         private static IEnumerable<Control> All(Control parent)

@@ -12,12 +12,8 @@ using Xunit;
 
 namespace Designer.Tests
 {
-    [CollectionDefinition("designer", DisableParallelization = true)]
-    public class DesignerCollection { }
-
     // One test a job of the designer, hosted on a form as the Controller hosts it.
-    [Collection("designer")]
-    public class JobTests
+        public class JobTests
     {
         internal static readonly string[] Toolbox =
         {
@@ -219,6 +215,89 @@ namespace Designer.Tests
                     var loaded = host.Designer.TheCanvasPanel.Controls.Cast<Control>().ToDictionary(c => c.GetType().Name, c => c.Bounds);
                     Assert.Equal(bounds.OrderBy(b => b.Key), loaded.OrderBy(b => b.Key));
                 }
+            }
+        }
+
+        [Fact]
+        public void SaveAs_KeepsAnEncryptedDesignEncrypted_AndAReadOnlyFileIsRefused()
+        {
+            using (var files = new Files())
+            {
+                Dictionary<string, Rectangle> bounds;
+                string plain = SaveFullDesign(files, "plain.xml", out bounds);
+                string secret = files.Path("secret.xml");
+                File.WriteAllBytes(secret, AESEncryption.Crypto.Instance.Encrypt(File.ReadAllText(plain)));
+                using (var host = new DesignerHost(secret))
+                {
+                    Assert.True(host.Designer.FileLoadedOk);
+                    host.FileName = files.Path("copy.xml");
+                    host.Click("buttonSaveAs_Click");
+                    Assert.Equal(host.FileName, host.Designer.CurrentDesignFile);
+                }
+                Assert.True(AESEncryption.CryptoUtils.IsEncripted(File.ReadAllBytes(files.Path("copy.xml"))));
+                Assert.Equal(Toolbox.Length, Load(files.Path("copy.xml")).ChildNodes.Count - 3);
+
+                File.SetAttributes(plain, FileAttributes.ReadOnly);
+                byte[] before = File.ReadAllBytes(plain);
+                using (var host = new DesignerHost(plain))
+                {
+                    Assert.False(Interop.UseEncryption);
+                    host.Click("buttonSave_Click");
+                    Assert.StartsWith("Error trying to save file.", host.Said());
+                    Assert.False(Interop.IsDesignFileSaved);
+                }
+                Assert.Equal(before, File.ReadAllBytes(plain));
+            }
+        }
+
+        [Fact]
+        public void MultipageDesign_OpensReadOnly()
+        {
+            using (var files = new Files())
+            {
+                string path = files.Path("pages.odp");
+                File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?><design width=\"800\" height=\"600\" revision=\"2\">" +
+                    "<OnePage IsHomePage=\"false\"/><OnePage IsHomePage=\"true\"><background><solidColor>#ff0000ff</solidColor></background>" +
+                    "<BBClient x=\"10\" y=\"20\" width=\"100\" height=\"50\" z=\"0\" BBClientName=\"lobby\"/></OnePage></design>");
+                DisplayInfo info = ProcUtil.GetDspFromXML(path);
+                Assert.True(info.IsMultiPage);
+                ThemedMessageBoxAnswer(); // the warning comes while the designer is made, before its host answers
+                using (var host = new DesignerHost(path, info))
+                {
+                    Assert.Equal("lobby", host.Designer.TheCanvasPanel.Controls[0].Name);
+                    host.Click("buttonSave_Click");
+                    host.Click("buttonExport_Click");
+                    Assert.Equal(2, host.Messages.Count(m => m.StartsWith("Warning: This is a multipage design...!\nUse PlayOnDesigner")));
+                }
+                Assert.StartsWith("Warning: This is a multipage design...!\nIt will be loaded as read only.", s_early);
+            }
+        }
+
+        private static string s_early;
+
+        private static void ThemedMessageBoxAnswer()
+        {
+            s_early = null;
+            Cloud.Tests.Ui.WhenOpen<ThemedMessageBox>(box => { s_early = box.Message; box.Close(); });
+        }
+
+        [Fact]
+        public void Closing_OffersToSaveAnUnsavedDesign()
+        {
+            using (var host = new DesignerHost(null))
+            {
+                host.Place("controlDigitalClock", 10, 10);
+                host.Reply = DialogResult.No;
+                Assert.True(host.Designer.HandleControlEnd());
+                Assert.Equal("Desig file is not saved. Would you like to save it first?", host.Said());
+            }
+            using (var files = new Files())
+            using (var host = new DesignerHost(null))
+            {
+                host.Place("controlDigitalClock", 10, 10);
+                host.FileName = files.Path("closing.xml");
+                Assert.True(host.Designer.HandleControlEnd());
+                Assert.True(File.Exists(host.FileName));
             }
         }
     }

@@ -164,6 +164,7 @@ namespace LibCommon
             CURRENT_WEATHER_BOX = 0;
             CURRENT_WEATHER_MSN = 0;
             CURRENT_WEBVIEW = 0;
+            CURRENT_RUNNING_INFO = 0;
 
             CURRENT_ACTION_BUTTON = 0;
             CURRENT_PAGE_BUTTON = 0;
