@@ -15,14 +15,6 @@ namespace Cloud.Tests
     /// <summary>Reaches the forms' own controls and handlers, and closes the modal dialogs they open.</summary>
     public static class Ui
     {
-        static Ui()
-        {
-            // Mono's configuration reading is not safe from two threads at once (seen as a garbled machine.config):
-            // the lazy first read of the networking sections happens here, before any test starts HTTP threads
-            System.Configuration.ConfigurationManager.GetSection("system.net/settings");
-            System.Net.ServicePointManager.DefaultConnectionLimit.ToString();
-        }
-
         public static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
