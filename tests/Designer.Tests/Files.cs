@@ -53,6 +53,9 @@ namespace Designer.Tests
             (c.GetType().GetField("m_audios")?.GetValue(c) as Dictionary<string, string>)?.Add("one", Wav);
             (c.GetType().GetField("m_videos")?.GetValue(c) as Dictionary<string, string>)?.Add("one", Png);
             (c as EventSlideShowControl)?.EventShows.Add(new InfoShowEvent("show", new List<string> { Png, Png }));
+            (c.GetType().GetProperty("FileNames")?.GetValue(c) as List<string>)?.AddRange(new[] { Png, Png });
+            if (c is Designer.UserControls.RSSControl)
+                ((Designer.UserControls.RSSControl)c).ServerUrl = "http://127.0.0.1/rss";
         }
 
         private static void Set(object target, string name, object value)

@@ -33,7 +33,25 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.buttonFace = new Button();
+            this.label7 = new Label();
+            this.label8 = new Label();
+            this.label9 = new Label();
+            this.buttonMinHandColor = new Button();
+            this.numericUpDownMinLength = new NumericUpDown();
+            this.numericUpDownMinWidth = new NumericUpDown();
+            this.label10 = new Label();
+            this.buttonHrHandColor = new Button();
+            this.numericUpDownHrLength = new NumericUpDown();
+            this.numericUpDownHrWidth = new NumericUpDown();
+            this.label11 = new Label();
+            this.numericUpDownOffset = new NumericUpDown();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownMinLength)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownMinWidth)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownHrLength)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownHrWidth)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownOffset)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +193,150 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "ANALOG CLOCK PROPERTIES";
             // 
+            // buttonFace
+            // 
+            this.buttonFace.BackColor = Color.Azure;
+            this.buttonFace.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonFace.FlatStyle = FlatStyle.Flat;
+            this.buttonFace.Location = new Point(8, 38);
+            this.buttonFace.Name = "buttonFace";
+            this.buttonFace.Size = new Size(130, 23);
+            this.buttonFace.TabIndex = 201;
+            this.buttonFace.Text = "Clock Face...";
+            this.buttonFace.Click += this.buttonFace_Click;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(150, 72);
+            this.label7.Name = "label7";
+            this.label7.Text = "Length %";
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(215, 72);
+            this.label8.Name = "label8";
+            this.label8.Text = "Width";
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new Point(8, 95);
+            this.label9.Name = "label9";
+            this.label9.Text = "Minute hand";
+            // 
+            // buttonMinHandColor
+            // 
+            this.buttonMinHandColor.BackColor = Color.Azure;
+            this.buttonMinHandColor.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonMinHandColor.FlatStyle = FlatStyle.Flat;
+            this.buttonMinHandColor.Location = new Point(90, 90);
+            this.buttonMinHandColor.Name = "buttonMinHandColor";
+            this.buttonMinHandColor.Size = new Size(55, 23);
+            this.buttonMinHandColor.TabIndex = 202;
+            this.buttonMinHandColor.Text = "Color";
+            this.buttonMinHandColor.Click += this.buttonMinHandColor_Click;
+            // 
+            // numericUpDownMinLength
+            // 
+            this.numericUpDownMinLength.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownMinLength.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
+            this.numericUpDownMinLength.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownMinLength.Location = new Point(150, 92);
+            this.numericUpDownMinLength.Name = "numericUpDownMinLength";
+            this.numericUpDownMinLength.Size = new Size(55, 20);
+            this.numericUpDownMinLength.TabIndex = 203;
+            this.numericUpDownMinLength.ValueChanged += this.numericUpDownMinLength_ValueChanged;
+            // 
+            // numericUpDownMinWidth
+            // 
+            this.numericUpDownMinWidth.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownMinWidth.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
+            this.numericUpDownMinWidth.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownMinWidth.Location = new Point(215, 92);
+            this.numericUpDownMinWidth.Name = "numericUpDownMinWidth";
+            this.numericUpDownMinWidth.Size = new Size(55, 20);
+            this.numericUpDownMinWidth.TabIndex = 204;
+            this.numericUpDownMinWidth.ValueChanged += this.numericUpDownMinWidth_ValueChanged;
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new Point(8, 123);
+            this.label10.Name = "label10";
+            this.label10.Text = "Hour hand";
+            // 
+            // buttonHrHandColor
+            // 
+            this.buttonHrHandColor.BackColor = Color.Azure;
+            this.buttonHrHandColor.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonHrHandColor.FlatStyle = FlatStyle.Flat;
+            this.buttonHrHandColor.Location = new Point(90, 118);
+            this.buttonHrHandColor.Name = "buttonHrHandColor";
+            this.buttonHrHandColor.Size = new Size(55, 23);
+            this.buttonHrHandColor.TabIndex = 205;
+            this.buttonHrHandColor.Text = "Color";
+            this.buttonHrHandColor.Click += this.buttonHrHandColor_Click;
+            // 
+            // numericUpDownHrLength
+            // 
+            this.numericUpDownHrLength.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownHrLength.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
+            this.numericUpDownHrLength.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownHrLength.Location = new Point(150, 120);
+            this.numericUpDownHrLength.Name = "numericUpDownHrLength";
+            this.numericUpDownHrLength.Size = new Size(55, 20);
+            this.numericUpDownHrLength.TabIndex = 206;
+            this.numericUpDownHrLength.ValueChanged += this.numericUpDownHrLength_ValueChanged;
+            // 
+            // numericUpDownHrWidth
+            // 
+            this.numericUpDownHrWidth.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownHrWidth.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
+            this.numericUpDownHrWidth.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownHrWidth.Location = new Point(215, 120);
+            this.numericUpDownHrWidth.Name = "numericUpDownHrWidth";
+            this.numericUpDownHrWidth.Size = new Size(55, 20);
+            this.numericUpDownHrWidth.TabIndex = 207;
+            this.numericUpDownHrWidth.ValueChanged += this.numericUpDownHrWidth_ValueChanged;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new Point(8, 158);
+            this.label11.Name = "label11";
+            this.label11.Text = "Offset (min)";
+            // 
+            // numericUpDownOffset
+            // 
+            this.numericUpDownOffset.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownOffset.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
+            this.numericUpDownOffset.Minimum = new decimal(new int[] { 1440, 0, 0, -2147483648 });
+            this.numericUpDownOffset.Location = new Point(100, 155);
+            this.numericUpDownOffset.Name = "numericUpDownOffset";
+            this.numericUpDownOffset.Size = new Size(80, 20);
+            this.numericUpDownOffset.TabIndex = 208;
+            this.numericUpDownOffset.ValueChanged += this.numericUpDownOffset_ValueChanged;
+            // 
             // AnalogClockProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.numericUpDownOffset);
+            this.Controls.Add(this.label11);
+            this.Controls.Add(this.numericUpDownHrWidth);
+            this.Controls.Add(this.numericUpDownHrLength);
+            this.Controls.Add(this.buttonHrHandColor);
+            this.Controls.Add(this.label10);
+            this.Controls.Add(this.numericUpDownMinWidth);
+            this.Controls.Add(this.numericUpDownMinLength);
+            this.Controls.Add(this.buttonMinHandColor);
+            this.Controls.Add(this.label9);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.buttonFace);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +347,11 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownMinLength)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownMinWidth)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownHrLength)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownHrWidth)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownOffset)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +371,18 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Button buttonFace;
+        private Label label7;
+        private Label label8;
+        private Label label9;
+        private Button buttonMinHandColor;
+        private NumericUpDown numericUpDownMinLength;
+        private NumericUpDown numericUpDownMinWidth;
+        private Label label10;
+        private Button buttonHrHandColor;
+        private NumericUpDown numericUpDownHrLength;
+        private NumericUpDown numericUpDownHrWidth;
+        private Label label11;
+        private NumericUpDown numericUpDownOffset;
     }
 }

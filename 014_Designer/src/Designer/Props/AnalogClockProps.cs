@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using LibUtils;
 
 namespace Designer.UserControls
 {
@@ -22,6 +23,13 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            buttonMinHandColor.BackColor = m_associatedControl.MinHandColor;
+            buttonHrHandColor.BackColor = m_associatedControl.HrHandColor;
+            numericUpDownMinLength.Value = m_associatedControl.MinHandLength;
+            numericUpDownMinWidth.Value = m_associatedControl.MinHandWidth;
+            numericUpDownHrLength.Value = m_associatedControl.HrHandLength;
+            numericUpDownHrWidth.Value = m_associatedControl.HrHandWidth;
+            numericUpDownOffset.Value = m_associatedControl.Offset;
             handleEvents = true;
         }
 
@@ -85,6 +93,74 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void buttonFace_Click(object sender, EventArgs e)
+        {
+            string faceFile = m_associatedControl.FaceFilename;
+            if (!CommonDialogs.SelectImage(this, ref faceFile))
+                return;
+            m_associatedControl.FaceFilename = faceFile;
+            m_associatedControl.FaceImage = Image.FromFile(faceFile);
+            m_associatedControl.BackgroundImage = m_associatedControl.FaceImage;
+        }
+
+        private void buttonMinHandColor_Click(object sender, EventArgs e)
+        {
+            Color color = m_associatedControl.MinHandColor;
+            if (!CommonDialogs.SelectColor(this, ref color))
+                return;
+            m_associatedControl.MinHandColor = buttonMinHandColor.BackColor = color;
+            m_associatedControl.Invalidate();
+        }
+
+        private void buttonHrHandColor_Click(object sender, EventArgs e)
+        {
+            Color color = m_associatedControl.HrHandColor;
+            if (!CommonDialogs.SelectColor(this, ref color))
+                return;
+            m_associatedControl.HrHandColor = buttonHrHandColor.BackColor = color;
+            m_associatedControl.Invalidate();
+        }
+
+        private void numericUpDownMinLength_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.MinHandLength = (int)numericUpDownMinLength.Value;
+            m_associatedControl.Invalidate();
+        }
+
+        private void numericUpDownMinWidth_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.MinHandWidth = (int)numericUpDownMinWidth.Value;
+            m_associatedControl.Invalidate();
+        }
+
+        private void numericUpDownHrLength_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.HrHandLength = (int)numericUpDownHrLength.Value;
+            m_associatedControl.Invalidate();
+        }
+
+        private void numericUpDownHrWidth_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.HrHandWidth = (int)numericUpDownHrWidth.Value;
+            m_associatedControl.Invalidate();
+        }
+
+        private void numericUpDownOffset_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.Offset = (int)numericUpDownOffset.Value;
+            m_associatedControl.Invalidate();
         }
     }
 }

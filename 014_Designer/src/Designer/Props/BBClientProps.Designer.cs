@@ -33,6 +33,8 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.label7 = new Label();
+            this.textBoxName = new TextBox();
             this.toolTip = new ToolTip(this.components);
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -175,11 +177,29 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "BULLETIN BOARD PROPERTIES";
             // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 43);
+            this.label7.Name = "label7";
+            this.label7.Text = "Client name";
+            // 
+            // textBoxName
+            // 
+            this.textBoxName.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxName.Location = new Point(100, 40);
+            this.textBoxName.Name = "textBoxName";
+            this.textBoxName.Size = new Size(175, 20);
+            this.textBoxName.TabIndex = 201;
+            this.textBoxName.TextChanged += this.textBoxName_TextChanged;
+            // 
             // BBClientProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.textBoxName);
+            this.Controls.Add(this.label7);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -209,5 +229,7 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Label label7;
+        private TextBox textBoxName;
     }
 }

@@ -22,6 +22,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            textBoxName.Text = m_associatedControl.Name;
             handleEvents = true;
         }
 
@@ -85,6 +86,13 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void textBoxName_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.Name = textBoxName.Text;
         }
     }
 }

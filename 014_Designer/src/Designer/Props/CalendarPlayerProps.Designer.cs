@@ -33,7 +33,22 @@ namespace Designer.UserControls.UserControlsProperties
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.buttonCalendarFile = new Button();
+            this.label7 = new Label();
+            this.textBoxServerUrl = new TextBox();
+            this.label8 = new Label();
+            this.numericUpDownPort = new NumericUpDown();
+            this.label9 = new Label();
+            this.numericUpDownUpdateInterval = new NumericUpDown();
+            this.label10 = new Label();
+            this.numericUpDownVolume = new NumericUpDown();
+            this.label11 = new Label();
+            this.comboBoxMediaType = new ComboBox();
+            this.buttonDefaultMedia = new Button();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPort)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownUpdateInterval)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +190,136 @@ namespace Designer.UserControls.UserControlsProperties
             this.label6.TabIndex = 128;
             this.label6.Text = "CALENDAR PLAYER PROPERTIES";
             // 
+            // buttonCalendarFile
+            // 
+            this.buttonCalendarFile.BackColor = Color.Azure;
+            this.buttonCalendarFile.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonCalendarFile.FlatStyle = FlatStyle.Flat;
+            this.buttonCalendarFile.Location = new Point(8, 38);
+            this.buttonCalendarFile.Name = "buttonCalendarFile";
+            this.buttonCalendarFile.Size = new Size(130, 23);
+            this.buttonCalendarFile.TabIndex = 201;
+            this.buttonCalendarFile.Text = "Calendar File...";
+            this.buttonCalendarFile.Click += this.buttonCalendarFile_Click;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 73);
+            this.label7.Name = "label7";
+            this.label7.Text = "Server IP";
+            // 
+            // textBoxServerUrl
+            // 
+            this.textBoxServerUrl.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxServerUrl.Location = new Point(100, 70);
+            this.textBoxServerUrl.Name = "textBoxServerUrl";
+            this.textBoxServerUrl.Size = new Size(175, 20);
+            this.textBoxServerUrl.TabIndex = 202;
+            this.textBoxServerUrl.TextChanged += this.textBoxServerUrl_TextChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 100);
+            this.label8.Name = "label8";
+            this.label8.Text = "Port";
+            // 
+            // numericUpDownPort
+            // 
+            this.numericUpDownPort.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownPort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
+            this.numericUpDownPort.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownPort.Location = new Point(100, 97);
+            this.numericUpDownPort.Name = "numericUpDownPort";
+            this.numericUpDownPort.Size = new Size(60, 20);
+            this.numericUpDownPort.TabIndex = 203;
+            this.numericUpDownPort.ValueChanged += this.numericUpDownPort_ValueChanged;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new Point(8, 127);
+            this.label9.Name = "label9";
+            this.label9.Text = "Update (min)";
+            // 
+            // numericUpDownUpdateInterval
+            // 
+            this.numericUpDownUpdateInterval.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownUpdateInterval.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
+            this.numericUpDownUpdateInterval.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownUpdateInterval.Location = new Point(100, 124);
+            this.numericUpDownUpdateInterval.Name = "numericUpDownUpdateInterval";
+            this.numericUpDownUpdateInterval.Size = new Size(60, 20);
+            this.numericUpDownUpdateInterval.TabIndex = 204;
+            this.numericUpDownUpdateInterval.ValueChanged += this.numericUpDownUpdateInterval_ValueChanged;
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new Point(8, 154);
+            this.label10.Name = "label10";
+            this.label10.Text = "Volume";
+            // 
+            // numericUpDownVolume
+            // 
+            this.numericUpDownVolume.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownVolume.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
+            this.numericUpDownVolume.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownVolume.Location = new Point(100, 151);
+            this.numericUpDownVolume.Name = "numericUpDownVolume";
+            this.numericUpDownVolume.Size = new Size(60, 20);
+            this.numericUpDownVolume.TabIndex = 205;
+            this.numericUpDownVolume.ValueChanged += this.numericUpDownVolume_ValueChanged;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new Point(8, 181);
+            this.label11.Name = "label11";
+            this.label11.Text = "Default media";
+            // 
+            // comboBoxMediaType
+            // 
+            this.comboBoxMediaType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxMediaType.FlatStyle = FlatStyle.Flat;
+            this.comboBoxMediaType.FormattingEnabled = true;
+            this.comboBoxMediaType.Items.AddRange(new object[] { "none", "image", "video" });
+            this.comboBoxMediaType.Location = new Point(100, 178);
+            this.comboBoxMediaType.Name = "comboBoxMediaType";
+            this.comboBoxMediaType.Size = new Size(175, 21);
+            this.comboBoxMediaType.TabIndex = 206;
+            this.comboBoxMediaType.SelectedIndexChanged += this.comboBoxMediaType_SelectedIndexChanged;
+            // 
+            // buttonDefaultMedia
+            // 
+            this.buttonDefaultMedia.BackColor = Color.Azure;
+            this.buttonDefaultMedia.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonDefaultMedia.FlatStyle = FlatStyle.Flat;
+            this.buttonDefaultMedia.Location = new Point(8, 205);
+            this.buttonDefaultMedia.Name = "buttonDefaultMedia";
+            this.buttonDefaultMedia.Size = new Size(130, 23);
+            this.buttonDefaultMedia.TabIndex = 207;
+            this.buttonDefaultMedia.Text = "Default Media...";
+            this.buttonDefaultMedia.Click += this.buttonDefaultMedia_Click;
+            // 
             // CalendarPlayerProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.buttonDefaultMedia);
+            this.Controls.Add(this.comboBoxMediaType);
+            this.Controls.Add(this.label11);
+            this.Controls.Add(this.numericUpDownVolume);
+            this.Controls.Add(this.label10);
+            this.Controls.Add(this.numericUpDownUpdateInterval);
+            this.Controls.Add(this.label9);
+            this.Controls.Add(this.numericUpDownPort);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.textBoxServerUrl);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.buttonCalendarFile);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +330,9 @@ namespace Designer.UserControls.UserControlsProperties
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPort)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownUpdateInterval)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +352,17 @@ namespace Designer.UserControls.UserControlsProperties
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Button buttonCalendarFile;
+        private Label label7;
+        private TextBox textBoxServerUrl;
+        private Label label8;
+        private NumericUpDown numericUpDownPort;
+        private Label label9;
+        private NumericUpDown numericUpDownUpdateInterval;
+        private Label label10;
+        private NumericUpDown numericUpDownVolume;
+        private Label label11;
+        private ComboBox comboBoxMediaType;
+        private Button buttonDefaultMedia;
     }
 }

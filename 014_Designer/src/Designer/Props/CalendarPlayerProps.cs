@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.IO;
+using LibCommon;
+using LibUtils;
 
 namespace Designer.UserControls.UserControlsProperties
 {
@@ -22,6 +25,12 @@ namespace Designer.UserControls.UserControlsProperties
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            textBoxServerUrl.Text = m_associatedControl.ServerUrl;
+            numericUpDownPort.Value = m_associatedControl.ServerPort;
+            numericUpDownUpdateInterval.Value = m_associatedControl.UpdateIntervalMins;
+            numericUpDownVolume.Value = m_associatedControl.SoundVolume;
+            comboBoxMediaType.Text = m_associatedControl.DefaultMediaType.ToString();
+            ShowDefaultMedia();
             handleEvents = true;
         }
 
@@ -85,6 +94,83 @@ namespace Designer.UserControls.UserControlsProperties
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void buttonCalendarFile_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog { InitialDirectory = Interop.DirectoryForCalendars(), CheckFileExists = true })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    m_associatedControl.CalendarFileName = dialog.FileName;
+            }
+        }
+
+        private void textBoxServerUrl_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerUrl = textBoxServerUrl.Text;
+        }
+
+        private void numericUpDownPort_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerPort = (int)numericUpDownPort.Value;
+        }
+
+        private void numericUpDownUpdateInterval_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.UpdateIntervalMins = (int)numericUpDownUpdateInterval.Value;
+        }
+
+        private void numericUpDownVolume_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.SoundVolume = (int)numericUpDownVolume.Value;
+        }
+
+        private void comboBoxMediaType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            CalendarPlayerControl.MediaType mediaType;
+            if (Enum.TryParse(comboBoxMediaType.Text, out mediaType))
+                m_associatedControl.DefaultMediaType = mediaType;
+            ShowDefaultMedia();
+        }
+
+        private void buttonDefaultMedia_Click(object sender, EventArgs e)
+        {
+            string mediaFile = m_associatedControl.DefaultMediaFile;
+            if (m_associatedControl.DefaultMediaType == CalendarPlayerControl.MediaType.image)
+            {
+                if (!CommonDialogs.SelectImage(this, ref mediaFile))
+                    return;
+            }
+            else if (m_associatedControl.DefaultMediaType == CalendarPlayerControl.MediaType.video)
+            {
+                mediaFile = CommonDialogs.SelectVideoFile(this);
+                if (mediaFile == null)
+                    return;
+            }
+            else
+                return;
+            m_associatedControl.DefaultMediaFile = mediaFile;
+            ShowDefaultMedia();
+        }
+
+        // The default media's picture on the canvas (a video's first frames), or the control's own picture.
+        private void ShowDefaultMedia()
+        {
+            string mediaFile = m_associatedControl.DefaultMediaFile;
+            Image image = null;
+            if (m_associatedControl.DefaultMediaType != CalendarPlayerControl.MediaType.none && File.Exists(mediaFile))
+                image = CommonDialogs.IsImage(mediaFile) ? Image.FromFile(mediaFile) : Interop.GetImageFromVideo(mediaFile);
+            m_associatedControl.BackgroundImage = image ?? m_associatedControl.DefaultBackgroundImage;
         }
     }
 }

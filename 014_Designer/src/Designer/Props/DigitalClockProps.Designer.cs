@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Designer.Text;
 
 namespace Designer.UserControls
 {
@@ -33,7 +34,12 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.textDescriptorEx = new TextDescriptorEx();
+            this.checkBox24h = new CheckBox();
+            this.label7 = new Label();
+            this.numericUpDownOffset = new NumericUpDown();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownOffset)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +181,51 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "DIGITAL CLOCK PROPERTIES";
             // 
+            // textDescriptorEx
+            // 
+            this.textDescriptorEx.BackColor = SystemColors.InactiveCaption;
+            this.textDescriptorEx.Location = new Point(-2, 30);
+            this.textDescriptorEx.Name = "textDescriptorEx";
+            this.textDescriptorEx.Size = new Size(288, 146);
+            this.textDescriptorEx.TabIndex = 201;
+            this.textDescriptorEx.TextParamsChangedEvent += new TextParametersChangedHandler(this.textDescriptorEx_TextParamsChangedEvent);
+            // 
+            // checkBox24h
+            // 
+            this.checkBox24h.AutoSize = true;
+            this.checkBox24h.Location = new Point(8, 185);
+            this.checkBox24h.Name = "checkBox24h";
+            this.checkBox24h.TabIndex = 202;
+            this.checkBox24h.Text = "24 hour clock";
+            this.checkBox24h.CheckedChanged += this.checkBox24h_CheckedChanged;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 216);
+            this.label7.Name = "label7";
+            this.label7.Text = "Offset (min)";
+            // 
+            // numericUpDownOffset
+            // 
+            this.numericUpDownOffset.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownOffset.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
+            this.numericUpDownOffset.Minimum = new decimal(new int[] { 1440, 0, 0, -2147483648 });
+            this.numericUpDownOffset.Location = new Point(100, 213);
+            this.numericUpDownOffset.Name = "numericUpDownOffset";
+            this.numericUpDownOffset.Size = new Size(80, 20);
+            this.numericUpDownOffset.TabIndex = 203;
+            this.numericUpDownOffset.ValueChanged += this.numericUpDownOffset_ValueChanged;
+            // 
             // DigitalClockProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.numericUpDownOffset);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.checkBox24h);
+            this.Controls.Add(this.textDescriptorEx);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +236,7 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownOffset)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +256,9 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private TextDescriptorEx textDescriptorEx;
+        private CheckBox checkBox24h;
+        private Label label7;
+        private NumericUpDown numericUpDownOffset;
     }
 }

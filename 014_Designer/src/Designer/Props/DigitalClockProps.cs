@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Designer.Text;
 
 namespace Designer.UserControls
 {
@@ -22,6 +23,9 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            textDescriptorEx.Parameters = m_associatedControl.MTextParameters;
+            checkBox24h.Checked = m_associatedControl.Use24h;
+            numericUpDownOffset.Value = m_associatedControl.Offset;
             handleEvents = true;
         }
 
@@ -85,6 +89,28 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void textDescriptorEx_TextParamsChangedEvent(object o, TextParameters tp)
+        {
+            m_associatedControl.MTextParameters = tp;
+            m_associatedControl.Repaint();
+        }
+
+        private void checkBox24h_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.Use24h = checkBox24h.Checked;
+            m_associatedControl.Repaint();
+        }
+
+        private void numericUpDownOffset_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.Offset = (int)numericUpDownOffset.Value;
+            m_associatedControl.Repaint();
         }
     }
 }

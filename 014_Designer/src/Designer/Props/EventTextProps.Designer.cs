@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Designer.Text;
 
 namespace Designer.EventDriven.UserControls
 {
@@ -33,7 +34,16 @@ namespace Designer.EventDriven.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.eventDefControl = new InfoEventControl();
+            this.textDescriptorEx = new TextDescriptorEx();
+            this.label7 = new Label();
+            this.textBoxText = new TextBox();
+            this.label8 = new Label();
+            this.comboBoxRolling = new ComboBox();
+            this.label9 = new Label();
+            this.numericUpDownRows = new NumericUpDown();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownRows)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +185,94 @@ namespace Designer.EventDriven.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "EVENT TEXT PROPERTIES";
             // 
+            // eventDefControl
+            // 
+            this.eventDefControl.BackColor = SystemColors.InactiveCaption;
+            this.eventDefControl.DefaultVisibility = "OFF";
+            this.eventDefControl.EventName = "Unknown";
+            this.eventDefControl.Location = new Point(0, 30);
+            this.eventDefControl.Name = "eventDefControl";
+            this.eventDefControl.Size = new Size(286, 39);
+            this.eventDefControl.TabIndex = 201;
+            this.eventDefControl.OnChange += new InfoEventControl.OnChangeEventHandler(this.eventInfoControl_OnChange);
+            // 
+            // textDescriptorEx
+            // 
+            this.textDescriptorEx.BackColor = SystemColors.InactiveCaption;
+            this.textDescriptorEx.Location = new Point(-2, 70);
+            this.textDescriptorEx.Name = "textDescriptorEx";
+            this.textDescriptorEx.Size = new Size(288, 146);
+            this.textDescriptorEx.TabIndex = 202;
+            this.textDescriptorEx.TextParamsChangedEvent += new TextParametersChangedHandler(this.textDescriptorEx_TextParamsChangedEvent);
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 218);
+            this.label7.Name = "label7";
+            this.label7.Text = "Text";
+            // 
+            // textBoxText
+            // 
+            this.textBoxText.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxText.Multiline = true;
+            this.textBoxText.ScrollBars = ScrollBars.Vertical;
+            this.textBoxText.Location = new Point(8, 234);
+            this.textBoxText.Name = "textBoxText";
+            this.textBoxText.Size = new Size(270, 45);
+            this.textBoxText.TabIndex = 203;
+            this.textBoxText.TextChanged += this.textBoxText_TextChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 290);
+            this.label8.Name = "label8";
+            this.label8.Text = "Rolling";
+            // 
+            // comboBoxRolling
+            // 
+            this.comboBoxRolling.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxRolling.FlatStyle = FlatStyle.Flat;
+            this.comboBoxRolling.FormattingEnabled = true;
+            this.comboBoxRolling.Items.AddRange(new object[] { "replace", "rollup", "rolldown" });
+            this.comboBoxRolling.Location = new Point(100, 287);
+            this.comboBoxRolling.Name = "comboBoxRolling";
+            this.comboBoxRolling.Size = new Size(175, 21);
+            this.comboBoxRolling.TabIndex = 204;
+            this.comboBoxRolling.SelectedIndexChanged += this.comboBoxRolling_SelectedIndexChanged;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new Point(8, 317);
+            this.label9.Name = "label9";
+            this.label9.Text = "Rows";
+            // 
+            // numericUpDownRows
+            // 
+            this.numericUpDownRows.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownRows.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
+            this.numericUpDownRows.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownRows.Location = new Point(100, 314);
+            this.numericUpDownRows.Name = "numericUpDownRows";
+            this.numericUpDownRows.Size = new Size(60, 20);
+            this.numericUpDownRows.TabIndex = 205;
+            this.numericUpDownRows.ValueChanged += this.numericUpDownRows_ValueChanged;
+            // 
             // EventTextProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.numericUpDownRows);
+            this.Controls.Add(this.label9);
+            this.Controls.Add(this.comboBoxRolling);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.textBoxText);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.textDescriptorEx);
+            this.Controls.Add(this.eventDefControl);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +283,7 @@ namespace Designer.EventDriven.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownRows)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +303,13 @@ namespace Designer.EventDriven.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private InfoEventControl eventDefControl;
+        private TextDescriptorEx textDescriptorEx;
+        private Label label7;
+        private TextBox textBoxText;
+        private Label label8;
+        private ComboBox comboBoxRolling;
+        private Label label9;
+        private NumericUpDown numericUpDownRows;
     }
 }

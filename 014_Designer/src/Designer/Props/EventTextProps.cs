@@ -2,6 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Designer.UserControls;
+using Designer.Text;
+using LibCommon;
+using LibUtils;
 
 namespace Designer.EventDriven.UserControls
 {
@@ -23,6 +26,14 @@ namespace Designer.EventDriven.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            eventDefControl.EventName = m_associatedControl.EventDef.DynaName;
+            eventDefControl.DefaultVisibility = m_associatedControl.EventDef.DefaultVisibility;
+            eventDefControl.Identifier = m_associatedControl.EventDef.CurrentIdentifier;
+            textDescriptorEx.Parameters = m_associatedControl.MTextParameters;
+            textBoxText.Text = m_associatedControl.Text;
+            comboBoxRolling.Text = m_associatedControl.Rollup.ToString();
+            numericUpDownRows.Value = m_associatedControl.NbOfRows;
+            m_associatedControl.Repaint();
             handleEvents = true;
         }
 
@@ -86,6 +97,56 @@ namespace Designer.EventDriven.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void eventInfoControl_OnChange(object source, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            if (0 < Interop.AddEventName(eventDefControl.EventName, eventDefControl.Identifier).Length)
+            {
+                ThemedMessageBox.Show(this, "Event Names have to be unique for each design.\n" +
+                                            "This Event Name already exits.\nPlease choose another one!;",
+                                            "Duplicate name", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                handleEvents = false;
+                eventDefControl.EventName = "";
+                m_associatedControl.EventDef.DynaName = "";
+                handleEvents = true;
+            }
+            else
+            {
+                m_associatedControl.EventDef.DynaName = eventDefControl.EventName;
+                m_associatedControl.EventDef.DefaultVisibility = eventDefControl.DefaultVisibility;
+                m_associatedControl.EventDef.CurrentIdentifier = eventDefControl.Identifier;
+            }
+        }
+
+        private void textDescriptorEx_TextParamsChangedEvent(object o, TextParameters tp)
+        {
+            m_associatedControl.MTextParameters = tp;
+            m_associatedControl.Repaint();
+        }
+
+        private void textBoxText_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.Text = textBoxText.Text;
+            m_associatedControl.Repaint();
+        }
+
+        private void comboBoxRolling_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.Rollup = (EventTextControl.ERollingType)Enum.Parse(typeof(EventTextControl.ERollingType), comboBoxRolling.Text);
+        }
+
+        private void numericUpDownRows_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.NbOfRows = (int)numericUpDownRows.Value;
         }
     }
 }

@@ -33,6 +33,7 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.buttonSelectImage = new Button();
             this.toolTip = new ToolTip(this.components);
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -175,11 +176,24 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "IMAGE PROPERTIES";
             // 
+            // buttonSelectImage
+            // 
+            this.buttonSelectImage.BackColor = Color.Azure;
+            this.buttonSelectImage.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonSelectImage.FlatStyle = FlatStyle.Flat;
+            this.buttonSelectImage.Location = new Point(8, 38);
+            this.buttonSelectImage.Name = "buttonSelectImage";
+            this.buttonSelectImage.Size = new Size(130, 23);
+            this.buttonSelectImage.TabIndex = 201;
+            this.buttonSelectImage.Text = "Select Image...";
+            this.buttonSelectImage.Click += this.buttonSelectImage_Click;
+            // 
             // ImageProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.buttonSelectImage);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -209,5 +223,6 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Button buttonSelectImage;
     }
 }

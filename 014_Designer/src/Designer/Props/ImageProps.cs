@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using LibUtils;
 
 namespace Designer.UserControls
 {
@@ -85,6 +86,15 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void buttonSelectImage_Click(object sender, EventArgs e)
+        {
+            string imageFile = m_associatedControl.ImageFilePath;
+            if (!CommonDialogs.SelectImage(this, ref imageFile))
+                return;
+            m_associatedControl.ImageFilePath = imageFile;
+            m_associatedControl.BackgroundImage = Image.FromFile(imageFile);
         }
     }
 }

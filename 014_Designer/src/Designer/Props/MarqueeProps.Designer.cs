@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Designer.Text;
 
 namespace Designer.UserControls
 {
@@ -33,7 +34,13 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.textDescriptorEx = new TextDescriptorEx();
+            this.label7 = new Label();
+            this.textBoxText = new TextBox();
+            this.label8 = new Label();
+            this.numericUpDownCycle = new NumericUpDown();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownCycle)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +182,61 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "MARQUEE PROPERTIES";
             // 
+            // textDescriptorEx
+            // 
+            this.textDescriptorEx.BackColor = SystemColors.InactiveCaption;
+            this.textDescriptorEx.Location = new Point(-2, 30);
+            this.textDescriptorEx.Name = "textDescriptorEx";
+            this.textDescriptorEx.Size = new Size(288, 146);
+            this.textDescriptorEx.TabIndex = 201;
+            this.textDescriptorEx.TextParamsChangedEvent += new TextParametersChangedHandler(this.textDescriptorEx_TextParamsChangedEvent);
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 182);
+            this.label7.Name = "label7";
+            this.label7.Text = "Text";
+            // 
+            // textBoxText
+            // 
+            this.textBoxText.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxText.Multiline = true;
+            this.textBoxText.ScrollBars = ScrollBars.Vertical;
+            this.textBoxText.Location = new Point(8, 198);
+            this.textBoxText.Name = "textBoxText";
+            this.textBoxText.Size = new Size(270, 60);
+            this.textBoxText.TabIndex = 202;
+            this.textBoxText.TextChanged += this.textBoxText_TextChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 271);
+            this.label8.Name = "label8";
+            this.label8.Text = "Scroll period (ms)";
+            // 
+            // numericUpDownCycle
+            // 
+            this.numericUpDownCycle.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownCycle.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
+            this.numericUpDownCycle.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownCycle.Location = new Point(120, 268);
+            this.numericUpDownCycle.Name = "numericUpDownCycle";
+            this.numericUpDownCycle.Size = new Size(60, 20);
+            this.numericUpDownCycle.TabIndex = 203;
+            this.numericUpDownCycle.ValueChanged += this.numericUpDownCycle_ValueChanged;
+            // 
             // MarqueeProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.numericUpDownCycle);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.textBoxText);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.textDescriptorEx);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +247,7 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownCycle)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +267,10 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private TextDescriptorEx textDescriptorEx;
+        private Label label7;
+        private TextBox textBoxText;
+        private Label label8;
+        private NumericUpDown numericUpDownCycle;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Designer.Text;
 
 namespace Designer.UserControls
 {
@@ -22,6 +23,9 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            textDescriptorEx.Parameters = m_associatedControl.MTextParameters;
+            textBoxText.Text = m_associatedControl.Text;
+            numericUpDownCycle.Value = m_associatedControl.Cycle;
             handleEvents = true;
         }
 
@@ -85,6 +89,27 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void textDescriptorEx_TextParamsChangedEvent(object o, TextParameters tp)
+        {
+            m_associatedControl.MTextParameters = tp;
+            m_associatedControl.Update();
+        }
+
+        private void textBoxText_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.Text = textBoxText.Text;
+            m_associatedControl.Update();
+        }
+
+        private void numericUpDownCycle_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.Cycle = (int)numericUpDownCycle.Value;
         }
     }
 }

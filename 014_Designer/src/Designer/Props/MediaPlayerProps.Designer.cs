@@ -33,7 +33,16 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.label7 = new Label();
+            this.textBoxServerUrl = new TextBox();
+            this.label8 = new Label();
+            this.numericUpDownPort = new NumericUpDown();
+            this.label9 = new Label();
+            this.numericUpDownVolume = new NumericUpDown();
+            this.buttonDefaultVideo = new Button();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPort)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +184,82 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "MEDIA PLAYER PROPERTIES";
             // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 43);
+            this.label7.Name = "label7";
+            this.label7.Text = "Server IP";
+            // 
+            // textBoxServerUrl
+            // 
+            this.textBoxServerUrl.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxServerUrl.Location = new Point(100, 40);
+            this.textBoxServerUrl.Name = "textBoxServerUrl";
+            this.textBoxServerUrl.Size = new Size(175, 20);
+            this.textBoxServerUrl.TabIndex = 201;
+            this.textBoxServerUrl.TextChanged += this.textBoxServerUrl_TextChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 70);
+            this.label8.Name = "label8";
+            this.label8.Text = "Port";
+            // 
+            // numericUpDownPort
+            // 
+            this.numericUpDownPort.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownPort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
+            this.numericUpDownPort.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownPort.Location = new Point(100, 67);
+            this.numericUpDownPort.Name = "numericUpDownPort";
+            this.numericUpDownPort.Size = new Size(60, 20);
+            this.numericUpDownPort.TabIndex = 202;
+            this.numericUpDownPort.ValueChanged += this.numericUpDownPort_ValueChanged;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new Point(8, 97);
+            this.label9.Name = "label9";
+            this.label9.Text = "Volume";
+            // 
+            // numericUpDownVolume
+            // 
+            this.numericUpDownVolume.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownVolume.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
+            this.numericUpDownVolume.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownVolume.Location = new Point(100, 94);
+            this.numericUpDownVolume.Name = "numericUpDownVolume";
+            this.numericUpDownVolume.Size = new Size(60, 20);
+            this.numericUpDownVolume.TabIndex = 203;
+            this.numericUpDownVolume.ValueChanged += this.numericUpDownVolume_ValueChanged;
+            // 
+            // buttonDefaultVideo
+            // 
+            this.buttonDefaultVideo.BackColor = Color.Azure;
+            this.buttonDefaultVideo.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonDefaultVideo.FlatStyle = FlatStyle.Flat;
+            this.buttonDefaultVideo.Location = new Point(8, 121);
+            this.buttonDefaultVideo.Name = "buttonDefaultVideo";
+            this.buttonDefaultVideo.Size = new Size(130, 23);
+            this.buttonDefaultVideo.TabIndex = 204;
+            this.buttonDefaultVideo.Text = "Default Video...";
+            this.buttonDefaultVideo.Click += this.buttonDefaultVideo_Click;
+            // 
             // MediaPlayerProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.buttonDefaultVideo);
+            this.Controls.Add(this.numericUpDownVolume);
+            this.Controls.Add(this.label9);
+            this.Controls.Add(this.numericUpDownPort);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.textBoxServerUrl);
+            this.Controls.Add(this.label7);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +270,8 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPort)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +291,12 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Label label7;
+        private TextBox textBoxServerUrl;
+        private Label label8;
+        private NumericUpDown numericUpDownPort;
+        private Label label9;
+        private NumericUpDown numericUpDownVolume;
+        private Button buttonDefaultVideo;
     }
 }

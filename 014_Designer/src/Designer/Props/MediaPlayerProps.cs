@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.IO;
+using LibCommon;
+using LibUtils;
 
 namespace Designer.UserControls
 {
@@ -22,6 +25,10 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            textBoxServerUrl.Text = m_associatedControl.ServerUrl;
+            numericUpDownPort.Value = m_associatedControl.ServerPort;
+            numericUpDownVolume.Value = m_associatedControl.SoundVolume;
+            ShowDefaultVideo();
             handleEvents = true;
         }
 
@@ -85,6 +92,43 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void textBoxServerUrl_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerUrl = textBoxServerUrl.Text;
+        }
+
+        private void numericUpDownPort_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerPort = (int)numericUpDownPort.Value;
+        }
+
+        private void numericUpDownVolume_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.SoundVolume = (int)numericUpDownVolume.Value;
+        }
+
+        private void buttonDefaultVideo_Click(object sender, EventArgs e)
+        {
+            string videoFile = CommonDialogs.SelectVideoFile(this);
+            if (videoFile == null)
+                return;
+            m_associatedControl.DefaultVideoFile = videoFile;
+            ShowDefaultVideo();
+        }
+
+        // The default video's picture on the canvas, or the control's own picture.
+        private void ShowDefaultVideo()
+        {
+            Image image = File.Exists(m_associatedControl.DefaultVideoFile) ? Interop.GetImageFromVideo(m_associatedControl.DefaultVideoFile) : null;
+            m_associatedControl.BackgroundImage = image ?? m_associatedControl.DefaultBackground;
         }
     }
 }

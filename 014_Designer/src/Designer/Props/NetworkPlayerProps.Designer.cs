@@ -33,7 +33,30 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.label7 = new Label();
+            this.textBoxServerUrl = new TextBox();
+            this.label8 = new Label();
+            this.textBoxShareName = new TextBox();
+            this.label9 = new Label();
+            this.textBoxUserName = new TextBox();
+            this.label10 = new Label();
+            this.textBoxPassword = new TextBox();
+            this.label11 = new Label();
+            this.radioButtonImages = new RadioButton();
+            this.radioButtonVideos = new RadioButton();
+            this.label12 = new Label();
+            this.numericUpDownPlayInterval = new NumericUpDown();
+            this.label13 = new Label();
+            this.numericUpDownTransitionInterval = new NumericUpDown();
+            this.label14 = new Label();
+            this.comboBoxTransitionType = new ComboBox();
+            this.label15 = new Label();
+            this.numericUpDownVolume = new NumericUpDown();
+            this.buttonDefaultMedia = new Button();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPlayInterval)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTransitionInterval)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +198,206 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "NETWORK PLAYER PROPERTIES";
             // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 43);
+            this.label7.Name = "label7";
+            this.label7.Text = "Server URL";
+            // 
+            // textBoxServerUrl
+            // 
+            this.textBoxServerUrl.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxServerUrl.Location = new Point(100, 40);
+            this.textBoxServerUrl.Name = "textBoxServerUrl";
+            this.textBoxServerUrl.Size = new Size(175, 20);
+            this.textBoxServerUrl.TabIndex = 201;
+            this.textBoxServerUrl.TextChanged += this.textBoxServerUrl_TextChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 70);
+            this.label8.Name = "label8";
+            this.label8.Text = "Share name";
+            // 
+            // textBoxShareName
+            // 
+            this.textBoxShareName.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxShareName.Location = new Point(100, 67);
+            this.textBoxShareName.Name = "textBoxShareName";
+            this.textBoxShareName.Size = new Size(175, 20);
+            this.textBoxShareName.TabIndex = 202;
+            this.textBoxShareName.TextChanged += this.textBoxShareName_TextChanged;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new Point(8, 97);
+            this.label9.Name = "label9";
+            this.label9.Text = "User name";
+            // 
+            // textBoxUserName
+            // 
+            this.textBoxUserName.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxUserName.Location = new Point(100, 94);
+            this.textBoxUserName.Name = "textBoxUserName";
+            this.textBoxUserName.Size = new Size(175, 20);
+            this.textBoxUserName.TabIndex = 203;
+            this.textBoxUserName.TextChanged += this.textBoxUserName_TextChanged;
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new Point(8, 124);
+            this.label10.Name = "label10";
+            this.label10.Text = "Password";
+            // 
+            // textBoxPassword
+            // 
+            this.textBoxPassword.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxPassword.PasswordChar = '*';
+            this.textBoxPassword.Location = new Point(100, 121);
+            this.textBoxPassword.Name = "textBoxPassword";
+            this.textBoxPassword.Size = new Size(175, 20);
+            this.textBoxPassword.TabIndex = 204;
+            this.textBoxPassword.TextChanged += this.textBoxPassword_TextChanged;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new Point(8, 151);
+            this.label11.Name = "label11";
+            this.label11.Text = "Plays";
+            // 
+            // radioButtonImages
+            // 
+            this.radioButtonImages.AutoSize = true;
+            this.radioButtonImages.Location = new Point(100, 150);
+            this.radioButtonImages.Name = "radioButtonImages";
+            this.radioButtonImages.TabIndex = 205;
+            this.radioButtonImages.Text = "Images";
+            this.radioButtonImages.CheckedChanged += this.radioButtonImages_CheckedChanged;
+            // 
+            // radioButtonVideos
+            // 
+            this.radioButtonVideos.AutoSize = true;
+            this.radioButtonVideos.Location = new Point(180, 150);
+            this.radioButtonVideos.Name = "radioButtonVideos";
+            this.radioButtonVideos.TabIndex = 206;
+            this.radioButtonVideos.Text = "Videos";
+            this.radioButtonVideos.CheckedChanged += this.radioButtonVideos_CheckedChanged;
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Location = new Point(8, 178);
+            this.label12.Name = "label12";
+            this.label12.Text = "Play interval (s)";
+            // 
+            // numericUpDownPlayInterval
+            // 
+            this.numericUpDownPlayInterval.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownPlayInterval.Maximum = new decimal(new int[] { 3600, 0, 0, 0 });
+            this.numericUpDownPlayInterval.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownPlayInterval.Location = new Point(130, 175);
+            this.numericUpDownPlayInterval.Name = "numericUpDownPlayInterval";
+            this.numericUpDownPlayInterval.Size = new Size(60, 20);
+            this.numericUpDownPlayInterval.TabIndex = 207;
+            this.numericUpDownPlayInterval.ValueChanged += this.numericUpDownPlayInterval_ValueChanged;
+            // 
+            // label13
+            // 
+            this.label13.AutoSize = true;
+            this.label13.Location = new Point(8, 205);
+            this.label13.Name = "label13";
+            this.label13.Text = "Transition (ms)";
+            // 
+            // numericUpDownTransitionInterval
+            // 
+            this.numericUpDownTransitionInterval.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownTransitionInterval.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
+            this.numericUpDownTransitionInterval.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownTransitionInterval.Location = new Point(130, 202);
+            this.numericUpDownTransitionInterval.Name = "numericUpDownTransitionInterval";
+            this.numericUpDownTransitionInterval.Size = new Size(60, 20);
+            this.numericUpDownTransitionInterval.TabIndex = 208;
+            this.numericUpDownTransitionInterval.ValueChanged += this.numericUpDownTransitionInterval_ValueChanged;
+            // 
+            // label14
+            // 
+            this.label14.AutoSize = true;
+            this.label14.Location = new Point(8, 232);
+            this.label14.Name = "label14";
+            this.label14.Text = "Transition";
+            // 
+            // comboBoxTransitionType
+            // 
+            this.comboBoxTransitionType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxTransitionType.FlatStyle = FlatStyle.Flat;
+            this.comboBoxTransitionType.FormattingEnabled = true;
+            this.comboBoxTransitionType.Items.AddRange(new object[] { "fade-out-in" });
+            this.comboBoxTransitionType.Location = new Point(130, 229);
+            this.comboBoxTransitionType.Name = "comboBoxTransitionType";
+            this.comboBoxTransitionType.Size = new Size(145, 21);
+            this.comboBoxTransitionType.TabIndex = 209;
+            this.comboBoxTransitionType.SelectedIndexChanged += this.comboBoxTransitionType_SelectedIndexChanged;
+            // 
+            // label15
+            // 
+            this.label15.AutoSize = true;
+            this.label15.Location = new Point(8, 259);
+            this.label15.Name = "label15";
+            this.label15.Text = "Volume";
+            // 
+            // numericUpDownVolume
+            // 
+            this.numericUpDownVolume.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownVolume.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
+            this.numericUpDownVolume.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownVolume.Location = new Point(130, 256);
+            this.numericUpDownVolume.Name = "numericUpDownVolume";
+            this.numericUpDownVolume.Size = new Size(60, 20);
+            this.numericUpDownVolume.TabIndex = 210;
+            this.numericUpDownVolume.ValueChanged += this.numericUpDownVolume_ValueChanged;
+            // 
+            // buttonDefaultMedia
+            // 
+            this.buttonDefaultMedia.BackColor = Color.Azure;
+            this.buttonDefaultMedia.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonDefaultMedia.FlatStyle = FlatStyle.Flat;
+            this.buttonDefaultMedia.Location = new Point(8, 285);
+            this.buttonDefaultMedia.Name = "buttonDefaultMedia";
+            this.buttonDefaultMedia.Size = new Size(130, 23);
+            this.buttonDefaultMedia.TabIndex = 211;
+            this.buttonDefaultMedia.Text = "Default Media...";
+            this.buttonDefaultMedia.Click += this.buttonDefaultMedia_Click;
+            // 
             // NetworkPlayerProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.buttonDefaultMedia);
+            this.Controls.Add(this.numericUpDownVolume);
+            this.Controls.Add(this.label15);
+            this.Controls.Add(this.comboBoxTransitionType);
+            this.Controls.Add(this.label14);
+            this.Controls.Add(this.numericUpDownTransitionInterval);
+            this.Controls.Add(this.label13);
+            this.Controls.Add(this.numericUpDownPlayInterval);
+            this.Controls.Add(this.label12);
+            this.Controls.Add(this.radioButtonVideos);
+            this.Controls.Add(this.radioButtonImages);
+            this.Controls.Add(this.label11);
+            this.Controls.Add(this.textBoxPassword);
+            this.Controls.Add(this.label10);
+            this.Controls.Add(this.textBoxUserName);
+            this.Controls.Add(this.label9);
+            this.Controls.Add(this.textBoxShareName);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.textBoxServerUrl);
+            this.Controls.Add(this.label7);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +408,9 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPlayInterval)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTransitionInterval)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +430,25 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Label label7;
+        private TextBox textBoxServerUrl;
+        private Label label8;
+        private TextBox textBoxShareName;
+        private Label label9;
+        private TextBox textBoxUserName;
+        private Label label10;
+        private TextBox textBoxPassword;
+        private Label label11;
+        private RadioButton radioButtonImages;
+        private RadioButton radioButtonVideos;
+        private Label label12;
+        private NumericUpDown numericUpDownPlayInterval;
+        private Label label13;
+        private NumericUpDown numericUpDownTransitionInterval;
+        private Label label14;
+        private ComboBox comboBoxTransitionType;
+        private Label label15;
+        private NumericUpDown numericUpDownVolume;
+        private Button buttonDefaultMedia;
     }
 }

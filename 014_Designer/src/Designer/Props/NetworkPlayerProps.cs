@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.IO;
+using LibCommon;
+using LibUtils;
 
 namespace Designer.UserControls
 {
@@ -22,6 +25,17 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            textBoxServerUrl.Text = m_associatedControl.ServerUrl;
+            textBoxShareName.Text = m_associatedControl.ShareName;
+            textBoxUserName.Text = m_associatedControl.UserName;
+            textBoxPassword.Text = m_associatedControl.UserPassword;
+            radioButtonImages.Checked = m_associatedControl.IsImagePlayer;
+            radioButtonVideos.Checked = !m_associatedControl.IsImagePlayer;
+            numericUpDownPlayInterval.Value = m_associatedControl.PlayIntervalSecs;
+            numericUpDownTransitionInterval.Value = m_associatedControl.TransitionInterval;
+            comboBoxTransitionType.Text = m_associatedControl.TransitionType;
+            numericUpDownVolume.Value = m_associatedControl.SoundVolume;
+            ShowDefaultMedia();
             handleEvents = true;
         }
 
@@ -85,6 +99,104 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void textBoxServerUrl_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerUrl = textBoxServerUrl.Text;
+        }
+
+        private void textBoxShareName_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ShareName = textBoxShareName.Text;
+        }
+
+        private void textBoxUserName_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.UserName = textBoxUserName.Text;
+        }
+
+        private void textBoxPassword_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.UserPassword = textBoxPassword.Text;
+        }
+
+        private void radioButtonImages_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.IsImagePlayer = radioButtonImages.Checked;
+        }
+
+        private void radioButtonVideos_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.IsImagePlayer = radioButtonImages.Checked;
+        }
+
+        private void numericUpDownPlayInterval_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.PlayIntervalSecs = (int)numericUpDownPlayInterval.Value;
+        }
+
+        private void numericUpDownTransitionInterval_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.TransitionInterval = (int)numericUpDownTransitionInterval.Value;
+        }
+
+        private void comboBoxTransitionType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.TransitionType = comboBoxTransitionType.Text;
+        }
+
+        private void numericUpDownVolume_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.SoundVolume = (int)numericUpDownVolume.Value;
+        }
+
+        private void buttonDefaultMedia_Click(object sender, EventArgs e)
+        {
+            string mediaFile = m_associatedControl.DefaultMediaFile;
+            if (m_associatedControl.IsImagePlayer)
+            {
+                if (!CommonDialogs.SelectImage(this, ref mediaFile))
+                    return;
+            }
+            else
+            {
+                mediaFile = CommonDialogs.SelectVideoFile(this);
+                if (mediaFile == null)
+                    return;
+            }
+            m_associatedControl.DefaultMediaFile = mediaFile;
+            ShowDefaultMedia();
+        }
+
+        // The default media's picture on the canvas (a video's first frames), or the control's own picture.
+        private void ShowDefaultMedia()
+        {
+            string mediaFile = m_associatedControl.DefaultMediaFile;
+            Image image = null;
+            if (File.Exists(mediaFile))
+                image = CommonDialogs.IsImage(mediaFile) ? Image.FromFile(mediaFile) : Interop.GetImageFromVideo(mediaFile);
+            m_associatedControl.BackgroundImage = image ?? m_associatedControl.DefaultBackgroundImage;
         }
     }
 }

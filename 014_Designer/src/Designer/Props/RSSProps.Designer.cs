@@ -33,7 +33,12 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.label7 = new Label();
+            this.textBoxUrl = new TextBox();
+            this.label8 = new Label();
+            this.numericUpDownUpdateInterval = new NumericUpDown();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownUpdateInterval)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +180,49 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "RSS PROPERTIES";
             // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 43);
+            this.label7.Name = "label7";
+            this.label7.Text = "Feed URL";
+            // 
+            // textBoxUrl
+            // 
+            this.textBoxUrl.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxUrl.Location = new Point(100, 40);
+            this.textBoxUrl.Name = "textBoxUrl";
+            this.textBoxUrl.Size = new Size(175, 20);
+            this.textBoxUrl.TabIndex = 201;
+            this.textBoxUrl.TextChanged += this.textBoxUrl_TextChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 70);
+            this.label8.Name = "label8";
+            this.label8.Text = "Update (min)";
+            // 
+            // numericUpDownUpdateInterval
+            // 
+            this.numericUpDownUpdateInterval.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownUpdateInterval.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
+            this.numericUpDownUpdateInterval.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownUpdateInterval.Location = new Point(100, 67);
+            this.numericUpDownUpdateInterval.Name = "numericUpDownUpdateInterval";
+            this.numericUpDownUpdateInterval.Size = new Size(60, 20);
+            this.numericUpDownUpdateInterval.TabIndex = 202;
+            this.numericUpDownUpdateInterval.ValueChanged += this.numericUpDownUpdateInterval_ValueChanged;
+            // 
             // RSSProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.numericUpDownUpdateInterval);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.textBoxUrl);
+            this.Controls.Add(this.label7);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +233,7 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownUpdateInterval)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +253,9 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Label label7;
+        private TextBox textBoxUrl;
+        private Label label8;
+        private NumericUpDown numericUpDownUpdateInterval;
     }
 }

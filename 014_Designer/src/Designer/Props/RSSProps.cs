@@ -22,6 +22,8 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            textBoxUrl.Text = m_associatedControl.ServerUrl;
+            numericUpDownUpdateInterval.Value = m_associatedControl.UpdateIntervalMins;
             handleEvents = true;
         }
 
@@ -85,6 +87,20 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void textBoxUrl_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerUrl = textBoxUrl.Text;
+        }
+
+        private void numericUpDownUpdateInterval_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.UpdateIntervalMins = (int)numericUpDownUpdateInterval.Value;
         }
     }
 }

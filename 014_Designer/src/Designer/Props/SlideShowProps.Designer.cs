@@ -33,7 +33,14 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.label7 = new Label();
+            this.numericUpDownInterval = new NumericUpDown();
+            this.label8 = new Label();
+            this.listBoxFiles = new ListBox();
+            this.buttonAdd = new Button();
+            this.buttonRemove = new Button();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownInterval)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +182,74 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "SLIDE SHOW PROPERTIES";
             // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 43);
+            this.label7.Name = "label7";
+            this.label7.Text = "Interval (s)";
+            // 
+            // numericUpDownInterval
+            // 
+            this.numericUpDownInterval.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownInterval.Maximum = new decimal(new int[] { 3600, 0, 0, 0 });
+            this.numericUpDownInterval.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownInterval.Location = new Point(100, 40);
+            this.numericUpDownInterval.Name = "numericUpDownInterval";
+            this.numericUpDownInterval.Size = new Size(60, 20);
+            this.numericUpDownInterval.TabIndex = 201;
+            this.numericUpDownInterval.ValueChanged += this.numericUpDownInterval_ValueChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 70);
+            this.label8.Name = "label8";
+            this.label8.Text = "Images";
+            // 
+            // listBoxFiles
+            // 
+            this.listBoxFiles.FormattingEnabled = true;
+            this.listBoxFiles.Location = new Point(8, 86);
+            this.listBoxFiles.Name = "listBoxFiles";
+            this.listBoxFiles.Size = new Size(270, 200);
+            this.listBoxFiles.TabIndex = 202;
+            // 
+            // buttonAdd
+            // 
+            this.buttonAdd.BackColor = Color.Azure;
+            this.buttonAdd.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonAdd.FlatStyle = FlatStyle.Flat;
+            this.buttonAdd.Location = new Point(8, 292);
+            this.buttonAdd.Name = "buttonAdd";
+            this.buttonAdd.Size = new Size(80, 23);
+            this.buttonAdd.TabIndex = 203;
+            this.buttonAdd.Text = "Add...";
+            this.buttonAdd.Click += this.buttonAdd_Click;
+            // 
+            // buttonRemove
+            // 
+            this.buttonRemove.BackColor = Color.Azure;
+            this.buttonRemove.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonRemove.FlatStyle = FlatStyle.Flat;
+            this.buttonRemove.Location = new Point(95, 292);
+            this.buttonRemove.Name = "buttonRemove";
+            this.buttonRemove.Size = new Size(80, 23);
+            this.buttonRemove.TabIndex = 204;
+            this.buttonRemove.Text = "Remove";
+            this.buttonRemove.Click += this.buttonRemove_Click;
+            // 
             // SlideShowProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.buttonRemove);
+            this.Controls.Add(this.buttonAdd);
+            this.Controls.Add(this.listBoxFiles);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.numericUpDownInterval);
+            this.Controls.Add(this.label7);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +260,7 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownInterval)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +280,11 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Label label7;
+        private NumericUpDown numericUpDownInterval;
+        private Label label8;
+        private ListBox listBoxFiles;
+        private Button buttonAdd;
+        private Button buttonRemove;
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Collections.Generic;
+using LibUtils;
 
 namespace Designer.UserControls
 {
@@ -22,6 +24,9 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            numericUpDownInterval.Value = m_associatedControl.Interval;
+            listBoxFiles.Items.AddRange(m_associatedControl.FileNames.ToArray());
+            ShowFirstImage();
             handleEvents = true;
         }
 
@@ -85,6 +90,39 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void numericUpDownInterval_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.Interval = (int)numericUpDownInterval.Value;
+        }
+
+        private void buttonAdd_Click(object sender, EventArgs e)
+        {
+            List<string> files;
+            if (!CommonDialogs.SelectMultipleImages(this, out files))
+                return;
+            m_associatedControl.FileNames.AddRange(files);
+            listBoxFiles.Items.AddRange(files.ToArray());
+            ShowFirstImage();
+        }
+
+        private void buttonRemove_Click(object sender, EventArgs e)
+        {
+            int index = listBoxFiles.SelectedIndex;
+            if (index < 0)
+                return;
+            m_associatedControl.FileNames.RemoveAt(index);
+            listBoxFiles.Items.RemoveAt(index);
+            ShowFirstImage();
+        }
+
+        // The first image on the canvas, or the control's own picture.
+        private void ShowFirstImage()
+        {
+            m_associatedControl.BackgroundImage = m_associatedControl.FileNames.Count > 0 ? Image.FromFile(m_associatedControl.FileNames[0]) : m_associatedControl.DefaultBackground;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Designer.Text;
 
 namespace Designer.UserControls
 {
@@ -33,7 +34,19 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.textDescriptorEx = new TextDescriptorEx();
+            this.buttonBackground = new Button();
+            this.buttonBorderColor = new Button();
+            this.checkBoxShowBorders = new CheckBox();
+            this.label7 = new Label();
+            this.numericUpDownColumns = new NumericUpDown();
+            this.label8 = new Label();
+            this.numericUpDownRows = new NumericUpDown();
+            this.dataGridViewCells = new DataGridView();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownColumns)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownRows)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewCells)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +188,110 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "TABLE PROPERTIES";
             // 
+            // textDescriptorEx
+            // 
+            this.textDescriptorEx.BackColor = SystemColors.InactiveCaption;
+            this.textDescriptorEx.Location = new Point(-2, 30);
+            this.textDescriptorEx.Name = "textDescriptorEx";
+            this.textDescriptorEx.Size = new Size(288, 146);
+            this.textDescriptorEx.TabIndex = 201;
+            this.textDescriptorEx.TextParamsChangedEvent += new TextParametersChangedHandler(this.textDescriptorEx_TextParamsChangedEvent);
+            // 
+            // buttonBackground
+            // 
+            this.buttonBackground.BackColor = Color.Azure;
+            this.buttonBackground.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonBackground.FlatStyle = FlatStyle.Flat;
+            this.buttonBackground.Location = new Point(8, 178);
+            this.buttonBackground.Name = "buttonBackground";
+            this.buttonBackground.Size = new Size(100, 23);
+            this.buttonBackground.TabIndex = 202;
+            this.buttonBackground.Text = "Background...";
+            this.buttonBackground.Click += this.buttonBackground_Click;
+            // 
+            // buttonBorderColor
+            // 
+            this.buttonBorderColor.BackColor = Color.Azure;
+            this.buttonBorderColor.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonBorderColor.FlatStyle = FlatStyle.Flat;
+            this.buttonBorderColor.Location = new Point(115, 178);
+            this.buttonBorderColor.Name = "buttonBorderColor";
+            this.buttonBorderColor.Size = new Size(100, 23);
+            this.buttonBorderColor.TabIndex = 203;
+            this.buttonBorderColor.Text = "Borders Color";
+            this.buttonBorderColor.Click += this.buttonBorderColor_Click;
+            // 
+            // checkBoxShowBorders
+            // 
+            this.checkBoxShowBorders.AutoSize = true;
+            this.checkBoxShowBorders.Location = new Point(222, 181);
+            this.checkBoxShowBorders.Name = "checkBoxShowBorders";
+            this.checkBoxShowBorders.TabIndex = 204;
+            this.checkBoxShowBorders.Text = "Borders";
+            this.checkBoxShowBorders.CheckedChanged += this.checkBoxShowBorders_CheckedChanged;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 211);
+            this.label7.Name = "label7";
+            this.label7.Text = "Columns";
+            // 
+            // numericUpDownColumns
+            // 
+            this.numericUpDownColumns.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownColumns.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
+            this.numericUpDownColumns.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownColumns.Location = new Point(60, 208);
+            this.numericUpDownColumns.Name = "numericUpDownColumns";
+            this.numericUpDownColumns.Size = new Size(45, 20);
+            this.numericUpDownColumns.TabIndex = 205;
+            this.numericUpDownColumns.ValueChanged += this.numericUpDownColumns_ValueChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(115, 211);
+            this.label8.Name = "label8";
+            this.label8.Text = "Rows";
+            // 
+            // numericUpDownRows
+            // 
+            this.numericUpDownRows.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownRows.Maximum = new decimal(new int[] { 50, 0, 0, 0 });
+            this.numericUpDownRows.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownRows.Location = new Point(155, 208);
+            this.numericUpDownRows.Name = "numericUpDownRows";
+            this.numericUpDownRows.Size = new Size(45, 20);
+            this.numericUpDownRows.TabIndex = 206;
+            this.numericUpDownRows.ValueChanged += this.numericUpDownRows_ValueChanged;
+            // 
+            // dataGridViewCells
+            // 
+            this.dataGridViewCells.AllowUserToAddRows = false;
+            this.dataGridViewCells.AllowUserToDeleteRows = false;
+            this.dataGridViewCells.ColumnHeadersVisible = false;
+            this.dataGridViewCells.RowHeadersVisible = false;
+            this.dataGridViewCells.Location = new Point(8, 235);
+            this.dataGridViewCells.Name = "dataGridViewCells";
+            this.dataGridViewCells.Size = new Size(270, 130);
+            this.dataGridViewCells.TabIndex = 207;
+            this.dataGridViewCells.CellEndEdit += this.dataGridViewCells_CellEndEdit;
+            // 
             // TableProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.dataGridViewCells);
+            this.Controls.Add(this.numericUpDownRows);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.numericUpDownColumns);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.checkBoxShowBorders);
+            this.Controls.Add(this.buttonBorderColor);
+            this.Controls.Add(this.buttonBackground);
+            this.Controls.Add(this.textDescriptorEx);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +302,9 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownColumns)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownRows)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewCells)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +324,14 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private TextDescriptorEx textDescriptorEx;
+        private Button buttonBackground;
+        private Button buttonBorderColor;
+        private CheckBox checkBoxShowBorders;
+        private Label label7;
+        private NumericUpDown numericUpDownColumns;
+        private Label label8;
+        private NumericUpDown numericUpDownRows;
+        private DataGridView dataGridViewCells;
     }
 }

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Designer.Text;
 
 namespace Designer.UserControls
 {
@@ -33,6 +34,9 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.textDescriptorEx = new TextDescriptorEx();
+            this.label7 = new Label();
+            this.textBoxText = new TextBox();
             this.toolTip = new ToolTip(this.components);
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -175,11 +179,41 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "TEXT PROPERTIES";
             // 
+            // textDescriptorEx
+            // 
+            this.textDescriptorEx.BackColor = SystemColors.InactiveCaption;
+            this.textDescriptorEx.Location = new Point(-2, 30);
+            this.textDescriptorEx.Name = "textDescriptorEx";
+            this.textDescriptorEx.Size = new Size(288, 146);
+            this.textDescriptorEx.TabIndex = 201;
+            this.textDescriptorEx.TextParamsChangedEvent += new TextParametersChangedHandler(this.textDescriptorEx_TextParamsChangedEvent);
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 182);
+            this.label7.Name = "label7";
+            this.label7.Text = "Text";
+            // 
+            // textBoxText
+            // 
+            this.textBoxText.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxText.Multiline = true;
+            this.textBoxText.ScrollBars = ScrollBars.Vertical;
+            this.textBoxText.Location = new Point(8, 198);
+            this.textBoxText.Name = "textBoxText";
+            this.textBoxText.Size = new Size(270, 80);
+            this.textBoxText.TabIndex = 202;
+            this.textBoxText.TextChanged += this.textBoxText_TextChanged;
+            // 
             // TextProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.textBoxText);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.textDescriptorEx);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -209,5 +243,8 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private TextDescriptorEx textDescriptorEx;
+        private Label label7;
+        private TextBox textBoxText;
     }
 }

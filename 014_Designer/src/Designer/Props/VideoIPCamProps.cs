@@ -22,6 +22,9 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            textBoxServerUrl.Text = m_associatedControl.ServerUrl;
+            numericUpDownPort.Value = m_associatedControl.ServerPort;
+            numericUpDownVolume.Value = m_associatedControl.SoundVolume;
             handleEvents = true;
         }
 
@@ -85,6 +88,27 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void textBoxServerUrl_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerUrl = textBoxServerUrl.Text;
+        }
+
+        private void numericUpDownPort_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerPort = (int)numericUpDownPort.Value;
+        }
+
+        private void numericUpDownVolume_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.SoundVolume = (int)numericUpDownVolume.Value;
         }
     }
 }

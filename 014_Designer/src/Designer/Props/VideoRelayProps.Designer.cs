@@ -33,7 +33,27 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.label7 = new Label();
+            this.textBoxServerUrl = new TextBox();
+            this.label8 = new Label();
+            this.comboBoxProtocol = new ComboBox();
+            this.label9 = new Label();
+            this.numericUpDownPort = new NumericUpDown();
+            this.label10 = new Label();
+            this.textBoxFolderPath = new TextBox();
+            this.buttonFolder = new Button();
+            this.label11 = new Label();
+            this.numericUpDownUpdateInterval = new NumericUpDown();
+            this.label12 = new Label();
+            this.numericUpDownValidity = new NumericUpDown();
+            this.label13 = new Label();
+            this.numericUpDownVolume = new NumericUpDown();
+            this.buttonDefaultVideo = new Button();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPort)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownUpdateInterval)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownValidity)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +195,174 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "VIDEO SLICE PROPERTIES";
             // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 43);
+            this.label7.Name = "label7";
+            this.label7.Text = "Server IP";
+            // 
+            // textBoxServerUrl
+            // 
+            this.textBoxServerUrl.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxServerUrl.Location = new Point(100, 40);
+            this.textBoxServerUrl.Name = "textBoxServerUrl";
+            this.textBoxServerUrl.Size = new Size(175, 20);
+            this.textBoxServerUrl.TabIndex = 201;
+            this.textBoxServerUrl.TextChanged += this.textBoxServerUrl_TextChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 70);
+            this.label8.Name = "label8";
+            this.label8.Text = "Protocol";
+            // 
+            // comboBoxProtocol
+            // 
+            this.comboBoxProtocol.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxProtocol.FlatStyle = FlatStyle.Flat;
+            this.comboBoxProtocol.FormattingEnabled = true;
+            this.comboBoxProtocol.Items.AddRange(new object[] { "HTTP", "FTP" });
+            this.comboBoxProtocol.Location = new Point(100, 67);
+            this.comboBoxProtocol.Name = "comboBoxProtocol";
+            this.comboBoxProtocol.Size = new Size(175, 21);
+            this.comboBoxProtocol.TabIndex = 202;
+            this.comboBoxProtocol.SelectedIndexChanged += this.comboBoxProtocol_SelectedIndexChanged;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new Point(8, 97);
+            this.label9.Name = "label9";
+            this.label9.Text = "Port";
+            // 
+            // numericUpDownPort
+            // 
+            this.numericUpDownPort.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownPort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
+            this.numericUpDownPort.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownPort.Location = new Point(100, 94);
+            this.numericUpDownPort.Name = "numericUpDownPort";
+            this.numericUpDownPort.Size = new Size(60, 20);
+            this.numericUpDownPort.TabIndex = 203;
+            this.numericUpDownPort.ValueChanged += this.numericUpDownPort_ValueChanged;
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new Point(8, 124);
+            this.label10.Name = "label10";
+            this.label10.Text = "Folder";
+            // 
+            // textBoxFolderPath
+            // 
+            this.textBoxFolderPath.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxFolderPath.Location = new Point(100, 121);
+            this.textBoxFolderPath.Name = "textBoxFolderPath";
+            this.textBoxFolderPath.Size = new Size(145, 20);
+            this.textBoxFolderPath.TabIndex = 204;
+            this.textBoxFolderPath.TextChanged += this.textBoxFolderPath_TextChanged;
+            // 
+            // buttonFolder
+            // 
+            this.buttonFolder.BackColor = Color.Azure;
+            this.buttonFolder.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonFolder.FlatStyle = FlatStyle.Flat;
+            this.buttonFolder.Location = new Point(250, 120);
+            this.buttonFolder.Name = "buttonFolder";
+            this.buttonFolder.Size = new Size(25, 23);
+            this.buttonFolder.TabIndex = 205;
+            this.buttonFolder.Text = "...";
+            this.buttonFolder.Click += this.buttonFolder_Click;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new Point(8, 151);
+            this.label11.Name = "label11";
+            this.label11.Text = "Update (min)";
+            // 
+            // numericUpDownUpdateInterval
+            // 
+            this.numericUpDownUpdateInterval.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownUpdateInterval.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
+            this.numericUpDownUpdateInterval.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownUpdateInterval.Location = new Point(100, 148);
+            this.numericUpDownUpdateInterval.Name = "numericUpDownUpdateInterval";
+            this.numericUpDownUpdateInterval.Size = new Size(60, 20);
+            this.numericUpDownUpdateInterval.TabIndex = 206;
+            this.numericUpDownUpdateInterval.ValueChanged += this.numericUpDownUpdateInterval_ValueChanged;
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Location = new Point(8, 178);
+            this.label12.Name = "label12";
+            this.label12.Text = "Valid (hours)";
+            // 
+            // numericUpDownValidity
+            // 
+            this.numericUpDownValidity.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownValidity.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
+            this.numericUpDownValidity.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownValidity.Location = new Point(100, 175);
+            this.numericUpDownValidity.Name = "numericUpDownValidity";
+            this.numericUpDownValidity.Size = new Size(60, 20);
+            this.numericUpDownValidity.TabIndex = 207;
+            this.numericUpDownValidity.ValueChanged += this.numericUpDownValidity_ValueChanged;
+            // 
+            // label13
+            // 
+            this.label13.AutoSize = true;
+            this.label13.Location = new Point(8, 205);
+            this.label13.Name = "label13";
+            this.label13.Text = "Volume";
+            // 
+            // numericUpDownVolume
+            // 
+            this.numericUpDownVolume.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownVolume.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
+            this.numericUpDownVolume.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownVolume.Location = new Point(100, 202);
+            this.numericUpDownVolume.Name = "numericUpDownVolume";
+            this.numericUpDownVolume.Size = new Size(60, 20);
+            this.numericUpDownVolume.TabIndex = 208;
+            this.numericUpDownVolume.ValueChanged += this.numericUpDownVolume_ValueChanged;
+            // 
+            // buttonDefaultVideo
+            // 
+            this.buttonDefaultVideo.BackColor = Color.Azure;
+            this.buttonDefaultVideo.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonDefaultVideo.FlatStyle = FlatStyle.Flat;
+            this.buttonDefaultVideo.Location = new Point(8, 229);
+            this.buttonDefaultVideo.Name = "buttonDefaultVideo";
+            this.buttonDefaultVideo.Size = new Size(130, 23);
+            this.buttonDefaultVideo.TabIndex = 209;
+            this.buttonDefaultVideo.Text = "Default Video...";
+            this.buttonDefaultVideo.Click += this.buttonDefaultVideo_Click;
+            // 
             // VideoRelayProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.buttonDefaultVideo);
+            this.Controls.Add(this.numericUpDownVolume);
+            this.Controls.Add(this.label13);
+            this.Controls.Add(this.numericUpDownValidity);
+            this.Controls.Add(this.label12);
+            this.Controls.Add(this.numericUpDownUpdateInterval);
+            this.Controls.Add(this.label11);
+            this.Controls.Add(this.buttonFolder);
+            this.Controls.Add(this.textBoxFolderPath);
+            this.Controls.Add(this.label10);
+            this.Controls.Add(this.numericUpDownPort);
+            this.Controls.Add(this.label9);
+            this.Controls.Add(this.comboBoxProtocol);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.textBoxServerUrl);
+            this.Controls.Add(this.label7);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +373,10 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPort)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownUpdateInterval)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownValidity)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +396,21 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Label label7;
+        private TextBox textBoxServerUrl;
+        private Label label8;
+        private ComboBox comboBoxProtocol;
+        private Label label9;
+        private NumericUpDown numericUpDownPort;
+        private Label label10;
+        private TextBox textBoxFolderPath;
+        private Button buttonFolder;
+        private Label label11;
+        private NumericUpDown numericUpDownUpdateInterval;
+        private Label label12;
+        private NumericUpDown numericUpDownValidity;
+        private Label label13;
+        private NumericUpDown numericUpDownVolume;
+        private Button buttonDefaultVideo;
     }
 }

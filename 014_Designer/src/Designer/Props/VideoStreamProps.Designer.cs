@@ -33,7 +33,21 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.label7 = new Label();
+            this.textBoxServerUrl = new TextBox();
+            this.label8 = new Label();
+            this.comboBoxStreamType = new ComboBox();
+            this.label9 = new Label();
+            this.numericUpDownVolume = new NumericUpDown();
+            this.label10 = new Label();
+            this.numericUpDownMainCycle = new NumericUpDown();
+            this.label11 = new Label();
+            this.listBoxFiles = new ListBox();
+            this.buttonAdd = new Button();
+            this.buttonRemove = new Button();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownMainCycle)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +189,133 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "VIDEO STREAM PROPERTIES";
             // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 43);
+            this.label7.Name = "label7";
+            this.label7.Text = "Server URL";
+            // 
+            // textBoxServerUrl
+            // 
+            this.textBoxServerUrl.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxServerUrl.Location = new Point(100, 40);
+            this.textBoxServerUrl.Name = "textBoxServerUrl";
+            this.textBoxServerUrl.Size = new Size(175, 20);
+            this.textBoxServerUrl.TabIndex = 201;
+            this.textBoxServerUrl.TextChanged += this.textBoxServerUrl_TextChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 70);
+            this.label8.Name = "label8";
+            this.label8.Text = "Stream type";
+            // 
+            // comboBoxStreamType
+            // 
+            this.comboBoxStreamType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxStreamType.FlatStyle = FlatStyle.Flat;
+            this.comboBoxStreamType.FormattingEnabled = true;
+            this.comboBoxStreamType.Items.AddRange(new object[] { "HLS" });
+            this.comboBoxStreamType.Location = new Point(100, 67);
+            this.comboBoxStreamType.Name = "comboBoxStreamType";
+            this.comboBoxStreamType.Size = new Size(175, 21);
+            this.comboBoxStreamType.TabIndex = 202;
+            this.comboBoxStreamType.SelectedIndexChanged += this.comboBoxStreamType_SelectedIndexChanged;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new Point(8, 97);
+            this.label9.Name = "label9";
+            this.label9.Text = "Volume";
+            // 
+            // numericUpDownVolume
+            // 
+            this.numericUpDownVolume.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownVolume.Maximum = new decimal(new int[] { 100, 0, 0, 0 });
+            this.numericUpDownVolume.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownVolume.Location = new Point(100, 94);
+            this.numericUpDownVolume.Name = "numericUpDownVolume";
+            this.numericUpDownVolume.Size = new Size(60, 20);
+            this.numericUpDownVolume.TabIndex = 203;
+            this.numericUpDownVolume.ValueChanged += this.numericUpDownVolume_ValueChanged;
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new Point(8, 124);
+            this.label10.Name = "label10";
+            this.label10.Text = "Main cycle (min)";
+            // 
+            // numericUpDownMainCycle
+            // 
+            this.numericUpDownMainCycle.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownMainCycle.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
+            this.numericUpDownMainCycle.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.numericUpDownMainCycle.Location = new Point(100, 121);
+            this.numericUpDownMainCycle.Name = "numericUpDownMainCycle";
+            this.numericUpDownMainCycle.Size = new Size(60, 20);
+            this.numericUpDownMainCycle.TabIndex = 204;
+            this.numericUpDownMainCycle.ValueChanged += this.numericUpDownMainCycle_ValueChanged;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new Point(8, 150);
+            this.label11.Name = "label11";
+            this.label11.Text = "Videos";
+            // 
+            // listBoxFiles
+            // 
+            this.listBoxFiles.FormattingEnabled = true;
+            this.listBoxFiles.Location = new Point(8, 166);
+            this.listBoxFiles.Name = "listBoxFiles";
+            this.listBoxFiles.Size = new Size(270, 150);
+            this.listBoxFiles.TabIndex = 205;
+            // 
+            // buttonAdd
+            // 
+            this.buttonAdd.BackColor = Color.Azure;
+            this.buttonAdd.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonAdd.FlatStyle = FlatStyle.Flat;
+            this.buttonAdd.Location = new Point(8, 322);
+            this.buttonAdd.Name = "buttonAdd";
+            this.buttonAdd.Size = new Size(80, 23);
+            this.buttonAdd.TabIndex = 206;
+            this.buttonAdd.Text = "Add...";
+            this.buttonAdd.Click += this.buttonAdd_Click;
+            // 
+            // buttonRemove
+            // 
+            this.buttonRemove.BackColor = Color.Azure;
+            this.buttonRemove.FlatAppearance.BorderColor = SystemColors.ActiveCaption;
+            this.buttonRemove.FlatStyle = FlatStyle.Flat;
+            this.buttonRemove.Location = new Point(95, 322);
+            this.buttonRemove.Name = "buttonRemove";
+            this.buttonRemove.Size = new Size(80, 23);
+            this.buttonRemove.TabIndex = 207;
+            this.buttonRemove.Text = "Remove";
+            this.buttonRemove.Click += this.buttonRemove_Click;
+            // 
             // VideoStreamProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.buttonRemove);
+            this.Controls.Add(this.buttonAdd);
+            this.Controls.Add(this.listBoxFiles);
+            this.Controls.Add(this.label11);
+            this.Controls.Add(this.numericUpDownMainCycle);
+            this.Controls.Add(this.label10);
+            this.Controls.Add(this.numericUpDownVolume);
+            this.Controls.Add(this.label9);
+            this.Controls.Add(this.comboBoxStreamType);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.textBoxServerUrl);
+            this.Controls.Add(this.label7);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +326,8 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownVolume)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownMainCycle)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +347,17 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private Label label7;
+        private TextBox textBoxServerUrl;
+        private Label label8;
+        private ComboBox comboBoxStreamType;
+        private Label label9;
+        private NumericUpDown numericUpDownVolume;
+        private Label label10;
+        private NumericUpDown numericUpDownMainCycle;
+        private Label label11;
+        private ListBox listBoxFiles;
+        private Button buttonAdd;
+        private Button buttonRemove;
     }
 }

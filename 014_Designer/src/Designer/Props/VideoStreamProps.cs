@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using LibCommon;
+using LibUtils;
 
 namespace Designer.UserControls
 {
@@ -22,6 +24,12 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            textBoxServerUrl.Text = m_associatedControl.ServerUrl;
+            comboBoxStreamType.Text = m_associatedControl.StreamType;
+            numericUpDownVolume.Value = m_associatedControl.SoundVolume;
+            numericUpDownMainCycle.Value = m_associatedControl.MainCycleMins;
+            listBoxFiles.Items.AddRange(m_associatedControl.FileNames.ToArray());
+            ShowFirstVideo();
             handleEvents = true;
         }
 
@@ -85,6 +93,61 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void textBoxServerUrl_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerUrl = textBoxServerUrl.Text;
+        }
+
+        private void comboBoxStreamType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.StreamType = comboBoxStreamType.Text;
+        }
+
+        private void numericUpDownVolume_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.SoundVolume = (int)numericUpDownVolume.Value;
+        }
+
+        private void numericUpDownMainCycle_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.MainCycleMins = (int)numericUpDownMainCycle.Value;
+        }
+
+        private void buttonAdd_Click(object sender, EventArgs e)
+        {
+            string file = CommonDialogs.SelectVideoFile(this);
+            if (file == null)
+                return;
+            m_associatedControl.FileNames.Add(file);
+            listBoxFiles.Items.Add(file);
+            ShowFirstVideo();
+        }
+
+        private void buttonRemove_Click(object sender, EventArgs e)
+        {
+            int index = listBoxFiles.SelectedIndex;
+            if (index < 0)
+                return;
+            m_associatedControl.FileNames.RemoveAt(index);
+            listBoxFiles.Items.RemoveAt(index);
+            ShowFirstVideo();
+        }
+
+        // The first video's picture on the canvas, or the control's own picture.
+        private void ShowFirstVideo()
+        {
+            Image image = m_associatedControl.FileNames.Count > 0 ? Interop.GetImageFromVideo(m_associatedControl.FileNames[0]) : null;
+            m_associatedControl.BackgroundImage = image ?? m_associatedControl.DefaultBackgroundImage;
         }
     }
 }

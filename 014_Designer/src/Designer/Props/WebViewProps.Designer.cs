@@ -33,7 +33,21 @@ namespace Designer.UserControls
             this.textBoxInfo = new TextBox();
             this.panel2 = new Panel();
             this.label6 = new Label();
+            this.radioButtonSingle = new RadioButton();
+            this.radioButtonMulti = new RadioButton();
+            this.label7 = new Label();
+            this.textBoxUrl = new TextBox();
+            this.checkBoxServerPush = new CheckBox();
+            this.label8 = new Label();
+            this.numericUpDownUpdateInterval = new NumericUpDown();
+            this.label9 = new Label();
+            this.numericUpDownValidity = new NumericUpDown();
+            this.label10 = new Label();
+            this.dataGridViewSites = new DataGridView();
             this.toolTip = new ToolTip(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownUpdateInterval)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownValidity)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewSites)).BeginInit();
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -175,11 +189,119 @@ namespace Designer.UserControls
             this.label6.TabIndex = 128;
             this.label6.Text = "WEB VIEW PROPERTIES";
             // 
+            // radioButtonSingle
+            // 
+            this.radioButtonSingle.AutoSize = true;
+            this.radioButtonSingle.Location = new Point(8, 38);
+            this.radioButtonSingle.Name = "radioButtonSingle";
+            this.radioButtonSingle.TabIndex = 201;
+            this.radioButtonSingle.Text = "One site";
+            this.radioButtonSingle.CheckedChanged += this.radioButtonSingle_CheckedChanged;
+            // 
+            // radioButtonMulti
+            // 
+            this.radioButtonMulti.AutoSize = true;
+            this.radioButtonMulti.Location = new Point(120, 38);
+            this.radioButtonMulti.Name = "radioButtonMulti";
+            this.radioButtonMulti.TabIndex = 202;
+            this.radioButtonMulti.Text = "Several sites";
+            this.radioButtonMulti.CheckedChanged += this.radioButtonMulti_CheckedChanged;
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new Point(8, 68);
+            this.label7.Name = "label7";
+            this.label7.Text = "URL";
+            // 
+            // textBoxUrl
+            // 
+            this.textBoxUrl.BorderStyle = BorderStyle.FixedSingle;
+            this.textBoxUrl.Location = new Point(100, 65);
+            this.textBoxUrl.Name = "textBoxUrl";
+            this.textBoxUrl.Size = new Size(175, 20);
+            this.textBoxUrl.TabIndex = 203;
+            this.textBoxUrl.TextChanged += this.textBoxUrl_TextChanged;
+            // 
+            // checkBoxServerPush
+            // 
+            this.checkBoxServerPush.AutoSize = true;
+            this.checkBoxServerPush.Location = new Point(100, 90);
+            this.checkBoxServerPush.Name = "checkBoxServerPush";
+            this.checkBoxServerPush.TabIndex = 204;
+            this.checkBoxServerPush.Text = "Server push";
+            this.checkBoxServerPush.CheckedChanged += this.checkBoxServerPush_CheckedChanged;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new Point(8, 118);
+            this.label8.Name = "label8";
+            this.label8.Text = "Update (min)";
+            // 
+            // numericUpDownUpdateInterval
+            // 
+            this.numericUpDownUpdateInterval.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownUpdateInterval.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
+            this.numericUpDownUpdateInterval.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownUpdateInterval.Location = new Point(100, 115);
+            this.numericUpDownUpdateInterval.Name = "numericUpDownUpdateInterval";
+            this.numericUpDownUpdateInterval.Size = new Size(60, 20);
+            this.numericUpDownUpdateInterval.TabIndex = 205;
+            this.numericUpDownUpdateInterval.ValueChanged += this.numericUpDownUpdateInterval_ValueChanged;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new Point(8, 145);
+            this.label9.Name = "label9";
+            this.label9.Text = "Valid (hours)";
+            // 
+            // numericUpDownValidity
+            // 
+            this.numericUpDownValidity.BorderStyle = BorderStyle.FixedSingle;
+            this.numericUpDownValidity.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
+            this.numericUpDownValidity.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numericUpDownValidity.Location = new Point(100, 142);
+            this.numericUpDownValidity.Name = "numericUpDownValidity";
+            this.numericUpDownValidity.Size = new Size(60, 20);
+            this.numericUpDownValidity.TabIndex = 206;
+            this.numericUpDownValidity.ValueChanged += this.numericUpDownValidity_ValueChanged;
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new Point(8, 170);
+            this.label10.Name = "label10";
+            this.label10.Text = "Sites (URL, seconds)";
+            // 
+            // dataGridViewSites
+            // 
+            this.dataGridViewSites.ColumnCount = 2;
+            this.dataGridViewSites.RowHeadersVisible = false;
+            this.dataGridViewSites.Location = new Point(8, 186);
+            this.dataGridViewSites.Name = "dataGridViewSites";
+            this.dataGridViewSites.Size = new Size(270, 175);
+            this.dataGridViewSites.TabIndex = 207;
+            this.dataGridViewSites.CellEndEdit += this.dataGridViewSites_CellEndEdit;
+            this.dataGridViewSites.UserDeletedRow += this.dataGridViewSites_UserDeletedRow;
+            // 
             // WebViewProps
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.InactiveCaption;
+            this.Controls.Add(this.dataGridViewSites);
+            this.Controls.Add(this.label10);
+            this.Controls.Add(this.numericUpDownValidity);
+            this.Controls.Add(this.label9);
+            this.Controls.Add(this.numericUpDownUpdateInterval);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.checkBoxServerPush);
+            this.Controls.Add(this.textBoxUrl);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.radioButtonMulti);
+            this.Controls.Add(this.radioButtonSingle);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.textBoxInfo);
             this.Controls.Add(this.panel1);
@@ -190,6 +312,9 @@ namespace Designer.UserControls
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownUpdateInterval)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownValidity)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewSites)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -209,5 +334,16 @@ namespace Designer.UserControls
         private Panel panel2;
         private Label label6;
         private ToolTip toolTip;
+        private RadioButton radioButtonSingle;
+        private RadioButton radioButtonMulti;
+        private Label label7;
+        private TextBox textBoxUrl;
+        private CheckBox checkBoxServerPush;
+        private Label label8;
+        private NumericUpDown numericUpDownUpdateInterval;
+        private Label label9;
+        private NumericUpDown numericUpDownValidity;
+        private Label label10;
+        private DataGridView dataGridViewSites;
     }
 }

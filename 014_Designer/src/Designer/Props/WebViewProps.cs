@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Collections.Generic;
 
 namespace Designer.UserControls
 {
@@ -22,6 +23,14 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+            radioButtonSingle.Checked = !m_associatedControl.IsMultisite;
+            radioButtonMulti.Checked = m_associatedControl.IsMultisite;
+            textBoxUrl.Text = m_associatedControl.ServerURL;
+            checkBoxServerPush.Checked = m_associatedControl.IsServerPush;
+            numericUpDownUpdateInterval.Value = m_associatedControl.UpdateIntervalMins;
+            numericUpDownValidity.Value = m_associatedControl.ValidityIntervalHours;
+            foreach (KeyValuePair<string, int> site in m_associatedControl.SiteList)
+                dataGridViewSites.Rows.Add(site.Key, site.Value.ToString());
             handleEvents = true;
         }
 
@@ -85,6 +94,72 @@ namespace Designer.UserControls
             if (!int.TryParse(textBoxLocationHeight.Text, out height))
                 return;
             m_associatedControl.Height = height;
+        }
+
+        private void radioButtonSingle_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.IsMultisite = radioButtonMulti.Checked;
+        }
+
+        private void radioButtonMulti_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.IsMultisite = radioButtonMulti.Checked;
+        }
+
+        private void textBoxUrl_TextChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ServerURL = textBoxUrl.Text;
+        }
+
+        private void checkBoxServerPush_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.IsServerPush = checkBoxServerPush.Checked;
+        }
+
+        private void numericUpDownUpdateInterval_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.UpdateIntervalMins = (int)numericUpDownUpdateInterval.Value;
+        }
+
+        private void numericUpDownValidity_ValueChanged(object sender, EventArgs e)
+        {
+            if (!handleEvents)
+                return;
+            m_associatedControl.ValidityIntervalHours = (int)numericUpDownValidity.Value;
+        }
+
+        private void dataGridViewSites_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            TransferSites();
+        }
+
+        private void dataGridViewSites_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
+        {
+            TransferSites();
+        }
+
+        // Copies the sites of the grid (URL, seconds) into the control's site list.
+        private void TransferSites()
+        {
+            m_associatedControl.SiteList = new List<KeyValuePair<string, int>>();
+            foreach (DataGridViewRow row in dataGridViewSites.Rows)
+            {
+                if (row.IsNewRow || string.IsNullOrEmpty(Convert.ToString(row.Cells[0].Value)))
+                    continue;
+                int interval;
+                int.TryParse(Convert.ToString(row.Cells[1].Value), out interval);
+                m_associatedControl.SiteList.Add(new KeyValuePair<string, int>(row.Cells[0].Value.ToString(), interval));
+            }
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using Designer.Properties;
@@ -11,7 +12,8 @@ using LibUtils;
 
 namespace Designer.UserControls
 {
-    // A multi media player area of the design (needs a media server). Saved as <MediaPlayer x y width height z/>.
+    // A multi media player area of the design: the media server's address and port, and the video shown until it answers.
+    // Saved as <MediaPlayer x y width height z ServerUrl ServerPort Volume><DefaultVideoFileName><fileRef/></DefaultVideoFileName></MediaPlayer>.
     public class MediaPlayerControl : PictureBox, IStreamable
     {
         public Image DefaultBackground;
@@ -26,15 +28,25 @@ namespace Designer.UserControls
         private ToolStripMenuItem toolStripMenuRemove;
         private ToolStripMenuItem cloneToolStripMenuItem;
 
+        public string DefaultVideoFile { get; set; }
+        public string ServerUrl { get; set; }
+        public int ServerPort { get; set; }
+        public int SoundVolume { get; set; }
+
         public MediaPlayerControl(ControlDesigner form)
-            : this(new Rectangle(0, 0, 160, 140), 0, form)
+            : this(new Rectangle(0, 0, 160, 140), 0, "", "", 8282, 50, form)
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
 
-        private MediaPlayerControl(Rectangle bounds, int zIndex, ControlDesigner form)
+        private MediaPlayerControl(Rectangle bounds, int zIndex, string defaultVideoFile, string serverUrl, int serverPort, int soundVolume, ControlDesigner form)
         {
             InitializeComponent();
+
+            DefaultVideoFile = defaultVideoFile;
+            ServerUrl = serverUrl;
+            ServerPort = serverPort;
+            SoundVolume = soundVolume;
 
             string name = "media_player_" + Limits.CURRENT_MEDIA_PLAYER;
             Text = Name = name;
@@ -87,9 +99,13 @@ namespace Designer.UserControls
                 Rectangle rect;
                 int zIndex;
                 DesignUtils.ReadLayoutAttributes(node, out rect, out zIndex);
+                int serverPort, soundVolume;
+                int.TryParse(node.Attributes["ServerPort"]?.Value, out serverPort);
+                int.TryParse(node.Attributes["Volume"]?.Value, out soundVolume);
+                string defaultVideoFile = designHandler.SelectSingleNode(node, "DefaultVideoFileName/fileRef")?.InnerText ?? "";
 
                 Limits.CURRENT_MEDIA_PLAYER++;
-                AllControlls.Add(new MediaPlayerControl(rect, zIndex, form));
+                AllControlls.Add(new MediaPlayerControl(rect, zIndex, defaultVideoFile, node.Attributes["ServerUrl"]?.Value ?? "", serverPort, soundVolume, form));
             }
             return warnings;
         }
@@ -104,12 +120,29 @@ namespace Designer.UserControls
             XmlNode node;
             designHandler.AppendNewNode(designHandler.Root, "MediaPlayer", out node);
             DesignUtils.SaveLayoutAttributes(designHandler, node, this, Zindex);
+            designHandler.AddAttributeToNode(node, "ServerUrl", ServerUrl)
+                .AddAttributeToNode(node, "ServerPort", ServerPort.ToString())
+                .AddAttributeToNode(node, "Volume", SoundVolume.ToString());
+            XmlNode defaultFileNode;
+            designHandler.AppendNewNode(node, "DefaultVideoFileName", out defaultFileNode);
+            DesignUtils.SaveFileRef(designHandler, defaultFileNode, DefaultVideoFile);
             return node;
         }
 
         public bool Validate()
         {
-            return true;
+            string err = "";
+            if (!ProcUtil.IsIPValid(ServerUrl))
+                err += "Server IPAddress is invaid.\n";
+            if (ServerPort <= 0)
+                err += "Port number should be a positive number!";
+            if (!File.Exists(DefaultVideoFile))
+                err += "Default video file is invalid.\n";
+            if (err.Length > 0)
+                ErrHandler.AddError(this, err);
+            else
+                ErrHandler.ClearError(this);
+            return !ErrHandler.HasErrors;
         }
 
         public Control GetPropsControl()

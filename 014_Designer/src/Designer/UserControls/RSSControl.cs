@@ -11,7 +11,7 @@ using LibUtils;
 
 namespace Designer.UserControls
 {
-    // An RSS news area of the design. Saved as <RSS x y width height z/>.
+    // An RSS news area of the design, showing the feed at ServerUrl. Saved as <RSS x y width height z ServerUrl UpdateInterval/>.
     public class RSSControl : PictureBox, IStreamable
     {
         public Image DefaultBackground;
@@ -26,15 +26,22 @@ namespace Designer.UserControls
         private ToolStripMenuItem toolStripMenuRemove;
         private ToolStripMenuItem cloneToolStripMenuItem;
 
+        // The address of the feed, and how often (minutes) the display reads it again.
+        public string ServerUrl { get; set; }
+        public int UpdateIntervalMins { get; set; }
+
         public RSSControl(ControlDesigner form)
-            : this(new Rectangle(0, 0, 160, 140), 0, form)
+            : this(new Rectangle(0, 0, 160, 140), 0, "", 10, form)
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
 
-        private RSSControl(Rectangle bounds, int zIndex, ControlDesigner form)
+        private RSSControl(Rectangle bounds, int zIndex, string serverUrl, int updateInterval, ControlDesigner form)
         {
             InitializeComponent();
+
+            ServerUrl = serverUrl;
+            UpdateIntervalMins = updateInterval;
 
             string name = "rss_" + Limits.CURRENT_RSS;
             Text = Name = name;
@@ -87,9 +94,11 @@ namespace Designer.UserControls
                 Rectangle rect;
                 int zIndex;
                 DesignUtils.ReadLayoutAttributes(node, out rect, out zIndex);
+                int updateInterval;
+                int.TryParse(node.Attributes["UpdateInterval"]?.Value, out updateInterval);
 
                 Limits.CURRENT_RSS++;
-                AllControlls.Add(new RSSControl(rect, zIndex, form));
+                AllControlls.Add(new RSSControl(rect, zIndex, node.Attributes["ServerUrl"]?.Value ?? "", updateInterval, form));
             }
             return warnings;
         }
@@ -104,12 +113,19 @@ namespace Designer.UserControls
             XmlNode node;
             designHandler.AppendNewNode(designHandler.Root, "RSS", out node);
             DesignUtils.SaveLayoutAttributes(designHandler, node, this, Zindex);
+            designHandler.AddAttributeToNode(node, "ServerUrl", ServerUrl)
+                .AddAttributeToNode(node, "UpdateInterval", UpdateIntervalMins.ToString());
             return node;
         }
 
         public bool Validate()
         {
-            return true;
+            Uri uri;
+            if (!Uri.TryCreate(ServerUrl, UriKind.Absolute, out uri))
+                ErrHandler.AddError(this, "RSS feed URL is invalid.Please specify a valid URL.\n");
+            else
+                ErrHandler.ClearError(this);
+            return !ErrHandler.HasErrors;
         }
 
         public Control GetPropsControl()

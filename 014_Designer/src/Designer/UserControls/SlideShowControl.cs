@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using Designer.Properties;
@@ -11,7 +12,7 @@ using LibUtils;
 
 namespace Designer.UserControls
 {
-    // A slide show area of the design. Saved as <SlideShow x y width height z/>.
+    // A slide show area of the design: its images, each shown Interval seconds. Saved as <SlideShow x y width height z Interval><fileRef/>...</SlideShow>.
     public class SlideShowControl : PictureBox, IStreamable
     {
         public Image DefaultBackground;
@@ -26,15 +27,21 @@ namespace Designer.UserControls
         private ToolStripMenuItem toolStripMenuRemove;
         private ToolStripMenuItem cloneToolStripMenuItem;
 
+        public List<string> FileNames { get; set; }
+        public int Interval { get; set; }
+
         public SlideShowControl(ControlDesigner form)
-            : this(new Rectangle(0, 0, 160, 140), 0, form)
+            : this(new Rectangle(0, 0, 160, 140), 0, new List<string>(), 2, form)
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
 
-        private SlideShowControl(Rectangle bounds, int zIndex, ControlDesigner form)
+        private SlideShowControl(Rectangle bounds, int zIndex, List<string> fileNames, int interval, ControlDesigner form)
         {
             InitializeComponent();
+
+            FileNames = fileNames;
+            Interval = interval;
 
             string name = "slideshow_" + Limits.CURRENT_SLIDE_SHOW;
             Text = Name = name;
@@ -87,9 +94,21 @@ namespace Designer.UserControls
                 Rectangle rect;
                 int zIndex;
                 DesignUtils.ReadLayoutAttributes(node, out rect, out zIndex);
+                int interval;
+                int.TryParse(node.Attributes["Interval"]?.Value, out interval);
+                var fileNames = new List<string>();
+                foreach (XmlNode fileNode in designHandler.SelectNodes(node, "fileRef"))
+                {
+                    if (!File.Exists(fileNode.InnerText))
+                    {
+                        warnings.Add("This filePath for image doesn't exist: " + fileNode.InnerText);
+                        continue;
+                    }
+                    fileNames.Add(fileNode.InnerText);
+                }
 
                 Limits.CURRENT_SLIDE_SHOW++;
-                AllControlls.Add(new SlideShowControl(rect, zIndex, form));
+                AllControlls.Add(new SlideShowControl(rect, zIndex, fileNames, interval, form));
             }
             return warnings;
         }
@@ -104,12 +123,19 @@ namespace Designer.UserControls
             XmlNode node;
             designHandler.AppendNewNode(designHandler.Root, "SlideShow", out node);
             DesignUtils.SaveLayoutAttributes(designHandler, node, this, Zindex);
+            designHandler.AddAttributeToNode(node, "Interval", Interval.ToString());
+            foreach (string fileName in FileNames)
+                DesignUtils.SaveFileRef(designHandler, node, fileName);
             return node;
         }
 
         public bool Validate()
         {
-            return true;
+            if (FileNames.Count < 2)
+                ErrHandler.AddError(this, "SlideShow doesn't have enough images!");
+            else
+                ErrHandler.ClearError(this);
+            return !ErrHandler.HasErrors;
         }
 
         public Control GetPropsControl()

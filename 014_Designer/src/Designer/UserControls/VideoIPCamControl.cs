@@ -11,7 +11,7 @@ using LibUtils;
 
 namespace Designer.UserControls
 {
-    // An IP camera video area of the design. Saved as <VideoIPCam x y width height z/>.
+    // An IP camera video area of the design: the camera's address and port. Saved as <VideoIPCam x y width height z ServerUrl ServerPort Volume/>.
     public class VideoIPCamControl : PictureBox, IStreamable
     {
         public Image DefaultBackground;
@@ -26,15 +26,23 @@ namespace Designer.UserControls
         private ToolStripMenuItem toolStripMenuRemove;
         private ToolStripMenuItem cloneToolStripMenuItem;
 
+        public string ServerUrl { get; set; }
+        public int ServerPort { get; set; }
+        public int SoundVolume { get; set; }
+
         public VideoIPCamControl(ControlDesigner form)
-            : this(new Rectangle(0, 0, 160, 140), 0, form)
+            : this(new Rectangle(0, 0, 160, 140), 0, "", 554, 50, form)
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
 
-        private VideoIPCamControl(Rectangle bounds, int zIndex, ControlDesigner form)
+        private VideoIPCamControl(Rectangle bounds, int zIndex, string serverUrl, int serverPort, int soundVolume, ControlDesigner form)
         {
             InitializeComponent();
+
+            ServerUrl = serverUrl;
+            ServerPort = serverPort;
+            SoundVolume = soundVolume;
 
             string name = "video_ipcam_" + Limits.CURRENT_VIDEOCAMERA;
             Text = Name = name;
@@ -87,9 +95,12 @@ namespace Designer.UserControls
                 Rectangle rect;
                 int zIndex;
                 DesignUtils.ReadLayoutAttributes(node, out rect, out zIndex);
+                int serverPort, soundVolume;
+                int.TryParse(node.Attributes["ServerPort"]?.Value, out serverPort);
+                int.TryParse(node.Attributes["Volume"]?.Value, out soundVolume);
 
                 Limits.CURRENT_VIDEOCAMERA++;
-                AllControlls.Add(new VideoIPCamControl(rect, zIndex, form));
+                AllControlls.Add(new VideoIPCamControl(rect, zIndex, node.Attributes["ServerUrl"]?.Value ?? "", serverPort, soundVolume, form));
             }
             return warnings;
         }
@@ -104,12 +115,24 @@ namespace Designer.UserControls
             XmlNode node;
             designHandler.AppendNewNode(designHandler.Root, "VideoIPCam", out node);
             DesignUtils.SaveLayoutAttributes(designHandler, node, this, Zindex);
+            designHandler.AddAttributeToNode(node, "ServerUrl", ServerUrl)
+                .AddAttributeToNode(node, "ServerPort", ServerPort.ToString())
+                .AddAttributeToNode(node, "Volume", SoundVolume.ToString());
             return node;
         }
 
         public bool Validate()
         {
-            return true;
+            string err = "";
+            if (!ProcUtil.IsIPValid(ServerUrl))
+                err += "Camera IPAddress is invaid.\n";
+            if (ServerPort <= 0)
+                err += "Port number should be a positive number!";
+            if (err.Length > 0)
+                ErrHandler.AddError(this, err);
+            else
+                ErrHandler.ClearError(this);
+            return !ErrHandler.HasErrors;
         }
 
         public Control GetPropsControl()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using Designer.Properties;
@@ -11,7 +12,7 @@ using LibUtils;
 
 namespace Designer.UserControls
 {
-    // An area of the design that plays a video kept on the display. Saved as <VideoLocal x y width height z/>.
+    // An area of the design that plays videos kept on the display. Saved as <VideoLocal x y width height z Volume><fileRef/>...</VideoLocal>.
     public class VideoLocalControl : PictureBox, IStreamable
     {
         public Image DefaultBackground;
@@ -26,15 +27,21 @@ namespace Designer.UserControls
         private ToolStripMenuItem toolStripMenuRemove;
         private ToolStripMenuItem cloneToolStripMenuItem;
 
+        public List<string> FileNames { get; set; }
+        public int SoundVolume { get; set; }
+
         public VideoLocalControl(ControlDesigner form)
-            : this(new Rectangle(0, 0, 160, 140), 0, form)
+            : this(new Rectangle(0, 0, 160, 140), 0, new List<string>(), 50, form)
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
         }
 
-        private VideoLocalControl(Rectangle bounds, int zIndex, ControlDesigner form)
+        private VideoLocalControl(Rectangle bounds, int zIndex, List<string> fileNames, int soundVolume, ControlDesigner form)
         {
             InitializeComponent();
+
+            FileNames = fileNames;
+            SoundVolume = soundVolume;
 
             string name = "video_local_" + Limits.CURRENT_VIDEO_LOCAL;
             Text = Name = name;
@@ -87,9 +94,21 @@ namespace Designer.UserControls
                 Rectangle rect;
                 int zIndex;
                 DesignUtils.ReadLayoutAttributes(node, out rect, out zIndex);
+                int soundVolume;
+                int.TryParse(node.Attributes["Volume"]?.Value, out soundVolume);
+                var fileNames = new List<string>();
+                foreach (XmlNode fileNode in designHandler.SelectNodes(node, "fileRef"))
+                {
+                    if (!File.Exists(fileNode.InnerText))
+                    {
+                        warnings.Add("This filePath for video doesn't exist: " + fileNode.InnerText);
+                        continue;
+                    }
+                    fileNames.Add(fileNode.InnerText);
+                }
 
                 Limits.CURRENT_VIDEO_LOCAL++;
-                AllControlls.Add(new VideoLocalControl(rect, zIndex, form));
+                AllControlls.Add(new VideoLocalControl(rect, zIndex, fileNames, soundVolume, form));
             }
             return warnings;
         }
@@ -104,12 +123,19 @@ namespace Designer.UserControls
             XmlNode node;
             designHandler.AppendNewNode(designHandler.Root, "VideoLocal", out node);
             DesignUtils.SaveLayoutAttributes(designHandler, node, this, Zindex);
+            designHandler.AddAttributeToNode(node, "Volume", SoundVolume.ToString());
+            foreach (string fileName in FileNames)
+                DesignUtils.SaveFileRef(designHandler, node, fileName);
             return node;
         }
 
         public bool Validate()
         {
-            return true;
+            if (FileNames.Count <= 0)
+                ErrHandler.AddError(this, "At least one video file needs to be defined.\n");
+            else
+                ErrHandler.ClearError(this);
+            return !ErrHandler.HasErrors;
         }
 
         public Control GetPropsControl()
