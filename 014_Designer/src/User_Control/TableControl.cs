@@ -61,6 +61,7 @@ namespace Designer.UserControls
             ShowBorders(true);
 
             ScrollBars = ScrollBars.None;
+            AllowUserToAddRows = false;
             GridColor = Color.DarkGray;
             ColumnCount = 4;
             RowCount = 4;
@@ -143,6 +144,7 @@ namespace Designer.UserControls
             RowHeadersVisible = false;
             ShowBorders(true);
             ScrollBars = ScrollBars.None;
+            AllowUserToAddRows = false;
 
             FillGrid(gridViewData);
 

@@ -23,6 +23,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             buttonMinHandColor.BackColor = m_associatedControl.MinHandColor;
             buttonHrHandColor.BackColor = m_associatedControl.HrHandColor;
             numericUpDownMinLength.Value = m_associatedControl.MinHandLength;

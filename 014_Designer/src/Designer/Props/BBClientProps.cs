@@ -22,6 +22,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             textBoxName.Text = m_associatedControl.Name;
             handleEvents = true;
         }

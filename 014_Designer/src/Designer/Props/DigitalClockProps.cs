@@ -23,6 +23,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             textDescriptorEx.Parameters = m_associatedControl.MTextParameters;
             checkBox24h.Checked = m_associatedControl.Use24h;
             numericUpDownOffset.Value = m_associatedControl.Offset;

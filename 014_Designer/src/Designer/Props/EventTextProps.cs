@@ -26,6 +26,7 @@ namespace Designer.EventDriven.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             eventDefControl.EventName = m_associatedControl.EventDef.DynaName;
             eventDefControl.DefaultVisibility = m_associatedControl.EventDef.DefaultVisibility;
             eventDefControl.Identifier = m_associatedControl.EventDef.CurrentIdentifier;

@@ -22,6 +22,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             textBoxUrl.Text = m_associatedControl.ServerUrl;
             numericUpDownUpdateInterval.Value = m_associatedControl.UpdateIntervalMins;
             handleEvents = true;

@@ -24,6 +24,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             numericUpDownInterval.Value = m_associatedControl.Interval;
             listBoxFiles.Items.AddRange(m_associatedControl.FileNames.ToArray());
             ShowFirstImage();

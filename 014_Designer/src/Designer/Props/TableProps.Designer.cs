@@ -272,6 +272,7 @@ namespace Designer.UserControls
             this.dataGridViewCells.AllowUserToDeleteRows = false;
             this.dataGridViewCells.ColumnHeadersVisible = false;
             this.dataGridViewCells.RowHeadersVisible = false;
+            this.dataGridViewCells.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridViewCells.Location = new Point(8, 235);
             this.dataGridViewCells.Name = "dataGridViewCells";
             this.dataGridViewCells.Size = new Size(270, 130);

@@ -24,6 +24,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             textDescriptorEx.Parameters = m_associatedControl.MTextParameters;
             checkBoxShowBorders.Checked = m_associatedControl.MShowBorders;
             buttonBorderColor.BackColor = m_associatedControl.GridColor;

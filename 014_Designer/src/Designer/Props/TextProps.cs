@@ -23,6 +23,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             textDescriptorEx.Parameters = m_associatedControl.MTextParameters;
             textBoxText.Text = m_associatedControl.Text;
             handleEvents = true;

@@ -22,6 +22,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             textBoxServerUrl.Text = m_associatedControl.ServerUrl;
             numericUpDownPort.Value = m_associatedControl.ServerPort;
             numericUpDownVolume.Value = m_associatedControl.SoundVolume;

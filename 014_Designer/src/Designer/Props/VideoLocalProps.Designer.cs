@@ -161,7 +161,7 @@ namespace Designer.UserControls
             this.textBoxInfo.ReadOnly = true;
             this.textBoxInfo.Size = new Size(276, 47);
             this.textBoxInfo.TabIndex = 34;
-            this.textBoxInfo.Text = "Plays a video file kept on the display.";
+            this.textBoxInfo.Text = "Plays the video files kept on the display.";
             // 
             // panel2
             // 

@@ -24,6 +24,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             textBoxServerUrl.Text = m_associatedControl.ServerUrl;
             comboBoxStreamType.Text = m_associatedControl.StreamType;
             numericUpDownVolume.Value = m_associatedControl.SoundVolume;

@@ -23,6 +23,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             textBoxCity.Text = m_associatedControl.City;
             textBoxCountry.Text = m_associatedControl.Country;
             comboBoxTemplate.Text = m_associatedControl.Template;

@@ -23,6 +23,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             textBoxLocationCode.Text = m_associatedControl.LocationCode;
             textBoxLocationString.Text = m_associatedControl.LocationString;
             textBoxCulture.Text = m_associatedControl.TwoLettersLocale;

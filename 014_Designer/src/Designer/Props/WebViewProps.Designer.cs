@@ -279,6 +279,7 @@ namespace Designer.UserControls
             // 
             this.dataGridViewSites.ColumnCount = 2;
             this.dataGridViewSites.RowHeadersVisible = false;
+            this.dataGridViewSites.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridViewSites.Location = new Point(8, 186);
             this.dataGridViewSites.Name = "dataGridViewSites";
             this.dataGridViewSites.Size = new Size(270, 175);

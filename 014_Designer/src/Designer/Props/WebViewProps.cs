@@ -23,6 +23,7 @@ namespace Designer.UserControls
 
             m_associatedControl.LocationChanged += m_associatedControl_LocationChanged;
             m_associatedControl.SizeChanged += m_associatedControl_SizeChanged;
+
             radioButtonSingle.Checked = !m_associatedControl.IsMultisite;
             radioButtonMulti.Checked = m_associatedControl.IsMultisite;
             textBoxUrl.Text = m_associatedControl.ServerURL;
