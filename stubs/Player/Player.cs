@@ -2,9 +2,9 @@
 // One process plays one display on its own loopback address (127.0.0.x); start several for several displays:
 //     mono Player.exe ADDRESS NAME WIDTH HEIGHT REVISION FOLDER [AREA=x,y,w,h ...]
 // It speaks the displays' side of the protocol LibComms speaks (UDP 16180 messaging, UDP 16183 logging,
-// TCP 16179 content, TCP 1957 text commands, TCP 19571 bulletin-board areas). What it answers is what it
-// was given or what its own state holds: settings written are kept and read back, uploads are saved to
-// FOLDER, its log lines are kept in FOLDER/player.log and multicast to the monitors.
+// TCP 16179 content, TCP 1957 text commands, TCP 19571 bulletin-board areas, TCP 5555 adb: PlayerAdb.cs).
+// What it answers is what it was given or what its own state holds: settings written are kept and read back,
+// uploads are saved to FOLDER, its log lines are kept in FOLDER/player.log and multicast to the monitors.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -53,11 +53,6 @@ namespace Player
 
         UdpClient m_messaging, m_messagingGroup, m_logging, m_loggingGroup;
         readonly IPEndPoint m_loggingEp = new IPEndPoint(IPAddress.Parse(CONFIG.LOGGING_MULTICAST_ADDRESS), CONFIG.LOGGING_PORT);
-
-        static string ApkVersion
-        {
-            get { return "Player-1.0"; }
-        }
 
         string AndroidId
         {
@@ -139,6 +134,7 @@ namespace Player
             startThread(() => serve(CONFIG.DOWNLOAD_PORT, onContent));
             startThread(() => serve(1957, onCommand));
             startThread(() => serve(19571, onBulletinBoard));
+            startThread(() => serve(5555, onAdb));
             startThread(reportLoop);
             log(INFO, "Player started: " + m_name + " " + m_width + "x" + m_height + " rev " + m_revision);
         }

@@ -575,7 +575,7 @@ namespace Installer
 
             string path = Environment.GetEnvironmentVariable("PATH");
             string temp = AppDomain.CurrentDomain.BaseDirectory;
-            path = path + ";" + temp;
+            path = path + Path.PathSeparator + temp;
             Environment.SetEnvironmentVariable("PATH", path);
 
             Cursor.Current = Cursors.Default;
@@ -809,7 +809,7 @@ namespace Installer
         {
             richTextBoxOutStream.Clear();
             m_screens = GetScreens();
-            InstallPath = textBoxLoadPath.Text;
+            InstallPath = comboBoxAPKPath.Text == "HTTP" ? (InstallPath ?? "") : textBoxLoadPath.Text;
 
             if (m_screens.Count <= 0)
             {
@@ -990,7 +990,7 @@ namespace Installer
                     CurrentProcess.BeginOutputReadLine();
                     CurrentProcess.BeginErrorReadLine();
 
-                    outputWaitHandle.WaitOne(); // Wait for received data containing one of the key words
+                    outputWaitHandle.WaitOne(Properties.Settings.Default.ActionTimeoutSecs * 1000); // Wait for received data containing one of the key words
                     CurrentProcess.WaitForExit();
 
                     StopProcess();
@@ -1056,7 +1056,7 @@ namespace Installer
                     CurrentProcess.BeginOutputReadLine();
                     CurrentProcess.BeginErrorReadLine();
 
-                    outputWaitHandle.WaitOne(); // Wait for received data containing one of the key words
+                    outputWaitHandle.WaitOne(Properties.Settings.Default.ActionTimeoutSecs * 1000); // Wait for received data containing one of the key words
 
                     m_uiSync.InstallerUpdateStatus("\n -- Finished processing for " + ipAddress + ". -- ", Color.Green);
                     m_uiSync.InstallerUpdateStatus("===============================================", Color.Black);
