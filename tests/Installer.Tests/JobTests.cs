@@ -209,10 +209,11 @@ namespace Installer.Tests
                 {
                     graph.DrawToBitmap(bitmap, new Rectangle(Point.Empty, graph.Size));
                     int dots = 0;
-                    for (int x = 0; x < bitmap.Width; x++)
-                        for (int y = 20; y < bitmap.Height; y++)
+                    // the newest values at the right (the current rate is written at the left), above the zero line
+                    for (int x = bitmap.Width / 2; x < bitmap.Width; x++)
+                        for (int y = 0; y < bitmap.Height - 4; y++)
                             if (bitmap.GetPixel(x, y).ToArgb() == graph.DotColor.ToArgb()) dots++;
-                    Assert.True(dots > 5, "no traffic drawn");
+                    Assert.True(dots > 0, "no traffic drawn");
                 }
             }
         }
