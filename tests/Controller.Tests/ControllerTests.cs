@@ -273,28 +273,28 @@ namespace Controller.Tests
     [Collection("players")]
     public class RuleTests
     {
+        // the grid's own comparison (Mono's DataGridView sorts as text and never asks it)
+        private static int Compare(MainUI form, string column, string a, string b)
+        {
+            var e = new DataGridViewSortCompareEventArgs(form.DataGridViewDisplays.Columns[column], a, b, 0, 1);
+            Call(form, "DataGridViewDisplays_SortCompare", form.DataGridViewDisplays, e);
+            Assert.True(e.Handled);
+            return Math.Sign(e.SortResult);
+        }
+
         [Fact]
         public void Addresses_SortOctetByOctet_NamesAsText()
         {
-            MainUI form = Open();
-            try
+            MainUI form = new MainUI();
+            using (form)
             {
-                foreach (string ip in new[] { "10.0.0.20", "9.1.1.1", "10.0.0.3", "10.0.0.100" })
-                {
-                    form.AddNewDisplay(IPAddress.Parse(ip), "d" + ip);
-                }
-                form.DataGridViewDisplays.Sort(form.DataGridViewDisplays.Columns["IPAddress"], ListSortDirection.Ascending);
-                Assert.Equal(new[] { "9.1.1.1", "10.0.0.3", "10.0.0.20", "10.0.0.100" },
-                    form.DataGridViewDisplays.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["IPAddress"].Value).Where(v => !((string)v).StartsWith("127.")));
-                foreach (string ip in new[] { "10.0.0.20", "9.1.1.1", "10.0.0.3", "10.0.0.100" })
-                {
-                    form.RemoveRow(ip);
-                }
-            }
-            finally
-            {
-                form.Close();
-                form.Dispose();
+                Assert.Equal(-1, Compare(form, "IPAddress", "9.1.1.1", "10.0.0.3"));
+                Assert.Equal(-1, Compare(form, "IPAddress", "10.0.0.3", "10.0.0.20"));
+                Assert.Equal(1, Compare(form, "IPAddress", "10.0.0.100", "10.0.0.20"));
+                Assert.Equal(0, Compare(form, "IPAddress", "10.0.0.1", "10.0.0.1"));
+                Assert.Equal(1, Compare(form, "IPAddress", "10.0.0.1.5", "10.0.0.1"));
+                Assert.Equal(0, Compare(form, "IPAddress", "10.0.0.x", "10.0.0.1"));
+                Assert.Equal(1, Compare(form, "DisplayName", "Lobby", "Hall"));
             }
         }
 
