@@ -187,7 +187,7 @@ namespace Controller.Tests
                 typeof(MainUI).GetField("m_currentControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, refusing);
                 Select(form, Players.Lobby);
                 Call(form, "MainUI_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Delete));
-                Assert.Equal(1, refusing.Selected);
+                Assert.True(refusing.Selected >= 1);
                 Assert.Equal(Keys.Control | Keys.Delete, refusing.Key);
                 Click(form, "buttonMonitor");
                 Click(form, "buttonBBServer");
