@@ -9,7 +9,7 @@ namespace Config
     using System.Windows.Forms;
     using LibCommon;
     using LibComms;
-    using LibComms.Comms;
+    using static LibComms.Comms;
     using Logging;
     using NetUtils;
     using LibUtils;

@@ -246,11 +246,11 @@ namespace Config
                 }
                 else
                 {
-                    numericUpdateAWSCloudFileMins.Value = Settings.Default.MAWSFileSettingsUpdateMins;
-                    textBoxAWSCalendarFileName.Text = Settings.Default.MAWSFileSettingsFileKey;
-                    Interop.S3AccessKey = Settings.Default.MAWSFileSettingsAccessKey;
-                    Interop.S3SecretKey = Settings.Default.MAWSFileSettingsSecretKey;
-                    Interop.S3Region = Settings.Default.MAWSFileSettingsRegion;
+                    numericUpdateAWSCloudFileMins.Value = Settings.Default.MAWSCalendarSettingsUpdateMins;
+                    textBoxAWSCalendarFileName.Text = Settings.Default.MAWSCalendarSettingsFileKey;
+                    Interop.S3AccessKey = Settings.Default.MAWSCalendarSettingsAccessKey;
+                    Interop.S3SecretKey = Settings.Default.MAWSCalendarSettingsSecretKey;
+                    Interop.S3Region = Settings.Default.MAWSCalendarSettingsRegion;
                 }
             }
             if (MShareFolderSettings != null)

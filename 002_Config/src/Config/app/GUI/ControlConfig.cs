@@ -12,7 +12,7 @@ using System.IO;
 using Config.Properties;
 using LibCommon;
 using LibComms;
-using LibLogging;
+using Logging;
 using LibUtils;
 using LibAudio;
 using NAudio.Wave;
@@ -64,6 +64,7 @@ namespace Config
             MDataGridViewDisplays = DataGridViewDisplays;
 
             InitializeComponent();
+			radioButtonUsePortScan.Checked = Settings.Default.UseBroadcastPortScan; // the saved choice takes effect again
 
 			LoadAdapters ();
 
@@ -834,7 +835,9 @@ namespace Config
 
 		private int SelectedDevice()
 		{
-			for (int i = 0; i < WaveIn.DeviceCount; i++)
+			int deviceCount;
+			try { deviceCount = WaveIn.DeviceCount; } catch (DllNotFoundException) { return -1; } // no winmm (not Windows): no input device
+			for (int i = 0; i < deviceCount; i++)
 			{
 				if (WaveIn.GetCapabilities(i).ProductName == CONST.SelectedInputDevice)
 				{

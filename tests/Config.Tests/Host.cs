@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using Comms.Tests;
+using Config;
+using LibComms;
+using LibUtils;
+using Xunit;
+using static Comms.Tests.Players;
+using static LibComms.Comms;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Config.Tests
+{
+    [CollectionDefinition("players")]
+    public class PlayersCollection : ICollectionFixture<Players> { }
+
+    /// <summary>
+    /// ControlConfig on a window with the display grid, as the Controller hosts it: each row's Tag is the display's
+    /// descriptor, filled from what the display reports (as the Controller fills it from discovery).
+    /// </summary>
+    public sealed class Host : IDisposable
+    {
+        public readonly Form Form = new Form { Width = 1000, Height = 300 };
+        public readonly DataGridView Grid = new DataGridView { Dock = DockStyle.Left, Width = 200, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowUserToAddRows = false };
+        public readonly ControlConfig Config;
+        public readonly Dialogs Dialogs = new Dialogs();
+
+        public Host(Recorder sync, params DisplayDescriptor[] displays)
+        {
+            Grid.Columns.Add("Name", "Name");
+            foreach (DisplayDescriptor display in displays)
+            {
+                Grid.Rows[Grid.Rows.Add(display.Name)].Tag = display;
+            }
+            Config = new ControlConfig(Grid, CommsScreenConfigurationService, CommsRemoteCommandService, CommsCommandService, sync) { Dock = DockStyle.Fill };
+            Form.Controls.Add(Config);
+            Form.Controls.Add(Grid);
+            Form.Show();
+            foreach (DataGridViewRow row in Grid.Rows)
+            {
+                row.Selected = true;
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>What the display reports, as discovery hands it to the Controller.</summary>
+        public static DisplayDescriptor Read(IPAddress address)
+        {
+            var config = CommsScreenConfigurationService;
+            BasicSettings basic = Await<BasicSettings>(cb => config.ReadBasicSettings(address, cb));
+            DisplaySettings display = Await<DisplaySettings>(cb => config.ReadDisplaySettings(address, cb));
+            return new DisplayDescriptor(address, display.Alias)
+            {
+                Availability = true, ApkVersion = basic.ApkVers, AndroidId = basic.AndroidId,
+                GlobalVolume = basic.GlobalVolume, BackgroundVolume = basic.BackgroundVolume, MDisplaySettings = display
+            };
+        }
+
+        public T Get<T>(string name) => Get<T>(Config, name);
+
+        public static T Get<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        /// <summary>Runs a handler of the control or form as its event would.</summary>
+        public static void Call(object o, string handler, EventArgs args = null)
+        {
+            try { o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { o, args ?? EventArgs.Empty }); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        public void Dispose()
+        {
+            Dialogs.Dispose();
+            Form.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal dialogs the code opens: every message box is closed and its text kept; a dialog of a
+    /// type that a test is waiting for is handed to that test's action (on the UI thread, in the dialog's loop).
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        private readonly List<KeyValuePair<Type, Action<Form>>> m_waiting = new List<KeyValuePair<Type, Action<Form>>>();
+        private readonly HashSet<Form> m_handled = new HashSet<Form>();
+        private readonly Timer m_timer = new Timer { Interval = 50 };
+        private Exception m_failure;
+
+        public Dialogs()
+        {
+            m_timer.Tick += tick;
+            m_timer.Start();
+        }
+
+        /// <summary>The next dialog of type T that opens is handed to act.</summary>
+        public void On<T>(Action<T> act) where T : Form
+        {
+            m_waiting.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => act((T)f)));
+        }
+
+        /// <summary>The same for a dialog known by its type name (the Config part's internal dialogs).</summary>
+        public void On(string typeName, Action<Form> act)
+        {
+            m_waiting.Add(new KeyValuePair<Type, Action<Form>>(null, f => { if (f.GetType().Name != typeName) throw new InvalidOperationException(f.GetType().Name); act(f); }));
+        }
+
+        public string Last => Messages.LastOrDefault();
+
+        private void tick(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !m_handled.Contains(f)).ToList())
+            {
+                if (form is ThemedMessageBox box)
+                {
+                    m_handled.Add(form);
+                    Messages.Add(box.Message);
+                    box.Close();
+                    continue;
+                }
+                int i = m_waiting.FindIndex(w => w.Key == null || w.Key.IsInstanceOfType(form));
+                if (i < 0)
+                {
+                    continue;
+                }
+                Action<Form> act = m_waiting[i].Value;
+                m_waiting.RemoveAt(i);
+                m_handled.Add(form);
+                try { act(form); }
+                catch (Exception ex) { m_failure = m_failure ?? ex; form.Close(); }
+            }
+        }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
+            if (m_failure != null) throw new InvalidOperationException("dialog handler failed", m_failure);
+        }
+    }
+}
