@@ -34,7 +34,7 @@ namespace Config.Tests
         {
             DisplayDescriptor lobby = Host.Read(Lobby);
             XmlDocument design = new XmlDocument();
-            design.LoadXml("<design width=\"1920\" height=\"1080\" revision=\"1\" AppVersion=\"1.2\"/>");
+            design.LoadXml("<?xml version=\"1.0\" encoding=\"utf-8\"?><design width=\"1920\" height=\"1080\" revision=\"1\" AppVersion=\"1.2\"/>");
             using (Bitmap preview = new Bitmap(150, 90)) ProcUtil.ExportToXML(design, preview);
             lobby.DesignFileName = Path.Combine(m_players.Root, "lobby-design.xml");
             design.Save(lobby.DesignFileName);
@@ -51,7 +51,7 @@ namespace Config.Tests
                 Assert.Equal(new Size(150, 90), host.Get<PictureBox>("pictureBoxDesign").Image.Size);
 
                 Host.Call(host.Config, "pictureBoxDesign_DoubleClick");
-                m_players.Sync.Wait("MainLoadSelectedDesign", a => true);
+                m_players.Sync.Wait("MainLoadSelectedDesign", a => true, 1);
             }
         }
 
@@ -64,11 +64,11 @@ namespace Config.Tests
                 {
                     TrackBar trackBar = host.Get<TrackBar>(bar);
                     MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
-                    Host.Call(host.Config, "trackbarCurrentPosition_MouseDown", mouse);
+                    Host.Call(host.Config, "trackbarCurrentPosition_MouseDown", mouse, trackBar);
                     trackBar.Value = value;
                     Host.Call(host.Config, "trackbarCurrentPosition_Scroll");
-                    Host.Call(host.Config, bar + "_MouseUp", mouse);
-                    m_players.Sync.Wait("MainSetMessageFromDisplay", "127.0.0.3", "Succes! ");
+                    Host.Call(host.Config, bar + "_MouseUp", mouse, trackBar);
+                    Host.Wait(m_players.Sync, "MainSetMessageFromDisplay", "127.0.0.3", "Succes! ");
                     m_players.Sync.Clear();
                 }
                 slide("soundControlHGlobal", 30);
@@ -79,7 +79,7 @@ namespace Config.Tests
                 TextBox name = host.Get<TextBox>("textBoxDisplayName");
                 name.Text = "Hall B";
                 Host.Call(host.Config, "textBoxDisplayName_KeyDown", new KeyEventArgs(Keys.Return));
-                m_players.Sync.Wait("MainSetMessageFromDisplay", "127.0.0.3", "Succes! ");
+                Host.Wait(m_players.Sync, "MainSetMessageFromDisplay", "127.0.0.3", "Succes! ");
                 Assert.Equal("Hall B", Await<DisplaySettings>(cb => Service.ReadDisplaySettings(Hall, cb)).Alias);
                 Assert.True(Await<bool>(cb => Service.WriteDisplayName(Hall, "Hall", cb)));
             }
@@ -88,6 +88,10 @@ namespace Config.Tests
         [Fact]
         public void PortScan_FindsBothDisplays_AndRefreshesThem()
         {
+            // as in the Controller, where discovery has run before: refreshing is compiled, not slowing the 50 ms probes
+            CommsScreenDiscoveryService.RefreshScreen(Hall);
+            m_players.Sync.Wait("MainSetWiFiSettings", "127.0.0.3");
+            m_players.Sync.Clear();
             using (Host host = new Host(m_players.Sync))
             {
                 string log = null;
@@ -141,18 +145,18 @@ namespace Config.Tests
                 // this private namespace has only loopback, which is not listed: one adapter as LoadAdapters lists it
                 ComboBox adapters = host.Get<ComboBox>("comboBoxAdapter");
                 Assert.Equal("Any IP Address", adapters.Items[adapters.Items.Count - 1]);
-                host.Get<System.Collections.Generic.List<IPAddress>>("_ipAddresses").Insert(0, IPAddress.Parse("127.0.0.9"));
-                adapters.Items.Insert(0, "eth9 - 127.0.0.9");
+                host.Get<System.Collections.Generic.List<IPAddress>>("_ipAddresses").Add(IPAddress.Parse("127.0.0.9"));
+                adapters.Items.Add("eth9 - 127.0.0.9");
                 try
                 {
-                    adapters.SelectedIndex = 0;
+                    adapters.SelectedIndex = adapters.Items.Count - 1;
                     Assert.StartsWith("IP Address changed to: 127.0.0.9", host.Dialogs.Last);
                     object settings = Type.GetType("LibComms.Properties.Settings, LibComms").GetProperty("Default").GetValue(null);
                     Assert.Equal("127.0.0.9", settings.GetType().GetProperty("MyIPAddress").GetValue(settings));
                 }
                 finally
                 {
-                    Comms.SetMyIPAddressString("127.0.0.1");
+                    SetMyIPAddressString("127.0.0.1");
                 }
             }
         }

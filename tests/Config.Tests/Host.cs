@@ -61,15 +61,25 @@ namespace Config.Tests
             };
         }
 
+        /// <summary>Recorder.Wait while this (UI) thread goes on handling its messages, as the callbacks are invoked on it.</summary>
+        public static void Wait(Recorder sync, string member, string ip, object value = null)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(10); ; Application.DoEvents())
+            {
+                try { sync.Wait(member, ip, value, 20); return; }
+                catch (TimeoutException) when (DateTime.Now < end) { }
+            }
+        }
+
         public T Get<T>(string name) => Get<T>(Config, name);
 
         public static T Get<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
         /// <summary>Runs a handler of the control or form as its event would.</summary>
-        public static void Call(object o, string handler, EventArgs args = null)
+        public static void Call(object o, string handler, EventArgs args = null, object sender = null)
         {
-            try { o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { o, args ?? EventArgs.Empty }); }
+            try { o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { sender ?? o, args ?? EventArgs.Empty }); }
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
@@ -81,14 +91,16 @@ namespace Config.Tests
     }
 
     /// <summary>
-    /// Answers the modal dialogs the code opens: every message box is closed and its text kept; a dialog of a
-    /// type that a test is waiting for is handed to that test's action (on the UI thread, in the dialog's loop).
+    /// Answers the modal dialogs the code opens, the innermost first: every message box is closed and its text kept;
+    /// a dialog of a type that a test is waiting for is handed to that test's action (on the UI thread, in the dialog's
+    /// loop). A dialog whose action failed, or that no test answers within a minute, is closed.
     /// </summary>
     public sealed class Dialogs : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
         private readonly List<KeyValuePair<Type, Action<Form>>> m_waiting = new List<KeyValuePair<Type, Action<Form>>>();
-        private readonly HashSet<Form> m_handled = new HashSet<Form>();
+        private readonly Dictionary<Form, DateTime> m_seen = new Dictionary<Form, DateTime>();
+        private readonly List<Form> m_closing = new List<Form>();
         private readonly Timer m_timer = new Timer { Interval = 50 };
         private Exception m_failure;
 
@@ -114,32 +126,46 @@ namespace Config.Tests
 
         private void tick(object sender, EventArgs e)
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !m_handled.Contains(f)).ToList())
+            foreach (Form failed in m_closing.Where(f => f.Visible).ToList())
             {
-                if (form is ThemedMessageBox box)
-                {
-                    m_handled.Add(form);
-                    Messages.Add(box.Message);
-                    box.Close();
-                    continue;
-                }
-                int i = m_waiting.FindIndex(w => w.Key == null || w.Key.IsInstanceOfType(form));
-                if (i < 0)
-                {
-                    continue;
-                }
-                Action<Form> act = m_waiting[i].Value;
-                m_waiting.RemoveAt(i);
-                m_handled.Add(form);
-                try { act(form); }
-                catch (Exception ex) { m_failure = m_failure ?? ex; form.Close(); }
+                failed.Close();
             }
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+            if (form == null || m_seen.ContainsKey(form))
+            {
+                if (form != null && DateTime.Now - m_seen[form] > TimeSpan.FromMinutes(1) && !m_closing.Contains(form))
+                {
+                    m_failure = m_failure ?? new TimeoutException(form.GetType().Name + " left open");
+                    m_closing.Add(form);
+                }
+                return;
+            }
+            m_seen[form] = DateTime.Now;
+            if (form is ThemedMessageBox box)
+            {
+                Messages.Add(box.Message);
+                box.Close();
+                return;
+            }
+            int i = m_waiting.FindIndex(w => w.Key == null || w.Key.IsInstanceOfType(form));
+            if (i < 0)
+            {
+                return;
+            }
+            Action<Form> act = m_waiting[i].Value;
+            m_waiting.RemoveAt(i);
+            // not in this tick: a Mono timer does not tick again until its handler returns, and act may open dialogs
+            form.BeginInvoke((Action)(() =>
+            {
+                try { act(form); }
+                catch (Exception ex) { m_failure = m_failure ?? ex; m_closing.Add(form); }
+            }));
         }
 
         public void Dispose()
         {
             m_timer.Dispose();
-            if (m_failure != null) throw new InvalidOperationException("dialog handler failed", m_failure);
+            if (m_failure != null) throw new InvalidOperationException("dialog: " + m_failure.Message, m_failure);
         }
     }
 }

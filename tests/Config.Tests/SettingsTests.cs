@@ -228,9 +228,6 @@ namespace Config.Tests
             }
         }
 
-        /// <summary>Closes the dialog once the close its Write button asked for (if any) has been refused.</summary>
-        private static void CloseLater(Form form) => form.BeginInvoke((Action)form.Close);
-
         [Fact]
         public void WebDesign_RefusesInvalidSources_WithTheCodesMessages()
         {
@@ -260,7 +257,7 @@ namespace Config.Tests
                     Pick(host, form, "buttonCalendarFile_Click", "cal", "notes.txt");
                     Assert.Equal("Please select a calendar file \"*.dcal\", and try again!", host.Dialogs.Last);
                     Assert.Equal(calendar, get<TextBox>("textBoxAWSCalendarFileName").Text);
-                    CloseLater(form);
+                    form.Close();
                 });
                 Call(host.Config, "buttonWebConfig_Click");
             }
@@ -286,7 +283,8 @@ namespace Config.Tests
                         Get<TextBox>(form, box).Text = "";
                     Get<Button>(form, "buttonWrite").PerformClick();
                     Assert.Equal("Queue name is invalid. Please fix and retry.\nAWS Key is invalid. Please fix and retry.\nAWS secret is invalid. Please fix and retry.\n", host.Dialogs.Last);
-                    CloseLater(form);
+                    form.Close(); // refused once after an error
+                    form.Close();
                 });
                 Call(host.Config, "buttonReporting_Click");
 
@@ -306,7 +304,7 @@ namespace Config.Tests
                     Get<CheckBox>(form, "checkBoxEnableEventsChannel").Checked = true;
                     Get<TextBox>(form, "textBoxAddress").Text = "300.1.2.3";
                     Get<Button>(form, "buttonWrite").PerformClick();
-                    Assert.Equal("Address is invalid. Please fix and retry.\n", host.Dialogs.Last);
+                    Assert.Equal("Address is invalid. Please fix and retry.\nPort is invalid. Please fix and retry.\n", host.Dialogs.Last);
                     form.Close();
                 });
                 Call(host.Config, "buttonChangeEventsChannel_Click");

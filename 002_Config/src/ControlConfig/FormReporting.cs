@@ -338,6 +338,7 @@ namespace Config
                         ThemedMessageBox.Show(m_parent,
                             "Write completed...\n\n settings applied to all screens successefully.",
                             this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        preventClose = false; // no longer cleared by a refused close of the Write button
                         DialogResult = DialogResult.OK;
                     }
                     else
@@ -570,7 +571,7 @@ namespace Config
             // buttonWrite
             // 
             this.buttonWrite.BackColor = SystemColors.ButtonFace;
-            this.buttonWrite.DialogResult = DialogResult.OK;
+            this.buttonWrite.DialogResult = DialogResult.None; // was OK: under Mono that closes the dialog before the write starts; the write closes it when done
             this.buttonWrite.FlatAppearance.BorderColor = SystemColors.GrayText;
             this.buttonWrite.FlatStyle = FlatStyle.Flat;
             this.buttonWrite.Image = ((Image)(resources.GetObject("buttonWrite.Image")));
