@@ -1,6 +1,6 @@
 // Stand-in for FileDialogExtenders, the CodeProject library that docks a control of one's own beside the
-// common file dialog (not served), and for the extender controls the suite passes to it: the Scheduler's
-// PelroNoFileDialog and the Controller's OneDroidFileDialog. Here the plain file dialog does the work; the
+// common file dialog (not served); the suite's controls derive from FileDialogControlBase (the Scheduler's
+// PelroNoFileDialog, the Controller's OneDroidFileDialog). Here the plain file dialog does the work; the
 // extender only gives the folder it opens in.
 using System.Windows.Forms;
 
@@ -10,14 +10,6 @@ namespace FileDialogExtenders
     {
         /// <summary>The folder the dialog opens in, when set.</summary>
         public string FileDlgInitialDirectory { get; set; }
-    }
-
-    public class PelroNoFileDialog : FileDialogControlBase
-    {
-    }
-
-    public class OneDroidFileDialog : FileDialogControlBase
-    {
     }
 
     public static class Extensions

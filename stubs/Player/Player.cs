@@ -50,6 +50,7 @@ namespace Player
         bool m_logToFile = true;
         int m_networkPeriod, m_hwarePeriod;
         long m_received, m_sent;
+        volatile bool m_stopped;    // the app is not running (PlayerAdb.cs): only adb answers
 
         UdpClient m_messaging, m_messagingGroup, m_logging, m_loggingGroup;
         readonly IPEndPoint m_loggingEp = new IPEndPoint(IPAddress.Parse(CONFIG.LOGGING_MULTICAST_ADDRESS), CONFIG.LOGGING_PORT);
@@ -158,7 +159,7 @@ namespace Player
             {
                 IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
                 byte[] data = client.Receive(ref from);
-                if (from.Address.Equals(m_address))
+                if (from.Address.Equals(m_address) || m_stopped)
                 {
                     continue;
                 }

@@ -1,7 +1,9 @@
 // Stand-in for an Android "1Droid" display: its adb daemon (adbd) on TCP 5555 of the player's address, the
 // device side of the adb protocol as far as Debian's adb uses it for "adb connect", "adb install" (push to
 // /data/local/tmp by the sync service, then "pm install"), "adb uninstall" ("pm uninstall") and the shell
-// commands of the Installer's scripts. No authentication (adb over the network left open, as on the displays);
+// commands of the Installer's scripts; the Controller's Hard Start/Stop/Reboot ("shell monkey -p APP ...", "shell am
+// force-stop APP", "reboot"): the app is the package installed last; stopped (or while rebooting) the player answers
+// nothing but adb, as the app's ports are then closed. No authentication (adb over the network left open, as on the displays);
 // shell protocol v2, so that exit codes reach adb. The display's files are under FOLDER/fs; the installed
 // packages are listed in FOLDER/packages.txt, and the last one installed is the app whose version the display
 // reports (its Basic settings). See Player.cs.
@@ -12,6 +14,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 namespace Player
 {
@@ -94,6 +97,13 @@ namespace Player
                                 s.Out.Enqueue(output.Skip(i).Take((int)maxData).ToArray());
                             }
                             s.Closing = true;
+                        }
+                        else if (service.StartsWith("reboot:"))
+                        {
+                            adbSend(writer, A_OKAY, s.Local, s.Remote, null);
+                            adbSend(writer, A_CLSE, s.Local, s.Remote, null);
+                            reboot();
+                            return;
                         }
                         else
                         {
@@ -202,7 +212,18 @@ namespace Player
             }
         }
 
-        // ---- the shell: pm install/uninstall/list packages, rm ----
+        // the display goes down (the adb connection with it) and is back with the app running a few seconds later
+        void reboot()
+        {
+            locked(() => { m_stopped = true; log(WARN, "Rebooting"); });
+            startThread(() =>
+            {
+                Thread.Sleep(5000);
+                locked(() => { m_stopped = false; log(INFO, "Booted: " + m_name); });
+            });
+        }
+
+        // ---- the shell: pm install/uninstall/list packages, rm, am force-stop, monkey ----
 
         byte[] runShell(string commandLine, bool v2)
         {
@@ -228,6 +249,41 @@ namespace Player
                 }
                 exit = 0;
             }
+            else if (args[0] == "am" && args.Count == 3 && args[1] == "force-stop")
+            {
+                lock (locker)
+                {
+                    if (isApp(args[2]))
+                    {
+                        m_stopped = true;
+                        log(WARN, "App stopped: " + args[2]);
+                    }
+                }
+                exit = 0;
+            }
+            else if (args[0] == "monkey")
+            {
+                int p = args.IndexOf("-p");
+                string package = p > 0 && p + 1 < args.Count ? args[p + 1] : null;
+                lock (locker)
+                {
+                    if (package != null && packages().Any(i => i[0] == package))
+                    {
+                        if (isApp(package) && m_stopped)
+                        {
+                            m_stopped = false;
+                            log(INFO, "App started: " + package);
+                        }
+                        stdout.Append("Events injected: 1\n");
+                        exit = 0;
+                    }
+                    else
+                    {
+                        stderr.Append("** No activities found to run, monkey aborted.\n");
+                        exit = 251;
+                    }
+                }
+            }
             else
             {
                 stderr.Append("/system/bin/sh: " + args[0] + ": inaccessible or not found\n");
@@ -237,6 +293,13 @@ namespace Player
             if (!v2) return concat(o, e);
             return concat(new byte[] { 1 }, BitConverter.GetBytes(o.Length), o, new byte[] { 2 }, BitConverter.GetBytes(e.Length), e,
                           new byte[] { 3 }, BitConverter.GetBytes(1), new byte[] { (byte)exit });
+        }
+
+        // Called with locker held.
+        bool isApp(string package)
+        {
+            List<string[]> installed = packages();
+            return installed.Count > 0 && installed[installed.Count - 1][0] == package;
         }
 
         // Called with locker held.

@@ -31,6 +31,11 @@ namespace Player
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
+                if (m_stopped && port != 5555)
+                {
+                    client.Close();
+                    continue;
+                }
                 startThread(() =>
                 {
                     using (client)

@@ -97,10 +97,10 @@ namespace Controller.UI
             e.Cancel = m_oWorker.CancellationPending;
         }
 
-        /// <summary>The adb command of an action: start the 1Droid app, stop it, or reboot the display.</summary>
+        /// <summary>The adb command of an action: start the 1Droid app (the APK last loaded in the Installer), stop it, or reboot the display.</summary>
         public static string AdbCommand(string action)
         {
-            string package = Properties.Settings.Default.DroidPackage;
+            string package = Installer.Properties.Settings.Default.PackageName;
             switch (action)
             {
                 case "HardStart":
@@ -112,7 +112,8 @@ namespace Controller.UI
             }
         }
 
-        // adb.exe from the program's folder, as the Installer starts it; its output shown line by line, false when it failed
+        // adb.exe from the program's folder, as the Installer starts it; its output shown line by line (adb's own notes, as
+        // "daemon started", come on stderr: red), false when it failed
         private bool RunAdb(string arguments)
         {
             string directory = Path.GetDirectoryName(Application.ExecutablePath);
@@ -138,7 +139,7 @@ namespace Controller.UI
                     process.ErrorDataReceived += (s, e) =>
                     {
                         if (e.Data == null) return;
-                        failed = true;
+                        failed |= e.Data.Contains("unable") || e.Data.Contains("failed") || e.Data.Contains("rror");
                         UpdateStatus(e.Data, Color.Red);
                     };
                     process.Start();

@@ -10,6 +10,16 @@ namespace Controller.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>Mono saves a setting not read in this run as empty (read back as "" next time): each is read first.</summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         /// <summary>Designs are written and read encrypted (Interop.UseEncryption).</summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
@@ -127,15 +137,6 @@ namespace Controller.Properties
         {
             get { return ((string)(this["ManualPath"])); }
             set { this["ManualPath"] = value; }
-        }
-
-        /// <summary>Package of the 1Droid app on the displays (HardRunner starts and stops it over adb).</summary>
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("com.branerix.onedroid")]
-        public string DroidPackage
-        {
-            get { return ((string)(this["DroidPackage"])); }
-            set { this["DroidPackage"] = value; }
         }
     }
 }
