@@ -11,6 +11,16 @@ namespace Installer.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>Mono saves a setting not read in this run as empty (read back as "" next time): each is read first.</summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         /// <summary>Seconds an action (adb connect, a script) may run on one display before the Installer goes on.</summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("120")]
