@@ -100,7 +100,7 @@ namespace Controller.Tests
         }
 
         [Fact]
-        public void Upload_ChecksEachDisplay_WarnsOfAnotherSize_AndSendsTheDesign()
+        public void Upload_ChecksEachDisplay_SendsTheDesign_AndRetrievesDesignAndLog()
         {
             string design = m_players.Design("lobby.xml", 1920, 1080, 1);
             string lobbyDesign = Path.Combine(m_players.Folder(Players.Lobby), "design.zip");
@@ -112,27 +112,87 @@ namespace Controller.Tests
                 Select(form, Players.Lobby, Players.Hall);
 
                 // Hall is 1280x720: the code's warning, cancelled: nothing sent
-                string warning = Answer<ErrorDialogDetailed>(() => Click(form, "buttonUploadDesign"), DialogResult.Cancel);
+                string warning = Answer(new Dialogs().On<ErrorDialogDetailed>(DialogResult.Cancel), () => Click(form, "buttonUploadDesign"))[0];
                 Assert.Contains("127.0.0.3 has different resolution, current: 1280x720, new: 1920x1080", warning);
                 Assert.DoesNotContain("127.0.0.2", warning);
                 Pump(1000);
                 Assert.False(File.Exists(lobbyDesign));
 
                 // going on sends it to both, with progress in the grid
-                Answer<ErrorDialogDetailed>(() => Click(form, "buttonUploadDesign"), DialogResult.OK);
+                Answer(new Dialogs().On<ErrorDialogDetailed>(DialogResult.OK), () => Click(form, "buttonUploadDesign"));
                 Until(() => File.Exists(lobbyDesign) && File.Exists(hallDesign) && !Row(form, Players.Hall).Uploading, "design received");
                 Until(() => Cell(form, Players.Lobby, "StatusFromDisplay") == "Transfer completed.", "upload reported");
 
-                // a design for a later revision than Lobby's (1Droid) is refused
-                long length = new FileInfo(lobbyDesign).Length;
+                // a portrait design for the landscape Lobby, one for a later revision than Lobby's (1Droid)
+                Select(form, Players.Lobby);    // which shows the design Lobby holds
+                Field<TextBox>(form, "textBoxInputFile").Text = m_players.Design("portrait.xml", 1080, 1920, 1);
+                Assert.Contains("127.0.0.2 has different orientation, current: Landscape, new: Portrait",
+                    Answer(new Dialogs().On<ErrorDialogDetailed>(DialogResult.Cancel), () => Click(form, "buttonUploadDesign"))[0]);
                 Field<TextBox>(form, "textBoxInputFile").Text = m_players.Design("rev3.xml", 1920, 1080, 3);
-                Select(form, Players.Lobby);
-                string refused = Answer<ErrorDialogDetailed>(() => Click(form, "buttonUploadDesign"), DialogResult.Cancel);
+                string refused = Answer(new Dialogs().On<ErrorDialogDetailed>(DialogResult.Cancel), () => Click(form, "buttonUploadDesign"))[0];
                 Assert.Contains("127.0.0.2 doesnt support this revision, current: '1Droid', new: '3Droid' Please Upgrade your display software!", refused);
                 Assert.DoesNotContain("Continue", refused);
+
+                // Lobby's design and log, saved where the dialogs open (the folders the code names)
+                string zip = Path.Combine("C:\\", "Temp", "DALROVO", "1droid-127.0.0.2.zip"), log = Path.Combine("C:\\", "Temp", "LOGS", "1droid-127.0.0.2.log");
+                foreach (string file in new[] { zip, log })
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(file));
+                    File.Delete(file);
+                }
+                Answer(new Dialogs().OnCommon(), () => Call(form, "retrievDesignToolStripMenuItem_Click", null, EventArgs.Empty));
+                Until(() => File.Exists(zip) && File.ReadAllText(zip).Contains("config.xml"), "design retrieved");
+                Answer(new Dialogs().OnCommon(), () => Call(form, "retrieveLogsToolStripMenuItem_Click", null, EventArgs.Empty));
+                Until(() => File.Exists(log) && File.ReadAllText(log).Contains("Design received"), "log retrieved");
             }
             finally
             {
+                Close(form);
+            }
+        }
+
+        // what a Hard action's window showed once its adb commands ran
+        private static string Hard(MainUI form, string handler)
+        {
+            string output = null;
+            Answer(new Dialogs().On<HardRunner>(DialogResult.OK, runner =>
+            {
+                Call(Get<Button>(runner, "buttonStart"), "OnClick", EventArgs.Empty);
+                RichTextBox box = Get<RichTextBox>(runner, "richTextBoxOutStream");
+                Until(() => box.Text.Contains("Task Completed"), "adb done", 60000);
+                output = box.Text;
+            }), () => Call(form, handler, null, EventArgs.Empty), 90000);
+            return output;
+        }
+
+        [Fact]
+        public void HardActions_StopStartAndReboot_TheAppOverAdb()
+        {
+            // the app on Lobby is the APK the Installer loaded last
+            string packages = Path.Combine(m_players.Folder(Players.Lobby), "packages.txt");
+            File.WriteAllText(packages, "com.onedroid.player\t3\t3.0\n");
+            Installer.Properties.Settings.Default.PackageName = "com.onedroid.player";
+            MainUI form = OpenWithPlayers();
+            try
+            {
+                Select(form, Players.Lobby);
+                Assert.Contains("connected to 127.0.0.2:5555", Hard(form, "hardStopDroidToolStripMenuItem_Click"));
+                Click(form, "buttonRefresh");
+                Until(() => Row(form, Players.Hall).Availability, "Hall answers the refresh");
+                Pump(1500);
+                Assert.False(Row(form, Players.Lobby).Availability);
+
+                Assert.Contains("Events injected: 1", Hard(form, "hardStartDroidToolStripMenuItem_Click"));
+                Click(form, "buttonRefresh");
+                Until(() => Row(form, Players.Lobby).Availability, "the app started answers");
+
+                Hard(form, "hardRebootDroidToolStripMenuItem_Click");
+                Until(() => File.ReadAllText(Path.Combine(m_players.Folder(Players.Lobby), "player.log")).Contains("Booted"), "rebooted", 20000);
+            }
+            finally
+            {
+                Installer.Apk.Adb.KillServer();
+                File.Delete(packages);
                 Close(form);
             }
         }
@@ -202,22 +262,44 @@ namespace Controller.Tests
             }
         }
 
-        [Fact]
-        public void Designer_NewAndRecent_OpenTheDesignerWithTheDesign()
+        private static Designer.UserControls.ControlDesigner Designed(MainUI form)
         {
-            string design = m_players.Design("hall.xml", 1280, 720, 2);
+            return form.Controls.OfType<Designer.UserControls.ControlDesigner>().Single();
+        }
+
+        [Fact]
+        public void Designer_NewOpenImportAndRecent_OpenTheDesignerWithTheDesign()
+        {
+            string hall = m_players.Design("hall.xml", 1280, 720, 2), package = Path.Combine(m_players.Root, "lobby.zip");
+            using (FileStream output = File.Create(package))
+            {
+                long length;
+                LibPackaging.PackageHandler.Pack(new FileInfo(m_players.Design("lobby.xml", 1920, 1080, 1)), output, out length);
+            }
+            // the suite's folders, where its dialogs open
+            string imports = Directory.CreateDirectory(Path.Combine(@"C:\braneRix", "Imports")).FullName;
+            Directory.CreateDirectory(Path.Combine(@"C:\braneRix", "Designs"));
             MainUI form = Open();
             try
             {
-                Answer<FormNewSelect>(() => Call(form, "toolStripDesignMenuNew_Click", null, EventArgs.Empty), DialogResult.OK,
-                    dialog => { Get<ComboBox>(dialog, "comboBoxSize").SelectedIndex = 1; Call(Get<Button>(dialog, "buttonOK"), "OnClick", EventArgs.Empty); });
-                Until(() => form.Controls.OfType<Designer.UserControls.ControlDesigner>().Any(), "new design in the designer");
-                Assert.Equal(new Size(1080, 1920), form.Controls.OfType<Designer.UserControls.ControlDesigner>().Single().m_displayInfo.GetSize());
+                Answer(new Dialogs().On<FormNewSelect>(DialogResult.OK, dialog =>
+                {
+                    Get<ComboBox>(dialog, "comboBoxSize").SelectedIndex = 1;
+                    Call(Get<Button>(dialog, "buttonOK"), "OnClick", EventArgs.Empty);
+                }), () => Call(form, "toolStripDesignMenuNew_Click", null, EventArgs.Empty));
+                Assert.Equal(new Size(1080, 1920), Designed(form).m_displayInfo.GetSize());
 
-                Call(form, "openRecentFileClick", new ToolStripMenuItem(design), EventArgs.Empty);
-                Designer.UserControls.ControlDesigner opened = form.Controls.OfType<Designer.UserControls.ControlDesigner>().Single();
-                Assert.Equal(design, opened.CurrentDesignFile);
-                Assert.Equal(new Size(1280, 720), opened.m_displayInfo.GetSize());
+                Answer(new Dialogs().OnCommon(hall), () => Call(form, "toolStripDesignMenuOpen_Click", null, EventArgs.Empty));
+                Assert.Equal(hall, Designed(form).CurrentDesignFile);
+                Assert.Equal(new Size(1280, 720), Designed(form).m_displayInfo.GetSize());
+
+                // a package unpacked into the imports folder
+                Answer(new Dialogs().OnCommon(package).OnCommon(), () => Call(form, "toolStripMenuImportLocal_Click", null, EventArgs.Empty));
+                Assert.StartsWith(imports, Designed(form).CurrentDesignFile);
+                Assert.Equal(new Size(1920, 1080), Designed(form).m_displayInfo.GetSize());
+
+                Field<ToolStripMenuItem>(form, "openRecentMenuItem").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == hall).PerformClick();
+                Assert.Equal(hall, Designed(form).CurrentDesignFile);
             }
             finally
             {
@@ -226,32 +308,42 @@ namespace Controller.Tests
         }
 
         [Fact]
-        public void WiFiAndAudioSettings_AreWrittenAndKept()
+        public void WiFiAudioHelpAndAbout()
         {
             MainUI form = OpenWithPlayers();
             try
             {
                 Select(form, Players.Lobby);
-                Answer<FormWiFiSetup>(() => new FormWiFiSetup(form).ShowDialog(form), DialogResult.Cancel, dialog =>
+                Answer(new Dialogs().On<FormWiFiSetup>(DialogResult.Cancel, dialog =>
                 {
                     Until(() => Get<Label>(dialog, "labelStatus").Text.StartsWith("Wi-Fi of 127.0.0.2"), "Wi-Fi read");
                     Get<TextBox>(dialog, "textBoxSSID").Text = "lobby-net";
                     Get<ComboBox>(dialog, "comboBoxSecurity").Text = "WPA2";
                     Call(Get<Button>(dialog, "buttonWrite"), "OnClick", EventArgs.Empty);
                     Until(() => Get<Label>(dialog, "labelStatus").Text == "127.0.0.2: Wi-Fi settings written.", "Wi-Fi written");
-                });
+                }), () => Call(form, "buttonWifi_Click", null, EventArgs.Empty));
                 Assert.Equal("lobby-net", Await<ConfigWiFi>(cb => Comms.CommsScreenConfigurationService.ReadWiFiSettings(Players.Lobby, cb)).SSID);
                 Assert.Equal("lobby-net", Row(form, Players.Lobby).MConfigWiFi.SSID);
 
-                Answer<AudioSettings>(() => Call(form, "buttonSetAudio_Click", null, EventArgs.Empty), DialogResult.None, dialog =>
+                Answer(new Dialogs().On<AudioSettings>(DialogResult.OK, dialog =>
                 {
                     Get<TextBox>(dialog, "textBoxAddress").Text = "127.0.0.5";
                     Get<NumericUpDown>(dialog, "numericPort").Value = 7123;
+                    Get<ComboBox>(dialog, "comboBoxCodec").SelectedItem = "G.722 16kHz (64kbps)";
                     Call(Get<Button>(dialog, "buttonOK"), "OnClick", EventArgs.Empty);
-                });
+                }), () => Call(form, "buttonSetAudio_Click", null, EventArgs.Empty));
                 Assert.Equal("127.0.0.5:7123", CONST.AudioIpAddressOut + ":" + CONST.AudioPortOut);
                 Assert.Equal("127.0.0.5", Setting("AudioIpAddressOut"));
-                Assert.Contains("G.722 16kHz (64kbps)", CONST.SelectedCodec + Answer<AudioSettings>(() => new AudioSettings().ShowDialog(), DialogResult.Cancel));
+                Assert.Equal("G.722 16kHz (64kbps)", CONST.SelectedCodec);
+                Answer(new Dialogs().On<AudioSettings>(DialogResult.Cancel, dialog => Assert.Equal("G.722 16kHz (64kbps)", Get<ComboBox>(dialog, "comboBoxCodec").Text)),
+                    () => Call(form, "buttonSetAudio_Click", null, EventArgs.Empty));
+
+                // the help page handed to the desktop's opener (xdg-open, which hands it to $BROWSER)
+                string opened = Path.Combine(m_players.Root, "opened.html");
+                Environment.SetEnvironmentVariable("BROWSER", "cp %s " + opened);
+                Call(form, "helpIndexToolStripMenuItem_Click", null, EventArgs.Empty);
+                Until(() => File.Exists(opened) && File.ReadAllText(opened).Contains("<h1>1Droid Controller</h1>"), "help opened");
+                Assert.Contains("Version", Answer(new Dialogs().On<AboutBox>(DialogResult.OK), () => Call(form, "aboutToolStripMenuItem_Click", null, EventArgs.Empty))[0]);
             }
             finally
             {
@@ -303,11 +395,12 @@ namespace Controller.Tests
         {
             Setting("GridWidths", "70|90|64|50|120|200");
             MainUI form = Open();
-            Assert.Equal(new[] { 70, 90, 64, 50, 120, 200 }, form.DataGridViewDisplays.Columns.Cast<DataGridViewColumn>().Select(c => c.Width));
+            // the message column fills the rest of the grid
+            Assert.Equal(new[] { 70, 90, 64, 50, 120 }, form.DataGridViewDisplays.Columns.Cast<DataGridViewColumn>().Take(5).Select(c => c.Width));
             form.DataGridViewDisplays.Columns[0].Width = 66;
             form.Close();
             form.Dispose();
-            Assert.Equal("66|90|64|50|120|200", Setting("GridWidths"));
+            Assert.StartsWith("66|90|64|50|120|", (string)Setting("GridWidths"));
         }
     }
 }

@@ -7,7 +7,6 @@ using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using Controller.UI;
 using LibComms;
 using Xunit;
@@ -55,10 +54,8 @@ namespace Controller.Tests
         public string Design(string name, int width, int height, int revision)
         {
             string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Root, "designs")).FullName, name);
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml("<?xml version=\"1.0\" encoding=\"utf-8\"?><design x=\"0\" y=\"0\" width=\"" + width + "\" height=\"" + height
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><design x=\"0\" y=\"0\" width=\"" + width + "\" height=\"" + height
                 + "\" revision=\"" + revision + "\" AppVersion=\"1.0.0.0\"/>");
-            doc.Save(file);
             return file;
         }
 
@@ -124,7 +121,7 @@ namespace Controller.Tests
             var watch = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(watch.ElapsedMilliseconds < ms, "timed out waiting for: " + what);
+                Assert.True(watch.ElapsedMilliseconds < ms, "timed out waiting for: " + what + " [" + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? " visible" : "") + (f.Modal ? " modal" : ""))) + "] " + (MainUI.MainWin == null ? "" : string.Join("|", MainUI.MainWin.DataGridViewDisplays.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["StatusFromDisplay"].Value + "/" + r.Cells["MessageFromDisplay"].Value))));
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
@@ -143,9 +140,10 @@ namespace Controller.Tests
 
         public static object Call(object owner, string method, params object[] args)
         {
-            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
-                args.Select(a => a?.GetType() ?? typeof(object)).ToArray(), null)?.Invoke(owner, args)
-                ?? owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == method).Invoke(owner, args);
+            MethodInfo found = owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                args.Select(a => a?.GetType() ?? typeof(object)).ToArray(), null)
+                ?? owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == method);
+            return found.Invoke(owner, args);
         }
 
         public static void Click(MainUI form, string button)
@@ -163,30 +161,6 @@ namespace Controller.Tests
             return settings[name];
         }
 
-        /// <summary>
-        /// Runs action (on the UI thread) on the first modal dialog of type T that opens while open() runs, then closes
-        /// it with result; returns the dialog's text of its controls as it was shown.
-        /// </summary>
-        public static string Answer<T>(Action open, DialogResult result, Action<T> action = null) where T : Form
-        {
-            string shown = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                timer.Stop();
-                shown = Texts(dialog);
-                action?.Invoke(dialog);
-                dialog.DialogResult = result;
-            };
-            timer.Start();
-            open();
-            Until(() => shown != null, "dialog " + typeof(T).Name);
-            timer.Dispose();
-            return shown;
-        }
-
         public static string Texts(Control control)
         {
             return control.Text + "\n" + string.Join("\n", control.Controls.Cast<Control>().Select(Texts));
@@ -195,6 +169,99 @@ namespace Controller.Tests
         public static T Get<T>(Control owner, string name) where T : Control
         {
             return (T)owner.Controls.Find(name, true).First();
+        }
+
+        /// <summary>Runs open() and waits until the dialogs are all answered; gives what they showed.</summary>
+        public static List<string> Answer(Dialogs dialogs, Action open, int ms = 30000)
+        {
+            using (dialogs)
+            {
+                open();
+                Until(() => dialogs.Done, "dialogs answered", ms);
+                return dialogs.Shown;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal dialogs that open, in turn: each is handed to the next step that takes it, in the dialog's own
+    /// loop (not in the timer's tick: a Mono timer does not tick again until its handler returns). A dialog that no step
+    /// takes, or whose step fails, is closed and fails the test.
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        public readonly List<string> Shown = new List<string>();
+        private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> m_steps = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+        private readonly HashSet<Form> m_seen = new HashSet<Form>();
+        private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 100 };
+        private int m_taken, m_done;
+        private Exception m_failure;
+
+        public Dialogs()
+        {
+            m_timer.Tick += tick;
+            m_timer.Start();
+        }
+
+        /// <summary>The next dialog of type T is handed to act, then closed with result (unless act closed it).</summary>
+        public Dialogs On<T>(DialogResult result, Action<T> act = null) where T : Form
+        {
+            m_steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f =>
+            {
+                act?.Invoke((T)f);
+                if (f.Visible) f.DialogResult = result;
+            }));
+            return this;
+        }
+
+        /// <summary>The next common dialog (Mono's file and folder dialogs): name typed as the file name, then OK/Open/Save.</summary>
+        public Dialogs OnCommon(string name = null)
+        {
+            m_steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
+            {
+                if (name != null) f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
+                f.Controls.OfType<Button>().First(b => b.Text == "OK" || b.Text == "Open" || b.Text == "Save").PerformClick();
+            }));
+            return this;
+        }
+
+        /// <summary>Every step has taken its dialog and done, and the dialogs are closed.</summary>
+        public bool Done
+        {
+            get
+            {
+                if (m_failure != null) throw new InvalidOperationException("dialog: " + m_failure.Message, m_failure);
+                return m_done == m_steps.Count && m_seen.All(f => f.IsDisposed || !f.Visible);
+            }
+        }
+
+        private void tick(object sender, EventArgs e)
+        {
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !m_seen.Contains(f));
+            if (form == null) return;
+            m_seen.Add(form);
+            form.BeginInvoke((Action)(() =>
+            {
+                if (form.IsDisposed || !form.Visible) return;   // one closing as the timer saw it
+                Shown.Add(Ui.Texts(form));
+                try
+                {
+                    if (m_taken == m_steps.Count || !m_steps[m_taken].Key(form)) throw new InvalidOperationException("unexpected " + form.GetType().Name + ": " + Ui.Texts(form));
+                    m_steps[m_taken++].Value(form);
+                    m_done++;
+                }
+                catch (Exception ex)
+                {
+                    m_failure = m_failure ?? ex;
+                    form.Close();
+                }
+            }));
+        }
+
+        public void Dispose()
+        {
+            m_timer.Dispose();
+            if (m_failure != null) throw new InvalidOperationException("dialog: " + m_failure.Message, m_failure);
         }
     }
 }

@@ -116,7 +116,7 @@ namespace Controller.UI
         // "daemon started", come on stderr: red), false when it failed
         private bool RunAdb(string arguments)
         {
-            string directory = Path.GetDirectoryName(Application.ExecutablePath);
+            string directory = AppDomain.CurrentDomain.BaseDirectory;
             ProcessStartInfo info = new ProcessStartInfo(Path.Combine(directory, "adb.exe"), arguments)
             {
                 WorkingDirectory = directory,
