@@ -255,7 +255,7 @@ namespace Watcher
 
         private void labelFullPath_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(m_reportPath);
+            ProcUtil.StartProc(m_reportPath);
         }
 
 

@@ -213,6 +213,11 @@ namespace LibUtils
         /// <summary>Opens a file or program as the desktop would (help, manuals).</summary>
         public static Process StartProc(string path)
         {
+            // Mono on Linux does not hand a document to the desktop's viewer: xdg-open does that there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return Process.Start(new ProcessStartInfo("xdg-open", "\"" + path + "\"") { UseShellExecute = false });
+            }
             return Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
         }
 
