@@ -7,6 +7,8 @@ using System.Net;
 using System.Windows.Forms;
 using Controller.UI;
 using LibAudio;
+using LibAWS;
+using LibYeti;
 using LibCommon;
 using LibComms;
 using LibUtils;
@@ -267,15 +269,22 @@ namespace Controller.Tests
             return form.Controls.OfType<Designer.UserControls.ControlDesigner>().Single();
         }
 
-        [Fact]
-        public void Designer_NewOpenImportAndRecent_OpenTheDesignerWithTheDesign()
+        // a design packaged as the Designer exports it
+        private string Package(string name, int width, int height, int revision)
         {
-            string hall = m_players.Design("hall.xml", 1280, 720, 2), package = Path.Combine(m_players.Root, "lobby.zip");
+            string package = Path.Combine(m_players.Root, name + ".zip");
             using (FileStream output = File.Create(package))
             {
                 long length;
-                LibPackaging.PackageHandler.Pack(new FileInfo(m_players.Design("lobby.xml", 1920, 1080, 1)), output, out length);
+                LibPackaging.PackageHandler.Pack(new FileInfo(m_players.Design(name + ".xml", width, height, revision)), output, out length);
             }
+            return package;
+        }
+
+        [Fact]
+        public void Designer_NewOpenImportAndRecent_OpenTheDesignerWithTheDesign()
+        {
+            string hall = m_players.Design("hall.xml", 1280, 720, 2), package = Package("lobby", 1920, 1080, 1);
             // the suite's folders, where its dialogs open
             string imports = Directory.CreateDirectory(Path.Combine(@"C:\braneRix", "Imports")).FullName;
             Directory.CreateDirectory(Path.Combine(@"C:\braneRix", "Designs"));
@@ -304,6 +313,75 @@ namespace Controller.Tests
             finally
             {
                 Close(form);
+            }
+        }
+
+        [Fact]
+        public void Designer_ImportsFromYetiAndS3_OpenTheDesign()
+        {
+            string package = Package("cloud", 1280, 720, 2), imports = Directory.CreateDirectory(Path.Combine(@"C:\braneRix", "Imports")).FullName;
+            string yetiFolder = Directory.CreateDirectory(Path.Combine(m_players.Root, "yeti", "designs")).Parent.FullName;
+            File.Copy(package, Path.Combine(yetiFolder, "designs", "cloud.zip"));
+            string yetiUrl = "http://127.0.0.1:" + Moto.FreePort() + "/api/v2";
+            using (var yeti = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "YetiServer.exe") + " " + yetiFolder + " " + yetiUrl + " k1 k2") { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (var moto = new Moto())
+            {
+                yeti.StandardOutput.ReadLine();     // listening
+                Interop.YetiRootURL = yetiUrl; Interop.YetiKey1 = "k1"; Interop.YetiKey2 = "k2";
+                Interop.SaveYetiConfig();
+                Interop.S3AccessKey = Interop.S3SecretKey = "testing"; Interop.S3Region = "Asia Pacific (Sydney)";
+                Interop.SaveS3Config();
+                moto.Client.PutBucket("designs");
+                moto.Client.PutObject(new Amazon.S3.Model.PutObjectRequest { BucketName = "designs", Key = "hall/cloud.zip", FilePath = package });
+                // the S3 browser saves a download where its folder dialog opens: its last folder
+                var awsSettings = typeof(FormAWSBrowser).Assembly.GetType("LibAWS.Properties.Settings").GetProperty("Default").GetValue(null);
+                awsSettings.GetType().GetProperty("LastFolder").SetValue(awsSettings, Directory.CreateDirectory(Path.Combine(m_players.Root, "downloads")).FullName);
+                MainUI form = Open();
+                try
+                {
+                    Action clean = () => { File.Delete(Path.Combine(imports, "cloud")); File.Delete(Path.Combine(imports, "cloud.zip")); };
+                    clean();
+                    // S3: its browser (the bucket's folder, the file's Download), its folder dialog, then the folder to unpack into
+                    Answer(new Dialogs().On<FormAWSBrowser>(DialogResult.None, browser =>
+                    {
+                        TreeView tree = Get<TreeView>(browser, "treeView");
+Until(() => tree.Nodes.Count > 0, "buckets listed");
+                        TreeNode node = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "designs").Nodes.Cast<TreeNode>().Single(n => n.Text == "hall");
+                        tree.SelectedNode = node;
+                        Call(browser, "treeView_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+                        DataGridView grid = Get<DataGridView>(browser, "dataGridView");
+                        Rectangle cell = grid.GetCellDisplayRectangle(0, 0, false);
+                        var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + cell.Height / 2, 0);
+                        Call(browser, "gridView_MouseDown", grid, click);
+                        Call(browser, "gridView_MouseUp", grid, click);
+Field<ToolStripMenuItem>(browser, "gridViewDownloadFile").PerformClick();
+                    }).OnCommon().OnCommon(), () => Call(form, "toolStripMenuImportAWS_Click", null, EventArgs.Empty));
+                    Assert.Equal(Path.Combine(imports, "cloud"), Designed(form).CurrentDesignFile);
+                    clean();
+                    // Yeti: its browser (Load, the file's Select File), then the folder to unpack into
+                    Answer(new Dialogs().On<FormBrowserManager>(DialogResult.None, null, true).On<FormBrowserSelect>(DialogResult.None, browser =>
+                    {
+Field<ToolStripMenuItem>(browser, "loadToolStripMenuItem").PerformClick();
+                        TreeView tree = Get<TreeView>(browser, "treeView");
+                        TreeNode node = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "ROOT").Nodes.Cast<TreeNode>().Single(n => n.Text == "designs");
+                        node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == "cloud.zip");
+                        node.EnsureVisible();
+                        var click = new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2, 0);
+                        Call(browser, "treeView_MouseDown", tree, click);
+                        Call(browser, "treeView_MouseUp", tree, click);
+                        Field<ToolStripMenuItem>(browser, "selectFileToolStripMenuItem").PerformClick();
+                        Assert.Equal(DialogResult.OK, browser.DialogResult);
+                    }, true).OnCommon(), () => Call(form, "toolStripMenuImportHttp_Click", null, EventArgs.Empty));
+                    Assert.Equal(Path.Combine(imports, "cloud"), Designed(form).CurrentDesignFile);
+                    Assert.Equal(new Size(1280, 720), Designed(form).m_displayInfo.GetSize());
+
+                }
+                finally
+                {
+                    Close(form);
+                    yeti.Kill();
+                }
             }
         }
 

@@ -184,17 +184,24 @@ namespace Controller.Tests
     }
 
     /// <summary>
-    /// Answers the modal dialogs that open, in turn: each is handed to the next step that takes it, in the dialog's own
+    /// Answers the modal dialogs that open: each is handed to the first step left that takes it, in the dialog's own
     /// loop (not in the timer's tick: a Mono timer does not tick again until its handler returns). A dialog that no step
     /// takes, or whose step fails, is closed and fails the test.
     /// </summary>
     public sealed class Dialogs : IDisposable
     {
         public readonly List<string> Shown = new List<string>();
-        private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> m_steps = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+        private class Step
+        {
+            public Func<Form, bool> Key;    // null once taken
+            public Action<Form> Value;
+            public bool InTick;             // answered in the tick itself (an act that opens no dialog)
+        }
+
+        private readonly List<Step> m_steps = new List<Step>();
         private readonly HashSet<Form> m_seen = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer { Interval = 100 };
-        private int m_taken, m_done;
+        private int m_done;
         private Exception m_failure;
 
         public Dialogs()
@@ -203,25 +210,25 @@ namespace Controller.Tests
             m_timer.Start();
         }
 
-        /// <summary>The next dialog of type T is handed to act, then closed with result (unless act closed it).</summary>
-        public Dialogs On<T>(DialogResult result, Action<T> act = null) where T : Form
+        /// <summary>A dialog of type T is handed to act, then closed with result (unless act closed it, or result is None).</summary>
+        public Dialogs On<T>(DialogResult result, Action<T> act = null, bool inTick = false) where T : Form
         {
-            m_steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f =>
+            m_steps.Add(new Step { Key = f => f is T, InTick = inTick, Value = f =>
             {
                 act?.Invoke((T)f);
-                if (f.Visible) f.DialogResult = result;
-            }));
+                if (f.Visible && result != DialogResult.None) f.DialogResult = result;
+            } });
             return this;
         }
 
         /// <summary>The next common dialog (Mono's file and folder dialogs): name typed as the file name, then OK/Open/Save.</summary>
         public Dialogs OnCommon(string name = null)
         {
-            m_steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "DialogForm", f =>
+            m_steps.Add(new Step { Key = f => f.GetType().Name == "DialogForm", Value = f =>
             {
                 if (name != null) f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
                 f.Controls.OfType<Button>().First(b => b.Text == "OK" || b.Text == "Open" || b.Text == "Save").PerformClick();
-            }));
+            } });
             return this;
         }
 
@@ -237,17 +244,25 @@ namespace Controller.Tests
 
         private void tick(object sender, EventArgs e)
         {
-            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !m_seen.Contains(f));
-            if (form == null) return;
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !m_seen.Contains(f)).ToList())
+            {
+                answer(form);
+            }
+        }
+
+        private void answer(Form form)
+        {
             m_seen.Add(form);
-            form.BeginInvoke((Action)(() =>
+            Step step = m_steps.FirstOrDefault(s => s.Key != null && s.Key(form));
+            Action answer = () =>
             {
                 if (form.IsDisposed || !form.Visible) return;   // one closing as the timer saw it
                 Shown.Add(Ui.Texts(form));
                 try
                 {
-                    if (m_taken == m_steps.Count || !m_steps[m_taken].Key(form)) throw new InvalidOperationException("unexpected " + form.GetType().Name + ": " + Ui.Texts(form));
-                    m_steps[m_taken++].Value(form);
+                    if (step == null) throw new InvalidOperationException("unexpected " + form.GetType().Name + ": " + Ui.Texts(form));
+                    step.Key = null;
+                    step.Value(form);
                     m_done++;
                 }
                 catch (Exception ex)
@@ -255,13 +270,51 @@ namespace Controller.Tests
                     m_failure = m_failure ?? ex;
                     form.Close();
                 }
-            }));
+            };
+            if (step != null && step.InTick) answer(); else form.BeginInvoke(answer);
         }
 
         public void Dispose()
         {
             m_timer.Dispose();
             if (m_failure != null) throw new InvalidOperationException("dialog: " + m_failure.Message, m_failure);
+        }
+    }
+
+    /// <summary>moto's S3 server on 127.0.0.1, which the AWS SDK finds by its own endpoint setting (AWS_ENDPOINT_URL_S3).</summary>
+    public sealed class Moto : IDisposable
+    {
+        private readonly Process m_process;
+        public readonly Amazon.S3.AmazonS3Client Client;
+
+        public static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public Moto()
+        {
+            int port = FreePort();
+            // its log to /dev/null, not to pipes of ours (Mono may close a reused descriptor when a killed process's pipes are read on)
+            m_process = Process.Start(new ProcessStartInfo("bash", "-c \"exec moto_server -H 127.0.0.1 -p " + port + " >/dev/null 2>&1\"") { UseShellExecute = false });
+            Ui.Until(() =>
+            {
+                try { using (var c = new System.Net.Sockets.TcpClient()) c.Connect(IPAddress.Loopback, port); return true; }
+                catch (System.Net.Sockets.SocketException) { return false; }
+            }, "moto listening", 30000);
+            Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", "http://127.0.0.1:" + port);
+            Client = new Amazon.S3.AmazonS3Client("testing", "testing", Amazon.RegionEndpoint.APSoutheast2);
+        }
+
+        public void Dispose()
+        {
+            Client.Dispose();
+            m_process.Kill();
+            m_process.WaitForExit();
         }
     }
 }
