@@ -61,6 +61,9 @@ namespace Controller.Tests
 
         public void Dispose()
         {
+            // the displays' settings still being read when the last window closed time out one by one (up to 12 x 400 ms);
+            // Mono's unload of the test domain hangs on a thread left waiting in such a read
+            Thread.Sleep(6000);
             foreach (Process process in m_processes)
             {
                 process.Kill();
