@@ -73,8 +73,12 @@ namespace Config.Tests
 
         public T Get<T>(string name) => Get<T>(Config, name);
 
-        public static T Get<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        /// <summary>A field of the control or form; else the control of that name it holds (a field of its base class).</summary>
+        public static T Get<T>(object o, string name)
+        {
+            FieldInfo field = o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+            return field != null ? (T)field.GetValue(o) : (T)(object)((Control)o).Controls.Find(name, true).First();
+        }
 
         /// <summary>Runs a handler of the control or form as its event would.</summary>
         public static void Call(object o, string handler, EventArgs args = null, object sender = null)
