@@ -1,82 +1,25 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
+using LibUtils;
 
 namespace BBServer
 {
     /// <summary>
-    /// The pick of a screen area: the screen, as it was when opened, under a rubber band the user drags. On release
-    /// the area goes to InstanceRef (SetCaptureInfo, then setImageFromRemote captures it), which is shown again.
-    /// Escape gives up.
+    /// The pick of a screen area (LibUtils.ScreenAreaSelection): the area goes to InstanceRef (SetCaptureInfo, then
+    /// setImageFromRemote captures it), which is shown again when the pick ends.
     /// </summary>
-    public class FormSelection : Form
+    public class FormSelection : ScreenAreaSelection
     {
-        private Point m_start;
-        private Rectangle m_selection;
-        private bool m_selecting;
-
         public FormMain InstanceRef { get; set; }
 
-        public FormSelection()
+        protected override void OnAreaSelected(Rectangle area)
         {
-            FormBorderStyle = FormBorderStyle.None;
-            StartPosition = FormStartPosition.Manual;
-            Bounds = SystemInformation.VirtualScreen;
-            TopMost = true;
-            ShowInTaskbar = false;
-            KeyPreview = true;
-            DoubleBuffered = true;
-            Cursor = Cursors.Cross;
-            BackgroundImage = new Bitmap(Width, Height);
-            using (Graphics graphics = Graphics.FromImage(BackgroundImage))
-                graphics.CopyFromScreen(Left, Top, 0, 0, Size);
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            m_start = PointToScreen(e.Location);
-            m_selection = new Rectangle(m_start, Size.Empty);
-            m_selecting = true;
-        }
-
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            if (!m_selecting) return;
-            Point end = PointToScreen(e.Location);
-            m_selection = Rectangle.FromLTRB(Math.Min(m_start.X, end.X), Math.Min(m_start.Y, end.Y), Math.Max(m_start.X, end.X), Math.Max(m_start.Y, end.Y));
-            Invalidate();
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            if (!m_selecting) return;
-            OnMouseMove(e);
-            m_selecting = false;
-            Hide();
-            // the windows below repaint before the copy
-            Application.DoEvents();
-            if (m_selection.Width > 0 && m_selection.Height > 0)
-            {
-                InstanceRef.SetCaptureInfo(m_selection.Location, m_selection);
-                InstanceRef.setImageFromRemote();
-            }
-            Close();
-        }
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape) Close();
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            using (Pen pen = new Pen(Color.Red, 2))
-                e.Graphics.DrawRectangle(pen, RectangleToClient(m_selection));
+            InstanceRef.SetCaptureInfo(area.Location, area);
+            InstanceRef.setImageFromRemote();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            BackgroundImage.Dispose();
             InstanceRef.Show();
             base.OnFormClosed(e);
         }
