@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
@@ -7,6 +8,15 @@ namespace LibCommon
 {
     public static class CollectedExtensions
     {
+        /// <summary>Reads every setting before a save: Mono saves a setting not read in this run as empty (read back as "" next time).</summary>
+        public static void ReadEach(this ApplicationSettingsBase settings)
+        {
+            foreach (SettingsProperty property in settings.Properties)
+            {
+                settings[property.Name] = settings[property.Name];
+            }
+        }
+
         public static byte[] ReadAllBytes(this Stream stream)
         {
             using (var memory = new MemoryStream())
