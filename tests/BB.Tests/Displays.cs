@@ -30,8 +30,8 @@ namespace BB.Tests
         {
             m_players = new[]
             {
-                start(Lobby, "Lobby 1920 1080 1", "News=0,0,640,360 Ads=640,0,640,360"),
-                start(Hall, "Hall 1280 720 2", "News=0,0,400,300"),
+                TestSupport.PlayerProcesses.Start(Lobby, "Lobby 1920 1080 1", Path.Combine(Root, Lobby.ToString()), "News=0,0,640,360 Ads=640,0,640,360"),
+                TestSupport.PlayerProcesses.Start(Hall, "Hall 1280 720 2", Path.Combine(Root, Hall.ToString()), "News=0,0,400,300"),
             };
         }
 
@@ -87,28 +87,9 @@ namespace BB.Tests
             return Media(name);
         }
 
-        private Process start(IPAddress address, string display, string areas)
-        {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Player.exe");
-            var info = new ProcessStartInfo("mono", string.Join(" ", exe, address, display, Path.Combine(Root, address.ToString()), areas))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            };
-            Process process = Process.Start(info);
-            string line = process.StandardOutput.ReadLine();
-            if (line == null || !line.EndsWith("ready")) throw new InvalidOperationException("player did not start: " + process.StandardError.ReadToEnd());
-            return process;
-        }
-
         public void Dispose()
         {
-            foreach (Process process in m_players)
-            {
-                process.Kill();
-                process.WaitForExit();
-            }
+            TestSupport.PlayerProcesses.Stop(m_players);
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
 

@@ -28,37 +28,18 @@ namespace Comms.Tests
 
         public Players()
         {
-            start(Lobby, "Lobby", "1920", "1080", "1", "News=0,0,640,360", "Ads=640,0,640,360");
-            start(Hall, "Hall", "1280", "720", "2");
+            m_processes.Add(TestSupport.PlayerProcesses.Start(Lobby, "Lobby 1920 1080 1", Folder(Lobby), "News=0,0,640,360 Ads=640,0,640,360"));
+            m_processes.Add(TestSupport.PlayerProcesses.Start(Hall, "Hall 1280 720 2", Folder(Hall)));
             LibComms.Comms.SetMyIPAddressString("127.0.0.1");
             LibComms.Comms.StartAllComms(Sync);
         }
 
         public string Folder(IPAddress player) => Path.Combine(Root, player.ToString());
 
-        private void start(IPAddress address, params string[] args)
-        {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Player.exe");
-            var info = new ProcessStartInfo("mono", string.Join(" ", new[] { exe, address.ToString(), args[0], args[1], args[2], args[3], Folder(address) }.Concat(args.Skip(4))))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            };
-            Process process = Process.Start(info);
-            m_processes.Add(process);
-            string line = process.StandardOutput.ReadLine();
-            if (line == null || !line.EndsWith("ready")) throw new InvalidOperationException("player did not start: " + process.StandardError.ReadToEnd());
-        }
-
         public void Dispose()
         {
             LibComms.Comms.StopAllComms();
-            foreach (Process process in m_processes)
-            {
-                process.Kill();
-                process.WaitForExit();
-            }
+            TestSupport.PlayerProcesses.Stop(m_processes);
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
 

@@ -28,27 +28,12 @@ namespace Controller.Tests
 
         public Players()
         {
-            start(Lobby, "Lobby 1920 1080 1");
-            start(Hall, "Hall 1280 720 2");
+            m_processes.Add(TestSupport.PlayerProcesses.Start(Lobby, "Lobby 1920 1080 1", Folder(Lobby)));
+            m_processes.Add(TestSupport.PlayerProcesses.Start(Hall, "Hall 1280 720 2", Folder(Hall)));
             Comms.SetMyIPAddressString("127.0.0.1");
         }
 
         public string Folder(IPAddress player) => Path.Combine(Root, player.ToString());
-
-        private void start(IPAddress address, string args)
-        {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Player.exe");
-            var info = new ProcessStartInfo("mono", exe + " " + address + " " + args + " " + Folder(address))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            };
-            Process process = Process.Start(info);
-            m_processes.Add(process);
-            string line = process.StandardOutput.ReadLine();
-            if (line == null || !line.EndsWith("ready")) throw new InvalidOperationException("player did not start: " + process.StandardError.ReadToEnd());
-        }
 
         /// <summary>A design of the given size and revision (no controls), as the Designer saves it.</summary>
         public string Design(string name, int width, int height, int revision)
@@ -64,11 +49,7 @@ namespace Controller.Tests
             // the displays' settings still being read when the last window closed time out one by one (up to 12 x 400 ms);
             // Mono's unload of the test domain hangs on a thread left waiting in such a read
             Thread.Sleep(6000);
-            foreach (Process process in m_processes)
-            {
-                process.Kill();
-                process.WaitForExit();
-            }
+            TestSupport.PlayerProcesses.Stop(m_processes);
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
     }

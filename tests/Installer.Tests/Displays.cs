@@ -44,8 +44,8 @@ namespace Installer.Tests
             NotApk = Path.Combine(Root, "notes.apk");
             File.WriteAllText(NotApk, "not an APK");
 
-            start(Lobby, "Lobby");
-            start(Hall, "Hall");
+            m_players.Add(TestSupport.PlayerProcesses.Start(Lobby, "Lobby 1920 1080 2", Folder(Lobby)));
+            m_players.Add(TestSupport.PlayerProcesses.Start(Hall, "Hall 1920 1080 2", Folder(Hall)));
             Comms.SetMyIPAddressString("127.0.0.1");
             Comms.StartAllComms((IUISync)new Sync().GetTransparentProxy());
 
@@ -75,19 +75,6 @@ namespace Installer.Tests
             aapt.WaitForExit();
             Assert.True(File.Exists(apk), "aapt built no APK");
             return apk;
-        }
-
-        private void start(IPAddress address, string name)
-        {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Player.exe");
-            var info = new ProcessStartInfo("mono", string.Join(" ", exe, address, name, "1920", "1080", "2", Folder(address)))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            Process player = Process.Start(info);
-            m_players.Add(player);
-            Assert.EndsWith("ready", player.StandardOutput.ReadLine());
         }
 
         private void serve()
@@ -129,11 +116,7 @@ namespace Installer.Tests
         {
             m_http.Close();
             Comms.StopAllComms();
-            foreach (Process player in m_players)
-            {
-                player.Kill();
-                player.WaitForExit();
-            }
+            TestSupport.PlayerProcesses.Stop(m_players);
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
     }

@@ -129,7 +129,11 @@ namespace MonitorTests
 
         public Screens()
         {
-            m_players = new[] { start(Lobby, "Lobby 1920 1080 1"), start(Hall, "Hall 1280 720 2") };
+            m_players = new[]
+            {
+                TestSupport.PlayerProcesses.Start(IPAddress.Parse(Lobby), "Lobby 1920 1080 1", Path.Combine(Root, Lobby)),
+                TestSupport.PlayerProcesses.Start(IPAddress.Parse(Hall), "Hall 1280 720 2", Path.Combine(Root, Hall)),
+            };
         }
 
         public string PlayerLog(string ip)
@@ -137,25 +141,9 @@ namespace MonitorTests
             return File.ReadAllText(Path.Combine(Root, ip, "player.log"));
         }
 
-        private Process start(string ip, string args)
-        {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Player.exe");
-            var process = Process.Start(new ProcessStartInfo("mono", exe + " " + ip + " " + args + " " + Path.Combine(Root, ip))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            });
-            Assert.EndsWith("ready", process.StandardOutput.ReadLine());
-            return process;
-        }
-
         public void Dispose()
         {
-            foreach (Process player in m_players)
-            {
-                player.Kill();
-                player.WaitForExit();
-            }
+            TestSupport.PlayerProcesses.Stop(m_players);
         }
     }
 }
