@@ -9,15 +9,11 @@ namespace Watcher.Properties
             get { return defaultInstance; }
         }
 
-        // Mono saves a setting that was not set in this run as empty: set each to its value before saving.
-        protected override void OnSettingsSaving(object sender, global::System.ComponentModel.CancelEventArgs e)
+        /// <summary>Mono saves a setting not read in this run as empty (read back as "" next time): each is read first.</summary>
+        public override void Save()
         {
-            foreach (global::System.Configuration.SettingsProperty property in Properties)
-            {
-                if (property.Attributes[typeof(global::System.Configuration.UserScopedSettingAttribute)] != null)
-                    this[property.Name] = this[property.Name];
-            }
-            base.OnSettingsSaving(sender, e);
+            global::LibCommon.CollectedExtensions.ReadEach(this);
+            base.Save();
         }
 
         // The Watch Dog database; App.config points it at the SQL Server stand-in on this machine.

@@ -1,6 +1,9 @@
+using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using MonitorApp;
 using MonitorApp.Utils;
 using Xunit;
@@ -27,6 +30,31 @@ namespace MonitorTests
             Assert.Equal(Color.Orange, Filtering.GetLogLevelColor("x ERROR y"));
             Assert.Equal(info, Filtering.GetLogLevelColor("INFO"));
             Filtering.SetLogLevelColor("ERROR", error);
+        }
+
+        /// <summary>A new run of MonitorApp: its settings read afresh from the saved file.</summary>
+        private static void NewRun()
+        {
+            Type settings = typeof(FormMain).Assembly.GetType("MonitorApp.Properties.Settings");
+            settings.GetField("defaultInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Activator.CreateInstance(settings));
+        }
+
+        [Fact]
+        public void AColourChangedInARun_SavedOnClose_KeepsTheSettingsThatRunDidNotRead()
+        {
+            // a new user: no saved settings (Mono keeps them in LocalApplicationData/COMPANY/ASSEMBLY_EVIDENCE/user.config)
+            foreach (string company in Directory.GetDirectories(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)))
+                foreach (string saved in Directory.GetDirectories(company, typeof(RuleTests).Assembly.GetName().Name + "_*"))
+                    File.Delete(Path.Combine(saved, "user.config"));
+            NewRun();
+            using (var window = new Window())
+            {
+                Filtering.SetLogLevelColor("DEBUG", Color.Blue);
+            }
+            NewRun();
+
+            Assert.Equal(new object[] { Color.Blue, Color.Green, Color.FromArgb(192, 192, 255) },
+                         new[] { Setting("DebugColor"), Setting("InfoColor"), Setting("Highlight") });
         }
 
         [Fact]

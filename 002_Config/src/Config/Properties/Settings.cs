@@ -12,6 +12,13 @@ namespace Config.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>Mono saves a setting not read in this run as empty (read back as "" next time): each is read first.</summary>
+        public override void Save()
+        {
+            global::LibCommon.CollectedExtensions.ReadEach(this);
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool UseBroadcastPortScan { get { return (bool)this["UseBroadcastPortScan"]; } set { this["UseBroadcastPortScan"] = value; } }
         [UserScopedSetting, DefaultSettingValue("1957")]

@@ -9,6 +9,13 @@ namespace LibComms.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>Mono saves a setting not read in this run as empty (read back as "" next time): each is read first.</summary>
+        public override void Save()
+        {
+            global::LibCommon.CollectedExtensions.ReadEach(this);
+            base.Save();
+        }
+
         /// <summary>This PC's own address on the displays' network; empty means the first Ethernet address.</summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]

@@ -18,6 +18,13 @@ namespace BBServer.Properties
             }
         }
 
+        /// <summary>Mono saves a setting not read in this run as empty (read back as "" next time): each is read first.</summary>
+        public override void Save()
+        {
+            global::LibCommon.CollectedExtensions.ReadEach(this);
+            base.Save();
+        }
+
         [DefaultSettingValue(""), UserScopedSetting, DebuggerNonUserCode]
         public string LastCaptureType
         {

@@ -10,6 +10,13 @@ namespace MonitorApp.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>Mono saves a setting not read in this run as empty (read back as "" next time): each is read first.</summary>
+        public override void Save()
+        {
+            global::LibCommon.CollectedExtensions.ReadEach(this);
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Black")]
         public global::System.Drawing.Color DebugColor
