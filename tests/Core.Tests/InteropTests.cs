@@ -17,7 +17,7 @@ namespace Core.Tests
                 try
                 {
                     Environment.CurrentDirectory = dir.Path;
-                    string images = Path.Combine(@"C:\braneRix", "Images");
+                    string images = Path.GetFullPath(Path.Combine(@"C:\braneRix", "Images"));
                     Directory.CreateDirectory(images);
                     Assert.Equal(images, Interop.DirectoryForImages());
                     Assert.Equal(images, Interop.DirectoryForAudio());

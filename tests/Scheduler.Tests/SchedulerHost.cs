@@ -119,10 +119,20 @@ namespace Scheduler.Tests
             Click("toolStripMenuScheduleNew");
             Get<TextBox>("textBoxScheduleName").Text = name;
             Get<TextBox>("textBoxScheduleDescription").Text = "Uploads " + design;
-            Get<TextBox>("textBoxDesignFile").Text = design;
+            Pick(design);
             Get<DateTimePicker>("dateTimePickerScheduleStart").Value = DateTime.Today.AddDays(1).AddHours(9);
             Get<CheckBox>("checkBoxEnabled").Checked = true;
             Check("comboBoxIPAddress", screens);
+        }
+
+        /// <summary>Double-clicks a design in the designs list, which puts its path in the design box.</summary>
+        public void Pick(string design)
+        {
+            ListView designs = Get<ListView>("listViewDesignFiles");
+            ListViewItem item = designs.Items.Cast<ListViewItem>().First(i => i.Text == design);
+            item.Selected = true;
+            typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(designs, new object[] { new MouseEventArgs(MouseButtons.Left, 2, item.Position.X, item.Position.Y, 0) });
         }
 
         /// <summary>Clicks Save, answering each dialog it opens with answer; returns each dialog's title and text.</summary>

@@ -22,7 +22,7 @@ namespace Scheduler.Tests
             Host.DeleteAll();
         }
 
-        private static string DesignPath(string name) => Path.Combine(Workplace.Designs, name);
+        private static string DesignPath(string name) => Path.GetFullPath(Path.Combine(Workplace.Designs, name));
 
         [Fact]
         public void ListsTheDesignsWithSizeAndRevision_AndShowsTheChosenOnesPreview()
@@ -49,6 +49,7 @@ namespace Scheduler.Tests
                 host.Get<CheckBox>("checkBoxMonday").Checked = true;
                 host.Get<CheckBox>("checkBoxFriday").Checked = true;
                 host.Get<NumericUpDown>("numericUpDownRepeatWeeks").Value = 2;
+                Assert.NotNull(host.Get<PictureBox>("pictureBoxPreview").BackgroundImage);
 
                 Assert.Empty(host.Save());
 
@@ -75,9 +76,6 @@ namespace Scheduler.Tests
                 host.Select("Lobby");
                 host.Click("toolStripMenuScheduleModify");
                 host.Get<TextBox>("textBoxScheduleDescription").Text = "Edited";
-                // the task keeps the design's full path, which under Mono is relative (C:\braneRix\...) and can't be
-                // combined with the designs folder again: the design is picked by its name once more
-                host.Get<TextBox>("textBoxDesignFile").Text = "Lobby.xml";
                 Assert.Empty(host.Save());
                 host.Select("Lobby");
                 host.Click("toolStripMenuScheduleClone");
@@ -128,7 +126,8 @@ namespace Scheduler.Tests
                     Assert.Contains(message, empty);
                 }
 
-                host.New("Lobby", "Missing.xml", Lobby);
+                host.New("Lobby", "Lobby.xml", Lobby);
+                host.Get<TextBox>("textBoxDesignFile").Text = DesignPath("Missing.xml");
                 host.Get<CheckBox>("checkBoxExpireEnabled").Checked = true;
                 host.Get<DateTimePicker>("dateTimePickerScheduleEnd").Value = DateTime.Today.AddDays(1).AddHours(8);
                 string late = string.Join("", host.Save());

@@ -16,7 +16,7 @@ namespace LibCommon
     public class Interop
     {
         #region Directory Naming Helpers
-        private static string DesignsRoot = @"C:\braneRix";
+        private static string DesignsRoot => Path.GetFullPath(@"C:\braneRix"); // full under Mono too, where it is relative: a picked path joined to a folder stays itself
 		private static string LastUsedDir = DesignsRoot; /* if we don't find the directory we use this as fallback */
 
         public static string DirectoryForImages()
