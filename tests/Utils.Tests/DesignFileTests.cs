@@ -39,9 +39,13 @@ namespace Utils.Tests
         {
             XmlDocument doc = Design(4, "staticimage");
             using (Panel canvas = new Panel { Size = new Size(1920, 1080), BackColor = Color.Red })
-            using (Bitmap preview = ProcUtil.GetControlAsBitmap(canvas, new Size(151, 123)))
+            using (Panel image = new Panel { Bounds = new Rectangle(960, 540, 480, 270), BackColor = Color.Blue })
             {
-                ProcUtil.ExportToXML(doc, preview);
+                canvas.Controls.Add(image);
+                using (Bitmap preview = ProcUtil.GetControlAsBitmap(canvas, new Size(151, 123)))
+                {
+                    ProcUtil.ExportToXML(doc, preview);
+                }
             }
             string file = Path.Combine(m_folder, "1D_1.xml");
             if (encrypted)
@@ -57,7 +61,8 @@ namespace Utils.Tests
             using (Bitmap read = ProcUtil.ImportFromXML(file, ref info))
             {
                 Assert.Equal(new Size(151, 123), read.Size);
-                Assert.Equal(Color.Red.ToArgb(), read.GetPixel(75, 60).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), read.GetPixel(40, 30).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), read.GetPixel(94, 77).ToArgb());
             }
             Assert.Equal(new Size(1920, 1080), info.GetSize());
             Assert.Equal("4Droid", info.DroidVersion());

@@ -158,6 +158,10 @@ namespace LibUtils
                 using (Bitmap full = new Bitmap(control.Width, control.Height))
                 {
                     control.DrawToBitmap(full, new Rectangle(0, 0, control.Width, control.Height));
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        DrawChildren(control, full); // Mono's DrawToBitmap leaves the child controls out
+                    }
                     return new Bitmap(full, size);
                 }
             }
@@ -165,6 +169,27 @@ namespace LibUtils
             {
                 Logger.Instance.LogError("Unable to draw " + control.Name + ": " + e.Message);
                 return null;
+            }
+        }
+
+        /// <summary>Draws the visible children of a control on its picture, each at its bounds, the bottom of the z-order first.</summary>
+        private static void DrawChildren(Control parent, Bitmap picture)
+        {
+            using (Graphics graphics = Graphics.FromImage(picture))
+            {
+                for (int index = parent.Controls.Count - 1; index >= 0; --index)
+                {
+                    Control child = parent.Controls[index];
+                    if (child.Visible && child.Width > 0 && child.Height > 0)
+                    {
+                        using (Bitmap part = new Bitmap(child.Width, child.Height))
+                        {
+                            child.DrawToBitmap(part, new Rectangle(0, 0, child.Width, child.Height));
+                            DrawChildren(child, part);
+                            graphics.DrawImage(part, child.Bounds);
+                        }
+                    }
+                }
             }
         }
 
