@@ -337,5 +337,24 @@ namespace Config.Tests
                 Call(host.Config, "buttonWebLogging_Click");
             }
         }
+
+        [Fact]
+        public void CloudServices_TheYetiRootUrlAndKeysTyped_AreWhatTheWebExportAndImportRead()
+        {
+            using (Host host = new Host(m_players.Sync))
+            {
+                host.Dialogs.On<LibYeti.FormCloudSettings>(form =>
+                {
+                    Get<TextBox>(form, "textBoxRootURL").Text = "http://127.0.0.1:8088/api/v2";
+                    Get<TextBox>(form, "textBoxKey1").Text = "key1";
+                    Get<TextBox>(form, "textBoxKey2").Text = "key2";
+                    Get<Button>(form, "buttonSave").PerformClick();
+                });
+                host.Get<Button>("buttonCloud").PerformClick();
+            }
+            Interop.YetiRootURL = Interop.YetiKey1 = Interop.YetiKey2 = "";
+            Interop.InitialiseYetiConfig();
+            Assert.Equal(new[] { "http://127.0.0.1:8088/api/v2", "key1", "key2" }, new[] { Interop.YetiRootURL, Interop.YetiKey1, Interop.YetiKey2 });
+        }
     }
 }

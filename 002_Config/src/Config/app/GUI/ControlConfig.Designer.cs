@@ -54,6 +54,7 @@ namespace Config
 			this.trackBarSoundLevel = new System.Windows.Forms.TrackBar();
 			this.textBoxDesignInfo = new System.Windows.Forms.TextBox();
 			this.buttonAudioComms = new System.Windows.Forms.Button();
+			this.buttonCloud = new System.Windows.Forms.Button();
 			this.label10 = new System.Windows.Forms.Label();
 			this.imageRevisions = new System.Windows.Forms.ImageList(this.components);
 			this.progressBarSoundLevel = new System.Windows.Forms.ProgressBar();
@@ -475,7 +476,8 @@ namespace Config
 			this.comboBoxAdapter.FormattingEnabled = true;
 			this.comboBoxAdapter.Location = new System.Drawing.Point(407, 157);
 			this.comboBoxAdapter.Name = "comboBoxAdapter";
-			this.comboBoxAdapter.Size = new System.Drawing.Size(320, 21);
+			this.comboBoxAdapter.Size = new System.Drawing.Size(220, 21);
+			this.comboBoxAdapter.DropDownWidth = 320;
 			this.comboBoxAdapter.TabIndex = 157;
 			this.toolTip.SetToolTip(this.comboBoxAdapter, "Select ethernet interface, if more than one installed.");
 			this.comboBoxAdapter.SelectedIndexChanged += new System.EventHandler(this.comboBoxAdapter_SelectedIndexChanged);
@@ -560,6 +562,26 @@ namespace Config
 			this.buttonAudioComms.UseVisualStyleBackColor = false;
 			this.buttonAudioComms.Click += new System.EventHandler(this.buttonAudioComms_Click);
 			// 
+			// buttonCloud
+			// 
+			this.buttonCloud.BackColor = System.Drawing.Color.Transparent;
+			this.buttonCloud.FlatAppearance.BorderColor = System.Drawing.Color.DarkGray;
+			this.buttonCloud.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Honeydew;
+			this.buttonCloud.FlatAppearance.MouseOverBackColor = System.Drawing.SystemColors.ControlLight;
+			this.buttonCloud.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonCloud.ForeColor = System.Drawing.SystemColors.WindowText;
+			this.buttonCloud.ImageKey = "16cloud-computing.png";
+			this.buttonCloud.ImageList = this.imageList;
+			this.buttonCloud.Location = new System.Drawing.Point(632, 156);
+			this.buttonCloud.Name = "buttonCloud";
+			this.buttonCloud.Size = new System.Drawing.Size(95, 28);
+			this.buttonCloud.Text = "Cloud";
+			this.buttonCloud.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.buttonCloud.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+			this.toolTip.SetToolTip(this.buttonCloud, "Use to change the Cloud Services (Yeti) account of the web export and import.");
+			this.buttonCloud.UseVisualStyleBackColor = false;
+			this.buttonCloud.Click += new System.EventHandler(this.buttonCloud_Click);
+			// 
 			// label10
 			// 
 			this.label10.AutoSize = true;
@@ -632,6 +654,7 @@ namespace Config
 			this.Controls.Add(this.progressBarSoundLevel);
 			this.Controls.Add(this.radioButtonUsePortScan);
 			this.Controls.Add(this.buttonAudioComms);
+			this.Controls.Add(this.buttonCloud);
 			this.Controls.Add(this.radioButtonUseMulticast);
 			this.Controls.Add(this.pictureBoxDesign);
 			this.Controls.Add(this.comboBoxAdapter);
@@ -681,6 +704,7 @@ namespace Config
 		private System.Windows.Forms.ImageList imageRevisions;
 		private System.Windows.Forms.TrackBar trackBarSoundLevel;
 		private System.Windows.Forms.Button buttonAudioComms;
+		private System.Windows.Forms.Button buttonCloud;
 		private System.Windows.Forms.ProgressBar progressBarSoundLevel;
 		private System.Windows.Forms.TextBox textBoxAndroidId;
 		private System.Windows.Forms.Label label11;

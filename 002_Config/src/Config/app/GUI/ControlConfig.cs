@@ -459,6 +459,14 @@ namespace Config
 			UpdateConfigGui ();
 		}
 
+		private void buttonCloud_Click(object sender, EventArgs e)
+		{
+			using (LibYeti.FormCloudSettings frm = new LibYeti.FormCloudSettings ())
+			{
+				frm.ShowDialog ();
+			}
+		}
+
 		private void buttonScan_Click (object sender, EventArgs e)
 		{
 			contextMenuDiscover.Show (this.buttonScan, this.buttonScan.PointToClient (Cursor.Position));
