@@ -41,7 +41,7 @@ namespace Watcher
             m_list.CheckOnClick = true;
             m_list.BorderStyle = BorderStyle.None;
             m_list.ItemCheck += (s, e) => BeginInvokeIfReady(UpdateText);
-            m_dropDown.Items.Add(new ToolStripControlHost(m_list) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false });
+            m_dropDown.Items.Add(new ToolStripControlHost(m_list) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, ControlAlign = System.Drawing.ContentAlignment.TopLeft });
             m_dropDown.Padding = Padding.Empty;
         }
 
@@ -62,7 +62,7 @@ namespace Watcher
             m_list.BackColor = BackColor;
             m_list.ForeColor = ForeColor;
             m_list.Font = Font;
-            int height = Math.Min(Math.Max(m_list.Items.Count, 1), 10) * (m_list.ItemHeight + 4) + 8;
+            int height = Math.Min(Math.Max(m_list.Items.Count, 1), 10) * m_list.ItemHeight + 2; // the items and the border
             m_dropDown.Items[0].Size = new System.Drawing.Size(Width, height);
             m_dropDown.Show(this, 0, Height);
             BeginInvokeIfReady(() => DroppedDown = false);
