@@ -20,22 +20,21 @@ namespace NetUtils
 
         public bool PortPing()
         {
-            using (TcpClient client = new TcpClient(m_address.AddressFamily))
+            // a non-blocking connect polled here: Mono completes BeginConnect on a pool thread, late once the pool is busy
+            using (Socket socket = new Socket(m_address.AddressFamily, SocketType.Stream, ProtocolType.Tcp) { Blocking = false })
             {
                 try
                 {
-                    IAsyncResult connecting = client.BeginConnect(m_address, m_port, null, null);
-                    if (!connecting.AsyncWaitHandle.WaitOne(m_timeoutMs))
-                    {
-                        return false;
-                    }
-                    client.EndConnect(connecting);
-                    return client.Connected;
+                    socket.Connect(m_address, m_port);
+                }
+                catch (SocketException e) when (e.SocketErrorCode == SocketError.WouldBlock || e.SocketErrorCode == SocketError.InProgress)
+                {
                 }
                 catch (SocketException)
                 {
                     return false;
                 }
+                return socket.Poll(m_timeoutMs * 1000, SelectMode.SelectWrite) && (int)socket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Error) == 0;
             }
         }
     }
