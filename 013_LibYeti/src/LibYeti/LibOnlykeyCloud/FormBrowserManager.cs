@@ -102,7 +102,7 @@ namespace LibYeti
             this.ClientSize = new Size(384, 114);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
         }
     }
 }
