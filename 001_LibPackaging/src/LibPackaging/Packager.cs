@@ -235,7 +235,7 @@ namespace LibPackaging
 		{
 			Image image = Image.FromFile(file.FullName);
 
-			if (image.Width != targetWidth && image.Height != targetHeight)
+			if (image.Width != targetWidth || image.Height != targetHeight)
 			{
 				var resized = new Bitmap(image, targetWidth, targetHeight);
 				image.Dispose();
@@ -403,14 +403,18 @@ namespace LibPackaging
 		public int GetWidthSetting()
 		{
 			int iWidth = 0;
-			int.TryParse(m_XmlDoc.ChildNodes[1].Attributes["width"].Value, out iWidth);
+			XmlAttribute widthAttr = m_XmlDoc.DocumentElement != null ? m_XmlDoc.DocumentElement.Attributes["width"] : null;
+			if (widthAttr != null)
+				int.TryParse(widthAttr.Value, out iWidth);
 			return iWidth;
 		}
 
 		public int GetHeightSetting()
 		{
 			int iHeight = 0;
-			int.TryParse(m_XmlDoc.ChildNodes[1].Attributes["height"].Value, out iHeight);
+			XmlAttribute heightAttr = m_XmlDoc.DocumentElement != null ? m_XmlDoc.DocumentElement.Attributes["height"] : null;
+			if (heightAttr != null)
+				int.TryParse(heightAttr.Value, out iHeight);
 			return iHeight;
 		}
 
