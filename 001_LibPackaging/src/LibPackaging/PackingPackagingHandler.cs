@@ -89,7 +89,7 @@ namespace LibPackaging
 		{
 			System.Drawing.Image image = System.Drawing.Image.FromFile(file.FullName);
 
-			if (image.Width != targetWidth && image.Height != targetHeight)
+			if (image.Width != targetWidth || image.Height != targetHeight)
 			{
 				var resized = new System.Drawing.Bitmap(image, targetWidth, targetHeight);
 				image.Dispose();
