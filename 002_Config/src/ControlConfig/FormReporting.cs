@@ -192,13 +192,17 @@ namespace Config
                 return;
             }
 
-            Interop.S3AccessKey = m_reportingSettingsSQS.AWSKey;
-            Interop.S3SecretKey = m_reportingSettingsSQS.AWSSecret;
-            Interop.S3Region = m_reportingSettingsSQS.AWSRegion;
+            if (m_reportingSettingsSQS.Enabled)
+            {
+                Interop.S3AccessKey = m_reportingSettingsSQS.AWSKey;
+                Interop.S3SecretKey = m_reportingSettingsSQS.AWSSecret;
+                Interop.S3Region = m_reportingSettingsSQS.AWSRegion;
 
-            Interop.SaveS3Config();
+                Interop.SaveS3Config();
+            }
 
-            setSQSUIEnabled(false);
+            if (m_displayDescriptorList.Count > 0)
+                setSQSUIEnabled(false);
             foreach (DisplayDescriptor dd in m_displayDescriptorList)
             {
                 screenConfigurationService.WriteSQSReportingSettings(dd.Address, m_reportingSettingsSQS, success =>
@@ -212,7 +216,6 @@ namespace Config
         {
             lock (m_obj) // only allow one thread at a time
             {
-                setSQSUIEnabled(true);
                 m_totalProcessed++;
                 DisplayDescriptor dd = getDescriptorByIp(ipAddress);
 
@@ -227,6 +230,7 @@ namespace Config
 
                 if (m_totalProcessed == m_displayDescriptorList.Count)
                 {
+                    setSQSUIEnabled(true);
                     if (failedScreens.Count == 0)
                     {
                         ThemedMessageBox.Show(m_parent,
