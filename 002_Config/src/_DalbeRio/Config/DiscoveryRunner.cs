@@ -94,6 +94,11 @@ namespace Config
 
             for (int i = 1; i <= 254; i++)
             {
+                if (this.m_oWorker.CancellationPending)
+                {
+                    break;
+                }
+
                 this.m_oWorker.ReportProgress(i * 100 / 254);
                 try
                 {
