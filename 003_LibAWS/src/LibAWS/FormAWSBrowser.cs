@@ -323,7 +323,7 @@ namespace LibAWS
             listViewSelectAsDestination.Enabled = true;
             listViewSelectAsSource.Enabled = false;
             listViewNewFolder.Enabled = true;
-            listViewDeleteFolder.Enabled = true;
+            listViewDeleteFolder.Enabled = node.Tag is LocalS3FolderInfo;
             }
           }
         }
@@ -458,7 +458,7 @@ namespace LibAWS
         newFolderName = newFolder.NewFolderName;
         }
 
-      string folderPath = newFolderName; // S3DirectoryInfo adds the "/" itself
+      string folderPath = objInfo.RootPath() + newFolderName; // S3DirectoryInfo adds the "/" itself
       try
         {
         S3DirectoryInfo directory = new S3DirectoryInfo( m_s3Client, objInfo.BucketName, folderPath );
@@ -480,7 +480,7 @@ namespace LibAWS
         return;
         }
       TreeNode tn = new TreeNode( newFolderName );
-      LocalS3FolderInfo folderInfo = new LocalS3FolderInfo( newFolderName ) { BucketName = objInfo.BucketName };
+      LocalS3FolderInfo folderInfo = new LocalS3FolderInfo( folderPath ) { BucketName = objInfo.BucketName };
       tn.Tag = folderInfo;
       node.Nodes.Add( tn );
       m_uiSync.PositiveInfo( "Created new folder: " + newFolderName );
@@ -512,7 +512,10 @@ namespace LibAWS
         gridViewDeleteFile.Enabled = true;
         DataGridView.HitTestInfo hit = dataGridView.HitTest( e.X, e.Y );
         if (hit.RowIndex < 0)
+          {
+          gridViewDeleteFile.Enabled = false;
           return;
+          }
 
         dataGridView.ClearSelection();
         if (dataGridView.Rows [hit.RowIndex] == null)
