@@ -713,6 +713,7 @@ namespace Watcher
                 if (reportDeviceInfo.serial == deviceCard.GetSerial())
                 {
                     m_deviceCards.Remove(deviceCard);
+                    deviceCard.Dispose();
                 }
             }
         }
