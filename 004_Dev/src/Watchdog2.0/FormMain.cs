@@ -122,12 +122,17 @@ namespace Watcher
             if (ThemedMessageBox.Show(this, "Are you sure? \nThis will remove this device association and\n All its history from data base!" + deviceSerial,
               "Warning - removing device!", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) != DialogResult.OK)
             { return; }
-            string sql = "delete from dev_user_assoc where serial=@deviceSerial";
+            string sql = "delete from dev_user_assoc where serial=@deviceSerial and user_name=@user_name";
             try
             {
                 m_sqlCommand = new SqlCommand(sql, m_connection);
                 m_sqlCommand.Parameters.AddWithValue("@deviceSerial", deviceSerial);
-                m_sqlCommand.ExecuteNonQuery();
+                m_sqlCommand.Parameters.AddWithValue("@user_name", m_currentUserName);
+                if (m_sqlCommand.ExecuteNonQuery() == 0)
+                {
+                    AutoClosingMessageBox.Show(this, "This device is not registered with user: " + m_currentUserName, "Not registered!", 12000);
+                    return;
+                }
                 AutoClosingMessageBox.Show(this, "Device " + deviceSerial + " has been disassociated from user " + m_currentUserName, "Register device successful", 12000);
             }
             catch (Exception ex)
@@ -393,6 +398,8 @@ namespace Watcher
         private void gridViewDeviceSpecs_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex >= 0) { m_gridViewDeviceSpecs.ClearSelection(); m_gridViewDeviceSpecs.Rows[e.RowIndex].Selected = true; } // Mono raises CellClick before it selects the row
+            if (m_gridViewDeviceSpecs.SelectedRows.Count == 0)
+            { return; }
             textBoxHWType.Text = (string)m_gridViewDeviceSpecs.SelectedRows[0].Cells["type_spec"].Value;
             textBoxRAMSize.Text = m_gridViewDeviceSpecs.SelectedRows[0].Cells["ram_size"].Value.ToString();
             textBoxHDSize.Text = m_gridViewDeviceSpecs.SelectedRows[0].Cells["hd_size"].Value.ToString();
@@ -408,6 +415,7 @@ namespace Watcher
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk))
             { return; }
             m_gridViewDeviceSpecs.Rows.RemoveAt(m_specSelecteRowIndex);
+            m_specSelecteRowIndex = -1;
             m_gridViewDeviceSpecs.ClearSelection();
             if (m_connection.State != ConnectionState.Open)
             {
@@ -525,6 +533,7 @@ namespace Watcher
                 m_gridViewAlerts.Rows.Clear();
                 var query = @"SELECT TOP (@number) date ,serial,screen_name,alert_type,value,description 
                                  FROM alerts 
+                                 WHERE screen_name IN (SELECT screen_name FROM devices WHERE serial IN (SELECT serial FROM dev_user_assoc WHERE user_name=@userName))
                                  ORDER BY date DESC";
                 if (comboBoxMaxAlerts.Text == "ALL")
                 {
@@ -536,6 +545,7 @@ namespace Watcher
 
                 m_sqlCommand = new SqlCommand(query, m_connection);
                 m_sqlCommand.Parameters.AddWithValue("@number", count);
+                m_sqlCommand.Parameters.AddWithValue("@userName", m_currentUserName);
                 using (SqlDataAdapter adapter = new SqlDataAdapter(m_sqlCommand))
                 {
                     adapter.Fill(m_alertsTable);
