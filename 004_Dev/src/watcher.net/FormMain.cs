@@ -501,6 +501,8 @@ namespace Watcher
         {
             // Fill settings editing widgets with selected user
             if (e.RowIndex >= 0) { m_gridViewUserSettings.ClearSelection(); m_gridViewUserSettings.Rows[e.RowIndex].Selected = true; } // Mono raises CellClick before it selects the row
+            if (m_gridViewUserSettings.SelectedRows.Count == 0)
+                return;
             textUserBoxLoginName.Text = (string)(m_gridViewUserSettings.SelectedRows[0].Cells["login_name"].Value);
             textBoxUserFullName.Text = (string)(m_gridViewUserSettings.SelectedRows[0].Cells["full_name"].Value);
             textBoxUserEmailAddress.Text = (string)(m_gridViewUserSettings.SelectedRows[0].Cells["email"].Value);
@@ -535,11 +537,11 @@ namespace Watcher
 
             m_gridViewUserSettings.ClearSelection();
 
-            if (m_connection.State != ConnectionState.Open)
-                m_connection.Open();
-
             try
             {
+                if (m_connection.State != ConnectionState.Open)
+                    m_connection.Open();
+
                 string sqlDelete = "DELETE FROM  users WHERE login_name = @login_name";
 
                 m_sqlCommand = new SqlCommand(sqlDelete, m_connection);
