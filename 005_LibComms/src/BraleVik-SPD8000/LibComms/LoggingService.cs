@@ -60,7 +60,7 @@ namespace LibComms
             {
                 if (m_localAddress != null)
                 {
-                    udpClient.Client.Bind(new IPEndPoint(IPAddress.Any, CONFIG.LOGGING_PORT));
+                    if (!udpClient.Client.IsBound) udpClient.Client.Bind(new IPEndPoint(IPAddress.Any, CONFIG.LOGGING_PORT));
                     udpClient.JoinMulticastGroup(m_multicastEp.Address, m_localAddress);
                 }
                 else
@@ -74,7 +74,7 @@ namespace LibComms
                 System.Threading.ThreadPool.QueueUserWorkItem((state) =>
                 {
                     Thread.Sleep(TimeSpan.FromSeconds(30));
-                    joinMulticastGroup();
+                    if (!disposed) joinMulticastGroup();
                 });
             }            
         }
@@ -239,7 +239,7 @@ namespace LibComms
         {
             if (disposing)
             {
-                checkDisposed();
+                if (disposed) return;
                 disposed = true;
                 leaveMulticastGroup();
                 udpClient.Close();
