@@ -756,22 +756,28 @@ namespace LibComms
         {
             waitForIdle();
 
-            operation = Operation.WriteAWSFileSettings;
-            pendingAddress = target;
+            bool result = false;
+            try
+            {
+                operation = Operation.WriteAWSFileSettings;
+                pendingAddress = target;
 
-            var settingsBytes = settings.ToBytes();
+                var settingsBytes = settings.ToBytes();
 
-            byte[] data = new byte[2 + settingsBytes.Length];
-            data[0] = 0x2b;
-            data[1] = 0x2C;
-            Array.Copy(settingsBytes, 0, data, 2, settingsBytes.Length);
-            messagingService.Send(target, data, data.Length);
+                byte[] data = new byte[2 + settingsBytes.Length];
+                data[0] = 0x2b;
+                data[1] = 0x2C;
+                Array.Copy(settingsBytes, 0, data, 2, settingsBytes.Length);
+                messagingService.Send(target, data, data.Length);
 
-            bool result = Monitor.Wait(locker, WAIT_TIMEOUT);
+                result = Monitor.Wait(locker, WAIT_TIMEOUT);
+            }
+            finally
+            {
+                operation = Operation.Idle;
 
-            operation = Operation.Idle;
-
-            Monitor.Exit(locker);
+                Monitor.Exit(locker);
+            }
 
             callback(result);
         }
