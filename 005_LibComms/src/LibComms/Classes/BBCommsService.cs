@@ -274,9 +274,9 @@ namespace LibComms
 
             if (err == OP_NACK)
             {
-                m_sync.UpdateBBStatus(ipaddress, readString(reader));
+                string msg = readString(reader);
                 client.Close();
-                return;
+                throw new InvalidOperationException(msg);
             }
 
             writeString(writer, bbName);
@@ -285,9 +285,9 @@ namespace LibComms
             err = reader.ReadByte();
             if (err == OP_NACK)
             {
-                m_sync.UpdateBBStatus(ipaddress, readString(reader));
+                string msg = readString(reader);
                 client.Close();
-                return;
+                throw new InvalidOperationException(msg);
             }
 
             long totalLength = (long)contentLength;
@@ -297,9 +297,9 @@ namespace LibComms
             err = reader.ReadByte();
             if (err == OP_NACK)
             {
-                m_sync.UpdateBBStatus(ipaddress, readString(reader));
+                string msg = readString(reader);
                 client.Close();
-                return;
+                throw new InvalidOperationException(msg);
             }
 
             // Now write the filename without the path
@@ -309,9 +309,9 @@ namespace LibComms
             err = reader.ReadByte();
             if (err == OP_NACK)
             {
-                m_sync.UpdateBBStatus(ipaddress, readString(reader));
+                string msg = readString(reader);
                 client.Close();
-                return;
+                throw new InvalidOperationException(msg);
             }
 
             // Now write the opcode
