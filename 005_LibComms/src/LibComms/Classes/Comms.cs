@@ -87,10 +87,10 @@ namespace LibComms
         // Service that must always be running
         public static void StopCoreServices(IUISync UiSyncMain)
         {
-            CommsMessagingService.Start();
-            CommsRemoteCommandService.Start();
-            CommsScreenConfigurationService.Start();
-            CommsScreenDiscoveryService.StartUDPScan();
+            CommsMessagingService.Stop();
+            CommsRemoteCommandService.Stop();
+            CommsScreenConfigurationService.Stop();
+            CommsScreenDiscoveryService.StopUDPScan();
         }
 
         public static void StopAllComms()
