@@ -15,7 +15,7 @@ namespace LibComms
         private const string MAC_REGEX = "(?:([0-9a-fA-F]{1,2})-){5}([0-9a-fA-F]{1,2})";
 
         #region Properties
-        public static IPAddress m_address;
+        public IPAddress m_address;
 
         public IPAddress Address
         {
@@ -187,7 +187,7 @@ namespace LibComms
                 return null;
             }
 
-            FactorySettings settings = new FactorySettings(m_address);
+            FactorySettings settings = new FactorySettings(null);
             byte SerialLen = buffer[index++];
             if (6 + SerialLen > (buffer.Length - index))
             {	//Check full buffer size
