@@ -183,7 +183,7 @@ namespace LibComms
 
         private void downloadLargeContent(Packager packager, DisplayDescriptor display)
         {
-            SOCKET_TIMEOUT = (int)packager.ContentLength / 1000;
+            SOCKET_TIMEOUT = (int)(packager.ContentLength / 1000);
 
             TcpClient client = new TcpClient();
             client.SendTimeout = client.ReceiveTimeout = SOCKET_TIMEOUT + MIN_SOCKET_TIMEOUT;
@@ -230,7 +230,7 @@ namespace LibComms
             writer.Write(OP_PACKAGE); //OP_PACKAGE
             writer.Write(IPAddress.HostToNetworkOrder((long)packager.PackageLength));
 
-            int increment = 0;
+            long increment = 0;
             int counter = REPORT_AFTER;
 
             BinaryReader r = new BinaryReader(packager.PackageStream);
@@ -379,7 +379,22 @@ namespace LibComms
                     this.MainUiSync.MainSetStatusFromDisplay(display.Address.ToString(), "Preparing media file...");
                 }
 
-                byte[] mediaData = File.ReadAllBytes(filename);
+                byte[] mediaData;
+                try
+                {
+                    mediaData = File.ReadAllBytes(filename);
+                }
+                catch (Exception e)
+                {
+                    foreach(DisplayDescriptor display in validDisplays)
+                    {
+                        this.MainUiSync.MainSetUploading(display.Address.ToString(), false);
+                        this.MainUiSync.MainSetStatusFromDisplay(display.Address.ToString(), "");
+                    }
+
+                    errorCallback.Invoke(new List<string>() { e.Message });
+                    return;
+                }
                 if (mediaData.Count() > 0)
                 {
                     string shortName = Path.GetFileName(filename);
@@ -478,8 +493,8 @@ namespace LibComms
             }
             while (fMore);
 
-            Int32 totalLen = filename.Length;
             byte[] name = System.Text.Encoding.UTF8.GetBytes(filename);
+            Int32 totalLen = name.Length;
 
             writer.Write(IPAddress.HostToNetworkOrder(totalLen));
             writer.Write(name);
@@ -667,6 +682,8 @@ namespace LibComms
                 while (totalRead < total)
                 {
                     read = reader.Read(targetData, 0, BUFFER_LEN);
+                    if (read == 0)
+                        throw new EndOfStreamException("Connection closed before the file was completely received.");
                     totalRead += read;
 
                     targetStream.Write(targetData, 0, read);
@@ -765,7 +782,11 @@ namespace LibComms
                 writer.Write((byte)0x01);
                 writer.Flush();
                 targetStream.Position = 0;
-                Image image = Image.FromStream(targetStream);
+                Image image;
+                using (Image streamImage = Image.FromStream(targetStream))
+                {
+                    image = new Bitmap(streamImage);
+                }
 
                 m_logUiSync.MonitorUpdateImage(image);
             }
