@@ -991,7 +991,7 @@ namespace Installer
                     CurrentProcess.BeginErrorReadLine();
 
                     outputWaitHandle.WaitOne(Properties.Settings.Default.ActionTimeoutSecs * 1000); // Wait for received data containing one of the key words
-                    CurrentProcess.WaitForExit();
+                    CurrentProcess.WaitForExit(Properties.Settings.Default.ActionTimeoutSecs * 1000);
 
                     StopProcess();
 
@@ -1013,6 +1013,7 @@ namespace Installer
                 try
                 {
                     CurrentProcess.StartInfo.FileName = "adb.exe";
+                    outputWaitHandle.Reset();
                     CurrentProcess.StartInfo.WorkingDirectory = directory;
                     CurrentProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     CurrentProcess.StartInfo.CreateNoWindow = true;
@@ -1151,13 +1152,12 @@ namespace Installer
         {
             if (CurrentProcess != null)
             {
-                CurrentProcess.Close();
-
                 try
                 {
                     if (!CurrentProcess.HasExited) { CurrentProcess.Kill(); }
                 }
                 catch (Exception){ }
+                CurrentProcess.Close();
                 CurrentProcess.Dispose();
                 CurrentProcess = null;
             }
