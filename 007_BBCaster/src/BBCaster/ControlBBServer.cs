@@ -121,6 +121,7 @@ namespace BBCaster
             this.BeginInvoke(new MethodInvoker(() =>
             {
                 Cursor.Current = Cursors.Default;
+                comboBoxName.DataSource = null;
                 if (row != null)
                 {
                     m_currentDescriptor=(DisplayDescriptor)row.Tag;
@@ -280,11 +281,12 @@ namespace BBCaster
             }
 
             // Handle Images
-            if (fileInfo.Extension == ".bmp"
-            || fileInfo.Extension == ".png"
-            || fileInfo.Extension == ".gif"
-            || fileInfo.Extension == ".jpeg"
-            || fileInfo.Extension == ".jpg")
+            String imageExt = fileInfo.Extension.ToLowerInvariant();
+            if (imageExt == ".bmp"
+            || imageExt == ".png"
+            || imageExt == ".gif"
+            || imageExt == ".jpeg"
+            || imageExt == ".jpg")
             {
                 Bitmap bmp = (Bitmap)m_imageConverter.ConvertFrom(File.ReadAllBytes(fileName));
                 if (bmp != null)
@@ -471,7 +473,8 @@ namespace BBCaster
             {
                 m_currentType = FileType.pdfType;
                 bmp = (Bitmap)GetImageFromPdf(FileName);
-                SaveImage(bmp);
+                if (bmp != null)
+                    SaveImage(bmp);
                 return;
             } 
             if (bmp != null)
