@@ -72,7 +72,7 @@ namespace Monitor.Utils
             }
             string filter = m_monitor.TextBoxFilter.Text;
             string screen = m_comboBoxIP.Text;
-            if ((filter.Length > 0 && !line.Contains(filter)) || (screen.Length > 0 && screen != "ALL" && !line.Contains(screen)))
+            if ((filter.Length > 0 && !line.Contains(filter)) || (screen.Length > 0 && screen != "ALL" && ipAddress != screen && !(ipAddress == "LOCAL" && line.Contains(screen))))
                 return;
             m_monitor.richTextBoxInfo.AppendText(line, color);
         }
