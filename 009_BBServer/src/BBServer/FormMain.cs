@@ -292,7 +292,14 @@ namespace BBServer
 
             if (fileInfo.Extension == ".bmp" || fileInfo.Extension == ".png" || fileInfo.Extension == ".gif" || fileInfo.Extension == ".jpeg" || fileInfo.Extension == ".jpg")
             {
-                Bitmap bmp = (Bitmap)m_imageConverter.ConvertFrom(File.ReadAllBytes(fileName));
+                Bitmap bmp = null;
+                try
+                {
+                    bmp = (Bitmap)m_imageConverter.ConvertFrom(File.ReadAllBytes(fileName));
+                }
+                catch (Exception)
+                {
+                }
 
                 if (bmp != null)
                 {
@@ -507,7 +514,7 @@ namespace BBServer
                 m_currentType = FileType.pdfType;
 
                 newBitmap = (Bitmap)GetImageFromPdf(fileName);
-                SaveImage(newBitmap);
+                if (newBitmap != null) SaveImage(newBitmap);
                 return;
             }
 
@@ -556,7 +563,11 @@ namespace BBServer
                     var client = BBClientInfo.getOneClientInf0(comboBoxIPAddress.Text, comboBoxName.Text);
                     comboBoxName.DataSource = BBClientInfo.getClientNames(comboBoxIPAddress.Text);
                 }
-                else comboBoxName.Items.Clear();
+                else
+                {
+                    comboBoxName.DataSource = null;
+                    comboBoxName.Items.Clear();
+                }
             }
 
         }
