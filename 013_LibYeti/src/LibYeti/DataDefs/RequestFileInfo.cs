@@ -15,7 +15,8 @@ namespace LibYeti.DataDefs {
 		public static async Task<ResponseFileInfo> MakeRequestAsync(ResponseAuthorize authorize, String file_id) {
 			String requestUrl = authorize.RootUrl + "/file/info";
 
-			WebRequest.httpClient.DefaultRequestHeaders.Add( "User-Agent", "branerix.SiteBrowser.Control" );
+			var request = new HttpRequestMessage( HttpMethod.Post, requestUrl );
+			request.Headers.Add( "User-Agent", "branerix.SiteBrowser.Control" );
 
 			var formData = new FormUrlEncodedContent(
 				new[] {
@@ -24,7 +25,8 @@ namespace LibYeti.DataDefs {
 				new System.Collections.Generic.KeyValuePair<String, String>( "file_id", file_id )
 			} );
 
-			String response = await (await WebRequest.httpClient.PostAsync( requestUrl, formData ).ConfigureAwait( false )).Content.ReadAsStringAsync();
+			request.Content = formData;
+			String response = await (await WebRequest.httpClient.SendAsync( request ).ConfigureAwait( false )).Content.ReadAsStringAsync();
 
 			ResponseFileInfo obj = new ResponseFileInfo();
 
