@@ -14,7 +14,8 @@ namespace LibYeti.DataDefs {
 		public static async Task<ResponseFolderListing> MakeRequestAsync(ResponseAuthorize authorize) {
 			String requestUrl = authorize.RootUrl + "/folder/listing";
 
-			WebRequest.httpClient.DefaultRequestHeaders.Add( "User-Agent", "branerix.SiteBrowser.Control" );
+			var request = new HttpRequestMessage( HttpMethod.Post, requestUrl );
+			request.Headers.Add( "User-Agent", "branerix.SiteBrowser.Control" );
 
 			var formData = new FormUrlEncodedContent(
 				new[] {
@@ -22,7 +23,9 @@ namespace LibYeti.DataDefs {
 				new System.Collections.Generic.KeyValuePair<String, String>( "account_id", authorize.data.account_id )
 			} );
 
-			String response = await (await WebRequest.httpClient.PostAsync( requestUrl, formData ).ConfigureAwait( false )).Content.ReadAsStringAsync();
+			request.Content = formData;
+
+			String response = await (await WebRequest.httpClient.SendAsync( request ).ConfigureAwait( false )).Content.ReadAsStringAsync();
 
 			ResponseFolderListing obj = new ResponseFolderListing();
 
