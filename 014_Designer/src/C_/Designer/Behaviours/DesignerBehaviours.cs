@@ -636,7 +636,7 @@ namespace Designer.Behaviours
 				case Edge.TopRight:
 
 					if (e.X < Utils.MIN_WIDTH ||
-						objControl.Height < Utils.MIN_HEIGHT)
+						e.Y > objSize.Height - Utils.MIN_HEIGHT)
 					{
 						SetCursor(Cursors.No);
 						return;
