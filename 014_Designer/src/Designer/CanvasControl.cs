@@ -204,7 +204,7 @@ namespace Designer.UserControls
                     TopControl.TheCanvasPanel.Focus();
                 }
             }
-            catch (IOException ioe)
+            catch (Exception ioe)
             {
                 allErrors.Add(ioe.Message);
             }
@@ -343,7 +343,7 @@ namespace Designer.UserControls
                         }
                     }
 
-                    if (MDisplayInfo.IsMultiPage)
+                    if (MDisplayInfo.IsMultiPage && homePageRoot != null)
                     {
                         designHandler.Root = homePageRoot;
                     }
