@@ -141,6 +141,7 @@ namespace Designer.EventDriven.UserControls
         handleEvents = false;
         this.eventDefControl.EventName = "";
         m_associatedControl.EventDef.DynaName = "";
+        handleEvents = true;
         return;
       }
 
