@@ -244,10 +244,11 @@ namespace Designer.UserControls {
                     return;
                 }
 
-                this.DesignMan.SaveDesign(this.CurrentDesignFile, ISNEWFILE);
+                this.DesignMan.AppVersion = this.DesignMan.SaveDesign(this.CurrentDesignFile, ISNEWFILE).AppVersion;
                 this.SetLabelInfo(this.CurrentDesignFile, DesignMan.MDisplayInfo);
                 MainUiSync.MainSetDesignFileName(this.CurrentDesignFile);
                 LibCommon.Interop.IsDesignFileSaved = true;
+                this.ISNEWFILE = false;
             }
             else
                 LibUtils.ThemedMessageBox.Show(this, "Validation found errors- Please fix them and try again.\nThe file will not be saved unless all errors have been corrected.",
