@@ -144,6 +144,7 @@ namespace Designer.EventDriven.UserControls
                 eventDefControl.EventName = "";
 
                 m_associatedControl.EventDef.DynaName = "";
+                handleEvents = true;
                 return;
             }
 
@@ -327,8 +328,8 @@ namespace Designer.EventDriven.UserControls
 
         private void listViewEventShows_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
-            InfoShowEvent tag = (InfoShowEvent)this.listViewEventShows.SelectedItems[0].Tag;
-            if (tag != null)
+            InfoShowEvent tag = (InfoShowEvent)this.listViewEventShows.Items[e.Item].Tag;
+            if (tag != null && e.Label != null)
             {
                 tag.ShowName = e.Label;
             }
@@ -417,6 +418,8 @@ namespace Designer.EventDriven.UserControls
             {
                 info.Item.Selected = true;
                 ListViewItem item = (ListViewItem)e.Data.GetData(typeof(ListViewItem));
+                if (item == null || item == info.Item)
+                    return;
                 ListViewItem newItem = new ListViewItem(item.Text, PICTURE);
 
                 listViewFileNames.Items.Remove(item);
