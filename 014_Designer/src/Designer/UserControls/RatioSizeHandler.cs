@@ -6,6 +6,7 @@ namespace Designer.UserControls
 	public class RatioSizeHandler
 	{
 		private Size m_size;
+		private Size m_ratio;
 
 		public RatioSizeHandler(Size size)
 		{
@@ -15,17 +16,18 @@ namespace Designer.UserControls
 		public void ResetSize(Size size)
 		{
 			m_size = size;
+			m_ratio = size;
 		}
 
 		// The size nearest to the requested one that keeps the ratio: the side changed most leads.
 		public Size HandleSizeChanged(Size requested)
 		{
 			if (m_size.Width <= 0 || m_size.Height <= 0)
-				return m_size = requested;
+				return m_size = m_ratio = requested;
 			if (System.Math.Abs(requested.Width - m_size.Width) >= System.Math.Abs(requested.Height - m_size.Height))
-				m_size = new Size(requested.Width, requested.Width * m_size.Height / m_size.Width);
+				m_size = new Size(requested.Width, requested.Width * m_ratio.Height / m_ratio.Width);
 			else
-				m_size = new Size(requested.Height * m_size.Width / m_size.Height, requested.Height);
+				m_size = new Size(requested.Height * m_ratio.Width / m_ratio.Height, requested.Height);
 			return m_size;
 		}
 	}
