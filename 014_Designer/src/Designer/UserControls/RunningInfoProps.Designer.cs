@@ -377,10 +377,19 @@ namespace Designer.UserControls
 
             if( cell.Value != null && !string.IsNullOrEmpty( cell.Value.ToString() ) )
             {
+                popupPictureBox.Image = null;
                 fromFile?.Dispose();
+                fromFile = null;
                 var rect     = gridViewImages.GetCellDisplayRectangle( e.ColumnIndex, e.RowIndex, false );
                 int      ycoord = gridViewImages.Location.Y + rect.Top;
-                fromFile = Image.FromFile( cell.Value.ToString() );
+                try
+                {
+                    fromFile = Image.FromFile( cell.Value.ToString() );
+                }
+                catch( Exception )
+                {
+                    return;
+                }
                 popupPictureBox.Image = fromFile;
                 popupPictureBox.Left  = rect.Left + ( rect.Width / 2 );
                 popupPictureBox.Top   = ycoord + ( rect.Height / 2 ) - popupPictureBox.Height;
@@ -517,6 +526,11 @@ namespace Designer.UserControls
                 fullImage?.Dispose();
                 fullImage = new Bitmap(m_associatedControl.Width, m_associatedControl.Height);
 
+                if( m_oneWidth <= 0 || m_oneHeight <= 0 )
+                {
+                    return;
+                }
+
                 using( Graphics gc = Graphics.FromImage( fullImage ) )
                 {
                     gc.Clear( Color.Transparent );
@@ -535,7 +549,7 @@ namespace Designer.UserControls
 
                         var img = Image.FromFile(pictureInfo.FileName);
                         var img2 = img.ResizeImage(new Size(m_oneWidth, m_oneHeight), false);
-                        gc.DrawImage((Image)img2.Clone(), pictureInfo.Position);
+                        gc.DrawImage(img2, pictureInfo.Position);
                         img?.Dispose();
                         img2?.Dispose();
 
