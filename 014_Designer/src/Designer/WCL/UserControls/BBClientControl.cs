@@ -33,7 +33,10 @@ namespace Designer.UserControls
       InitializeComponent();
       SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
 
-      string str = "bbclient_" + Limits.CURRENT_BBOARD;
+      int nameIndex = Limits.CURRENT_BBOARD;
+      string str = "bbclient_" + nameIndex;
+      while (form != null && form.Controls.Find(str, true).Length > 0)
+        str = "bbclient_" + (++nameIndex);
       Text = Name = str;
 
       BackgroundImage = Resources.BBoard;
