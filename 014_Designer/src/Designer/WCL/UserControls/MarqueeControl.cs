@@ -111,8 +111,12 @@ namespace Designer.UserControls
     protected override void Dispose(bool disposing)
     {
       if (disposing)
+      {
         Timer?.Dispose() ;
+        components?.Dispose();
+      }
       Timer = null;
+      base.Dispose(disposing);
     }
 
 
