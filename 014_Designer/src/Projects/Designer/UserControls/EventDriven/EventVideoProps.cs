@@ -154,6 +154,7 @@ namespace Designer.EventDriven.UserControls
                 handleEvents = false;
                 eventDefControl.EventName = "";
                 m_associatedControl.EventDef.DynaName = "";
+                handleEvents = true;
                 return;
             }
 
