@@ -165,15 +165,13 @@ namespace Designer.UserControls
 
                 bool.TryParse(node.Attributes["IsMultiSite"].Value, out isMultiSite);
 
-                if (!isMultiSite)
-                {
-                    //both of these use same variables to store data
-                    int.TryParse(node.Attributes["UpdateIntervalMinutes"].Value, out updateIntv);
-                    int.TryParse(node.Attributes["ValidityHours"].Value, out validIntv);
-                    serverUrl = node.Attributes["ServerUrl"].Value;
-                    bool.TryParse(node.Attributes["IsServerPush"].Value, out isServerPush);
-                }
-                else
+                //both of these use same variables to store data
+                int.TryParse(node.Attributes["UpdateIntervalMinutes"].Value, out updateIntv);
+                int.TryParse(node.Attributes["ValidityHours"].Value, out validIntv);
+                serverUrl = node.Attributes["ServerUrl"].Value;
+                bool.TryParse(node.Attributes["IsServerPush"].Value, out isServerPush);
+
+                if (isMultiSite)
                     foreach (XmlNode siteNode in designHandler.SelectNodes(node, "OneSite"))
                     {
                         string url = siteNode.InnerText;
