@@ -2,6 +2,7 @@ namespace Designer.UserControls
 {
   using System.Collections.Generic;
   using System.Drawing;
+  using System.Linq;
   using System.Windows.Forms;
   using Designer.Behaviours;
   using Designer.XmlUtils;
@@ -78,7 +79,7 @@ namespace Designer.UserControls
           biggestIndex = ctr.GetZIndex();
       }
 
-      foreach (var control in TheCanvasPanel.Controls)
+      foreach (var control in TheCanvasPanel.Controls.Cast<Control>().ToList())
       {
         IStreamable ctr = ((IStreamable)control);
         TheCanvasPanel.Controls.SetChildIndex((Control)control, (biggestIndex - ctr.GetZIndex()));
