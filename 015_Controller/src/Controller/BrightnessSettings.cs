@@ -49,15 +49,31 @@ namespace Controller.UI
         {
             byte level = (byte)trackBarLevel.Value;
             buttonWrite.Enabled = false;
-            m_configurationService.WriteBrightnessLevel(m_descriptor.Address, level, ok => BeginInvoke((MethodInvoker)(() =>
+            m_configurationService.WriteBrightnessLevel(m_descriptor.Address, level, ok =>
             {
                 if (ok)
                 {
                     m_descriptor.BrightnessLevel = level;
                 }
-                labelLevel.Text = ok ? level + " % written" : "Failed!";
-                buttonWrite.Enabled = true;
-            })));
+                if (IsDisposed || !IsHandleCreated)
+                {
+                    return;
+                }
+                try
+                {
+                    BeginInvoke((MethodInvoker)(() =>
+                    {
+                        labelLevel.Text = ok ? level + " % written" : "Failed!";
+                        buttonWrite.Enabled = true;
+                    }));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            });
         }
     }
 }
