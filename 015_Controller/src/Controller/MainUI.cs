@@ -1387,6 +1387,7 @@ namespace Controller.UI
                 return;
             }
 
+            displays = descriptiors2;
             Logger.Instance.LogInfo("Controller uploading file:" + textBoxInputFile.Text);
             if (string.IsNullOrWhiteSpace(textBoxInputFile.Text))
             {
