@@ -130,6 +130,7 @@ namespace Scheduler
 
             Cursor.Current = Cursors.WaitCursor;
 
+            m_tasks = m_tasksFolder.GetTasks();
             foreach (Microsoft.Win32.TaskScheduler.Task t in m_tasks)
             {
                 ListViewItem item1 = new ListViewItem(t.Name, 0);
@@ -563,13 +564,13 @@ namespace Scheduler
                     taskDefinition.Actions.Add(action);
                     taskDefinition.Triggers.Add(selectedTrigger);
 
-                    //delete item if already exists
-                    if (!IsNew)
+                    t = m_tasksFolder.RegisterTaskDefinition(textBoxScheduleName.Text, taskDefinition, TaskCreation.CreateOrUpdate, "SYSTEM", null, TaskLogonType.ServiceAccount);
+
+                    //delete old item if it was renamed
+                    if (!IsNew && listViewAllSchedules.SelectedItems[0].Text != t.Name)
                     {
                         m_tasksFolder.DeleteTask(listViewAllSchedules.SelectedItems[0].Text);
                     }
-
-                    t = m_tasksFolder.RegisterTaskDefinition(textBoxScheduleName.Text, taskDefinition, TaskCreation.CreateOrUpdate, "SYSTEM", null, TaskLogonType.ServiceAccount);
 
                 }
                 catch (Exception ex)
@@ -623,7 +624,7 @@ namespace Scheduler
             string ipString = string.Empty;
             bool atLeastOneFileNotFound = false;
 
-            if ((IsNew) && scheduleExists())
+            if ((IsNew || textBoxScheduleName.Text != listViewAllSchedules.SelectedItems[0].Text) && scheduleExists())
             {
                 m_errors.Add("This schedule name is already used. Please choose another one");
             }
