@@ -88,15 +88,15 @@ namespace LibCommon
 
         public static string AddEventName(string name, int identifier)
         {
+            if(m_eventDrivenComponents.Values.Contains(name) && GetIdentifierForName(name) != identifier)
+            {
+                return "Name " + name + " exists already. Please choose a diferent one!";
+            }
+
             if (m_eventDrivenComponents.Keys.Contains(identifier))
             {
                 /* replacing */
                 m_eventDrivenComponents[identifier] = name;
-            }
-
-            if(m_eventDrivenComponents.Values.Contains(name) && GetIdentifierForName(name) != identifier)
-            {
-                return "Name " + name + " exists already. Please choose a diferent one!";
             }
 
             if (!m_eventDrivenComponents.Contains(new KeyValuePair<int, string>(identifier, name)))
@@ -112,7 +112,7 @@ namespace LibCommon
 
         public static bool IsDuplicateEvent(string name, int identifier)
         {
-                if (m_eventDrivenComponents.Values.Contains(name) && (name != m_eventDrivenComponents[identifier]))
+                if (m_eventDrivenComponents.Values.Contains(name) && (GetIdentifierForName(name) != identifier))
                 {
                     return true;
                 }
@@ -158,6 +158,7 @@ namespace LibCommon
                 FFMpegConverter ffMpeg = new FFMpegConverter();
                 MemoryStream jpegImageStream = new MemoryStream();
                 ffMpeg.GetVideoThumbnail(fileName, jpegImageStream, 5);
+                jpegImageStream.Position = 0;
                 return (Bitmap)Image.FromStream(jpegImageStream);
             }
             catch (Exception)
