@@ -80,7 +80,7 @@ namespace LibUtils
                 {
                     first = button;
                 }
-                if (results[i] == DialogResult.Cancel || results[i] == DialogResult.No || results.Length == 1)
+                if (results[i] == DialogResult.Cancel || (results[i] == DialogResult.No && CancelButton == null) || results.Length == 1)
                 {
                     CancelButton = button;
                 }
