@@ -282,7 +282,7 @@ namespace LibComms
 
         private void downloadContent(Packager packager, DisplayDescriptor display, byte[] data, long contentLength)
         {
-            SOCKET_TIMEOUT = (int)packager.ContentLength / 1000;
+            SOCKET_TIMEOUT = (int)(packager.ContentLength / 1000);
 
             TcpClient client = new TcpClient();
             client.SendTimeout = client.ReceiveTimeout = SOCKET_TIMEOUT + MIN_SOCKET_TIMEOUT;
@@ -774,6 +774,8 @@ namespace LibComms
                 while (totalRead < total)
                 {
                     read = reader.Read(targetData, 0, BUFFER_LEN);
+                    if (read == 0)
+                        throw new EndOfStreamException("Connection closed before the file was completely received.");
                     totalRead += read;
 
                     targetStream.Write(targetData, 0, read);
