@@ -224,7 +224,16 @@ namespace LibComms
         {
             Task.Factory.StartNew(() =>
             {
-                byte[] payload = File.ReadAllBytes(filename);
+                byte[] payload;
+                try
+                {
+                    payload = File.ReadAllBytes(filename);
+                }
+                catch (Exception e)
+                {
+                    m_sync.UpdateBBStatus(ipaddress, e.Message);
+                    return;
+                }
                 Task.Factory.StartNew(() => { safeUploadMedia(bbName, Path.GetFileName(filename), ipaddress, payload, payload.Length); });
             });
         }
