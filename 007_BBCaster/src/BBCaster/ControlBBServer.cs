@@ -288,7 +288,14 @@ namespace BBCaster
             || imageExt == ".jpeg"
             || imageExt == ".jpg")
             {
-                Bitmap bmp = (Bitmap)m_imageConverter.ConvertFrom(File.ReadAllBytes(fileName));
+                Bitmap bmp = null;
+                try
+                {
+                    bmp = (Bitmap)m_imageConverter.ConvertFrom(File.ReadAllBytes(fileName));
+                }
+                catch (Exception)
+                {
+                }
                 if (bmp != null)
                 {
                     m_currentType = FileType.imageType;

@@ -290,7 +290,8 @@ namespace BBServer
                 return;
             }
 
-            if (fileInfo.Extension == ".bmp" || fileInfo.Extension == ".png" || fileInfo.Extension == ".gif" || fileInfo.Extension == ".jpeg" || fileInfo.Extension == ".jpg")
+            string imageExt = fileInfo.Extension.ToLowerInvariant();
+            if (imageExt == ".bmp" || imageExt == ".png" || imageExt == ".gif" || imageExt == ".jpeg" || imageExt == ".jpg")
             {
                 Bitmap bmp = null;
                 try
