@@ -310,7 +310,7 @@ namespace Monitor
                 foreach (String line in AllLines)
                 {
                     String check_String = line;
-                    if ((comboBoxIP.Text == "ALL") || (check_String.Contains(comboBoxIP.Text)))
+                    if ((comboBoxIP.Text == "ALL") || (check_String.StartsWith(comboBoxIP.Text + " ") || check_String.StartsWith("LOCAL ") && check_String.Contains(comboBoxIP.Text)))
                     {
                         strBuilder.Append(line);
                     }
