@@ -295,7 +295,8 @@ namespace Config
                 return;
             }
 
-            setHTTPUIEnabled(false);
+            if (m_displayDescriptorList.Count > 0)
+                setHTTPUIEnabled(false);
             foreach (DisplayDescriptor dd in m_displayDescriptorList)
             {
                 screenConfigurationService.WriteHTTPReportingSettings(dd.Address, m_reportingSettingsHTTP, success =>
