@@ -514,6 +514,7 @@ namespace LibAWS
         if (hit.RowIndex < 0)
           {
           gridViewDeleteFile.Enabled = false;
+          gridViewDownloadFile.Enabled = gridViewSelectFile.Enabled = false;
           return;
           }
 
