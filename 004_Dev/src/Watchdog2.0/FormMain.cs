@@ -417,12 +417,12 @@ namespace Watcher
             m_gridViewDeviceSpecs.Rows.RemoveAt(m_specSelecteRowIndex);
             m_specSelecteRowIndex = -1;
             m_gridViewDeviceSpecs.ClearSelection();
-            if (m_connection.State != ConnectionState.Open)
-            {
-                m_connection.Open();
-            }
             try
             {
+                if (m_connection.State != ConnectionState.Open)
+                {
+                    m_connection.Open();
+                }
                 string sql = "DELETE FROM  settings WHERE hw_type = @type_spec";
 
 

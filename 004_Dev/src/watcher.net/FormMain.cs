@@ -534,6 +534,7 @@ namespace Watcher
 
             // remove row from table
             m_gridViewUserSettings.Rows.RemoveAt(m_userSelecteRowIndex);
+            m_userSelecteRowIndex = -1;
 
             m_gridViewUserSettings.ClearSelection();
 
