@@ -37,7 +37,10 @@ namespace Designer.EventDriven.UserControls
             InitializeComponent();
             
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-            var myselfsufix = "event_audio" + Limits.CURRENT_EVENT_AUDIO;
+            int nameIndex = Limits.CURRENT_EVENT_AUDIO;
+            var myselfsufix = "event_audio" + nameIndex;
+            while (form != null && form.Controls.Find(myselfsufix, true).Length > 0)
+                myselfsufix = "event_audio" + (++nameIndex);
             Text = Name = myselfsufix;
             EventDef = new InfoEvent(myselfsufix);
             Interop.AddEventName(myselfsufix, EventDef.CurrentIdentifier);

@@ -36,7 +36,10 @@ namespace Designer.EventDriven.UserControls
         {
             this.InitializeComponent();
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-            string name = "event_slideshow" + Limits.CURRENT_EVENT_SLIDESHOW.ToString();
+            int nameIndex = Limits.CURRENT_EVENT_SLIDESHOW;
+            string name = "event_slideshow" + nameIndex.ToString();
+            while (form != null && form.Controls.Find(name, true).Length > 0)
+                name = "event_slideshow" + (++nameIndex).ToString();
             Text = Name = name;
             EventDef = new InfoEvent(name);
             Interval = 2;

@@ -29,7 +29,10 @@ namespace Designer.EventDriven.UserControls
 
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
 
-			String key_name = "event_image" + Limits.CURRENT_EVENT_IMAGE;
+			int nameIndex = Limits.CURRENT_EVENT_IMAGE;
+			String key_name = "event_image" + nameIndex;
+			while (form != null && form.Controls.Find(key_name, true).Length > 0)
+				key_name = "event_image" + (++nameIndex);
 
 			Text = Name = key_name;
 						

@@ -59,7 +59,10 @@ namespace Designer.EventDriven.UserControls
         {
             InitializeComponent();
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-            string controlName = "event_text" + Limits.CURRENT_EVENT_TEXT;
+            int nameIndex = Limits.CURRENT_EVENT_TEXT;
+            string controlName = "event_text" + nameIndex;
+            while (form != null && form.Controls.Find(controlName, true).Length > 0)
+                controlName = "event_text" + (++nameIndex);
             EventDef = new InfoEvent(controlName);
             Interop.AddEventName(controlName, EventDef.CurrentIdentifier);
             Text = Name = controlName;
