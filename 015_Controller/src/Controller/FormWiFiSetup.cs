@@ -92,16 +92,19 @@ namespace Controller.UI
             foreach (DisplayDescriptor display in m_displays)
             {
                 string address = display.Address.ToString();
-                Comms.CommsScreenConfigurationService.WriteWiFiSettings(display.Address, xml, ok => Execute(() =>
+                Comms.CommsScreenConfigurationService.WriteWiFiSettings(display.Address, xml, ok =>
                 {
                     string status = ok ? "Wi-Fi settings written." : "Failed to write Wi-Fi settings!";
-                    labelStatus.Text = address + ": " + status;
-                    m_mainUI.SetStatusFromDisplay(address, status);
-                    if (ok)
+                    m_mainUI.BeginInvoke((MethodInvoker)(() =>
                     {
-                        m_mainUI.SetWiFiSettings(address, wifi);
-                    }
-                }));
+                        m_mainUI.SetStatusFromDisplay(address, status);
+                        if (ok)
+                        {
+                            m_mainUI.SetWiFiSettings(address, wifi);
+                        }
+                    }));
+                    Execute(() => labelStatus.Text = address + ": " + status);
+                });
             }
         }
 
