@@ -213,6 +213,12 @@ namespace Comms.Tests
 
             CommsBBCommsService.ClearMedia("Nowhere", Lobby);
             m_sync.Wait("UpdateBBStatus", Ip(Lobby), "No area named Nowhere");
+
+            m_sync.Clear();
+            CommsBBCommsService.UploadMedia("Nowhere", media, Lobby);
+            m_sync.Wait("MainSetUploading", Ip(Lobby), false);
+            m_sync.Wait("UpdateBBStatus", Ip(Lobby), "No area named Nowhere");
+            Assert.Throws<TimeoutException>(() => m_sync.Wait("UpdateBBStatus", Ip(Lobby), "Transfer completed.", 100));
         }
 
         private string logLine(IPAddress from, string text, byte level = 19) =>

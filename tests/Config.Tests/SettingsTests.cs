@@ -186,6 +186,17 @@ namespace Config.Tests
                 var sqs = Await<ReportingSettingsSQS>(cb => Service.ReadSQSReportingSettings(player, cb));
                 Assert.Equal((true, "displays", "testing", "testing", "EU West (Ireland) "), (sqs.Enabled, sqs.QueueName, sqs.AWSKey, sqs.AWSSecret, sqs.AWSRegion));
             }
+            using (Host host = Both())
+            {
+                host.Dialogs.On("FormReporting", form =>
+                {
+                    Get<TabControl>(form, "tabReporting").SelectedTab = Get<TabPage>(form, "tabAWS");
+                    Get<CheckBox>(form, "checkBoxEnableSQSReporting").Checked = false;
+                    Get<Button>(form, "buttonWrite").PerformClick();
+                });
+                Call(host.Config, "buttonReporting_Click"); // SQS reporting off keeps the stored S3 keys
+                Assert.StartsWith("Write completed", host.Dialogs.Last);
+            }
             Interop.InitialiseAWSConfig();
             Assert.Equal("EU West (Ireland) ", Interop.S3Region);
             Interop.S3Region = "Asia Pacific (Sydney)";

@@ -270,6 +270,11 @@ namespace Designer.Tests
                     Assert.Equal(2, host.Messages.Count(m => m.StartsWith("Warning: This is a multipage design...!\nUse PlayOnDesigner")));
                 }
                 Assert.StartsWith("Warning: This is a multipage design...!\nIt will be loaded as read only.", s_early);
+
+                File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?><design width=\"800\" height=\"600\" revision=\"2\"><OnePage IsHomePage=\"false\"/></design>");
+                ThemedMessageBoxAnswer();
+                using (var host = new DesignerHost(path, ProcUtil.GetDspFromXML(path))) // no home page: opened on the design's root
+                    Assert.Equal(0, host.Designer.TheCanvasPanel.Controls.Count);
             }
         }
 

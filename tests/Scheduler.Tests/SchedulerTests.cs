@@ -79,6 +79,10 @@ namespace Scheduler.Tests
                 Assert.Empty(host.Save());
                 host.Select("Lobby");
                 host.Click("toolStripMenuScheduleClone");
+                host.Select("Lobby-CLONE");
+                host.Click("toolStripMenuScheduleModify");
+                host.Get<TextBox>("textBoxScheduleName").Text = "Lobby";
+                Assert.Contains("This schedule name is already used", string.Join("", host.Save()));
                 host.Select("Lobby");
                 Assert.Contains("permanently delete 'Lobby'", string.Join("", host.Answer(() => host.Click("toolStripMenuScheduleDelete"), DialogResult.Yes)));
             }

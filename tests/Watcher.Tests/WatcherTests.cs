@@ -217,6 +217,11 @@ namespace Watcher.Tests
                 Assert.Equal(0, w.Scalar("SELECT count(*) FROM status WHERE serial = 'DEV-1003'"));
                 Assert.Equal(2, w.Cards.Count);
 
+                w.Sql("INSERT INTO dev_user_assoc VALUES ('DEV-1003', 'operator')");
+                said = w.Answer(DialogResult.OK, () => w.Click("buttonRemoveSerial"));
+                Assert.Contains(said, s => s.Contains("This device is not registered with user: " + Me));
+                Assert.Equal("operator", w.Scalar("SELECT user_name FROM dev_user_assoc WHERE serial = 'DEV-1003'"));
+
                 serial.Text = "NOPE-1";
                 said = w.Answer(DialogResult.OK, () => w.Click("buttonAddSerial"));
                 Assert.Equal(new[] { "Non existent device!: There is no recording of this device in data base: NOPE-1" }, said);
