@@ -89,8 +89,8 @@ namespace Config
         {
             this.m_oWorker.ReportProgress(1);
 
-            var p1 = this.m_LocalIPAddress.ToString();
-            p1 = p1.Substring(0, p1.LastIndexOf('.'));
+            var subnet = this.m_LocalIPAddress.ToString();
+            subnet = subnet.Substring(0, subnet.LastIndexOf('.'));
 
             for (int i = 1; i <= 254; i++)
             {
@@ -102,7 +102,7 @@ namespace Config
                 this.m_oWorker.ReportProgress(i * 100 / 254);
                 try
                 {
-                    var endpoint = IPAddress.Parse(p1 + "." + i.ToString());
+                    var endpoint = IPAddress.Parse(subnet + "." + i.ToString());
                     var pingUtil = new PingUtilHost(endpoint, 50, this.PingPort);
                     var flag = pingUtil.PortPing();
                     if (flag)

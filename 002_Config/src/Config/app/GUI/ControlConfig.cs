@@ -28,7 +28,7 @@ namespace Config
 
 		private DataGridView MDataGridViewDisplays;
 		private ScreenConfigurationService MScreenConfigurationServices;
-		private RemoteCommandService MScreenCommandServionServices;
+		private RemoteCommandService MRemoteCommandService;
         private CommandService MScreenCommandService;
 
 		private IUISync MainUiSync;
@@ -58,7 +58,7 @@ namespace Config
 			this.MainUiSync = mainUiSync;
 
 			MScreenConfigurationServices = screenConfigurationService;
-			MScreenCommandServionServices = remoteCommandService;
+			MRemoteCommandService = remoteCommandService;
 
 			MScreenCommandService = commandService;
             MDataGridViewDisplays = DataGridViewDisplays;
@@ -367,7 +367,7 @@ namespace Config
 				InformBad ("No valid display to control!");
 				return;
 			}
-			MScreenCommandServionServices.ScreenRestart(m_currentDescriptor);
+			MRemoteCommandService.ScreenRestart(m_currentDescriptor);
 		}
 
 		private void buttonReboot_Click(object sender, EventArgs e)
@@ -377,7 +377,7 @@ namespace Config
 				InformBad ("No valid display to control!");
 				return;
 			}
-			MScreenCommandServionServices.ScreenReboot(m_currentDescriptor);
+			MRemoteCommandService.ScreenReboot(m_currentDescriptor);
 		}
 
 		private void buttonReset_Click(object sender, EventArgs e)
@@ -387,7 +387,7 @@ namespace Config
 				InformBad ("No valid display to control!");
 				return;
 			}
-			MScreenCommandServionServices.ScreenReset(m_currentDescriptor);
+			MRemoteCommandService.ScreenReset(m_currentDescriptor);
 		}
 
 		private void comboBoxAdapter_SelectedIndexChanged(object sender, EventArgs e)
