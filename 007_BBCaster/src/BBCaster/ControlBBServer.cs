@@ -406,9 +406,9 @@ namespace BBCaster
         }
         private void MenuItemArea_Click(object sender, EventArgs e)
         {
-            FormSelection GGF = new FormSelection();
-            GGF.InstanceRef = this;
-            GGF.Show();
+            FormSelection formSelection = new FormSelection();
+            formSelection.InstanceRef = this;
+            formSelection.Show();
         }
         private void MenuItemScreen_Click(object sender, EventArgs e)
         {
