@@ -86,10 +86,10 @@ namespace Watcher
         private float AddHeader(PdfPageBase page)
         {
             float width = page.Canvas.ClientSize.Width;
-            float num = 0f;
+            float y = 0f;
             PdfImage pdfImage = PdfImage.FromImage(Resources._1droida);
             page.Canvas.DrawImage(pdfImage, new PointF(40f, 0f));
-            num += 20f;
+            y += 20f;
             PdfBrush brush = new PdfSolidBrush(Color.Black);
             PdfTrueTypeFont font = new PdfTrueTypeFont(new Font("Arial", 18f, FontStyle.Bold));
             PdfStringFormat format = new PdfStringFormat(PdfTextAlignment.Center)
@@ -97,28 +97,28 @@ namespace Watcher
                 CharacterSpacing = 1f
             };
             string text = " -- braneRix Report --";
-            page.Canvas.DrawString(text, font, brush, width / 2f, num, format);
+            page.Canvas.DrawString(text, font, brush, width / 2f, y, format);
             SizeF sizeF = font.MeasureString(text, format);
-            num += sizeF.Height + 6f;
-            return num;
+            y += sizeF.Height + 6f;
+            return y;
         }
 
         public string CreateReport()
         {
             m_pdfDoc = new PdfDocument();
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
-            string folderIfNotExists = CreateFolderIfNotExists(Path.Combine(folderPath, "braneRixReports"));
-            if (folderIfNotExists == null)
+            string reportsFolder = CreateFolderIfNotExists(Path.Combine(folderPath, "braneRixReports"));
+            if (reportsFolder == null)
             {
                 return null;
             }
-            int num = 0;
+            int chartCount = 0;
             PdfPageBase pdfPageBase = null;
             foreach (string dataType in m_dataTypes)
             {
-                float num2 = 0f;
-                num++;
-                if (num % 2 != 0)
+                float top = 0f;
+                chartCount++;
+                if (chartCount % 2 != 0)
                 {
                     pdfPageBase = m_pdfDoc.Pages.Add();
                 }
@@ -128,11 +128,11 @@ namespace Watcher
                     if (m_bitmapCPU != null)
                     {
                         PdfImage pdfImage = PdfImage.FromImage(m_bitmapCPU);
-                        num2 = ((num % 2 != 0) ? AddHeader(pdfPageBase) : ((float)pdfImage.Height - 60f));
-                        float num3 = (float)pdfImage.Width * 0.75f;
-                        float num4 = (float)pdfImage.Height * 0.7f;
-                        float x = (pdfPageBase.Canvas.ClientSize.Width - num3) / 2f;
-                        pdfPageBase.Canvas.DrawImage(pdfImage, x, num2, num3, num4);
+                        top = ((chartCount % 2 != 0) ? AddHeader(pdfPageBase) : ((float)pdfImage.Height - 60f));
+                        float width = (float)pdfImage.Width * 0.75f;
+                        float height = (float)pdfImage.Height * 0.7f;
+                        float x = (pdfPageBase.Canvas.ClientSize.Width - width) / 2f;
+                        pdfPageBase.Canvas.DrawImage(pdfImage, x, top, width, height);
                     }
                 }
                 else if (dataType == "Memory")
@@ -140,12 +140,12 @@ namespace Watcher
                     m_bitmapMEM = UpdateMEMData(m_serialNumber);
                     if (m_bitmapMEM != null)
                     {
-                        PdfImage pdfImage2 = PdfImage.FromImage(m_bitmapMEM);
-                        num2 = ((num % 2 != 0) ? AddHeader(pdfPageBase) : ((float)pdfImage2.Height - 60f));
-                        float num5 = (float)pdfImage2.Width * 0.75f;
-                        float num6 = (float)pdfImage2.Height * 0.7f;
-                        float x2 = (pdfPageBase.Canvas.ClientSize.Width - num5) / 2f;
-                        pdfPageBase.Canvas.DrawImage(pdfImage2, x2, num2, num5, num6);
+                        PdfImage pdfImage = PdfImage.FromImage(m_bitmapMEM);
+                        top = ((chartCount % 2 != 0) ? AddHeader(pdfPageBase) : ((float)pdfImage.Height - 60f));
+                        float width = (float)pdfImage.Width * 0.75f;
+                        float height = (float)pdfImage.Height * 0.7f;
+                        float x = (pdfPageBase.Canvas.ClientSize.Width - width) / 2f;
+                        pdfPageBase.Canvas.DrawImage(pdfImage, x, top, width, height);
                     }
                 }
                 else if (dataType == "Storage")
@@ -153,12 +153,12 @@ namespace Watcher
                     m_bitmapHDD = UpdateHDData(m_serialNumber);
                     if (m_bitmapHDD != null)
                     {
-                        PdfImage pdfImage3 = PdfImage.FromImage(m_bitmapHDD);
-                        num2 = ((num % 2 != 0) ? AddHeader(pdfPageBase) : ((float)pdfImage3.Height - 60f));
-                        float num7 = (float)pdfImage3.Width * 0.75f;
-                        float num8 = (float)pdfImage3.Height * 0.7f;
-                        float x3 = (pdfPageBase.Canvas.ClientSize.Width - num7) / 2f;
-                        pdfPageBase.Canvas.DrawImage(pdfImage3, x3, num2, num7, num8);
+                        PdfImage pdfImage = PdfImage.FromImage(m_bitmapHDD);
+                        top = ((chartCount % 2 != 0) ? AddHeader(pdfPageBase) : ((float)pdfImage.Height - 60f));
+                        float width = (float)pdfImage.Width * 0.75f;
+                        float height = (float)pdfImage.Height * 0.7f;
+                        float x = (pdfPageBase.Canvas.ClientSize.Width - width) / 2f;
+                        pdfPageBase.Canvas.DrawImage(pdfImage, x, top, width, height);
                     }
                 }
                 else if (dataType == "Errors")
@@ -166,20 +166,20 @@ namespace Watcher
                     m_bitmapERR = UpdateERRData(m_serialNumber);
                     if (m_bitmapERR != null)
                     {
-                        PdfImage pdfImage4 = PdfImage.FromImage(m_bitmapERR);
-                        num2 = ((num % 2 != 0) ? AddHeader(pdfPageBase) : ((float)pdfImage4.Height - 60f));
-                        float num9 = (float)pdfImage4.Width * 0.75f;
-                        float num10 = (float)pdfImage4.Height * 0.7f;
-                        float x4 = (pdfPageBase.Canvas.ClientSize.Width - num9) / 2f;
-                        pdfPageBase.Canvas.DrawImage(pdfImage4, x4, num2, num9, num10);
+                        PdfImage pdfImage = PdfImage.FromImage(m_bitmapERR);
+                        top = ((chartCount % 2 != 0) ? AddHeader(pdfPageBase) : ((float)pdfImage.Height - 60f));
+                        float width = (float)pdfImage.Width * 0.75f;
+                        float height = (float)pdfImage.Height * 0.7f;
+                        float x = (pdfPageBase.Canvas.ClientSize.Width - width) / 2f;
+                        pdfPageBase.Canvas.DrawImage(pdfImage, x, top, width, height);
                     }
                 }
             }
-            string text = Path.Combine(folderIfNotExists, m_typeString);
-            text += ".pdf";
-            m_pdfDoc.SaveToFile(text);
+            string reportFile = Path.Combine(reportsFolder, m_typeString);
+            reportFile += ".pdf";
+            m_pdfDoc.SaveToFile(reportFile);
             m_pdfDoc.Close();
-            return text;
+            return reportFile;
         }
 
         public Bitmap UpdateCPUData(string serialNumber)
@@ -189,7 +189,7 @@ namespace Watcher
             m_serialNumber = serialNumber;
             m_dataTable.Rows.Clear();
             TitleText = "DEVICE: " + m_serialNumber + "   --   CPU DATA for " + m_startTime.ToString() + " - " + m_endTime.ToString();
-            DateTimeOffset dateTimeOffset = new DateTimeOffset(m_startTime);
+            DateTimeOffset startTime = new DateTimeOffset(m_startTime);
             DateTimeOffset endTime = new DateTimeOffset(m_endTime);
             plotSurface2D.Clear();
             try
@@ -200,7 +200,7 @@ namespace Watcher
                 }
                 m_sqlCommand = new SqlCommand("SELECT cpu_oned, cpu_user, cpu_sys,log_time from status WHERE serial=@serial AND log_time > @log_time AND log_time <= @end_time", m_dbConnection);
                 m_sqlCommand.Parameters.AddWithValue("@serial", m_serialNumber);
-                m_sqlCommand.Parameters.AddWithValue("@log_time", dateTimeOffset);
+                m_sqlCommand.Parameters.AddWithValue("@log_time", startTime);
                 m_sqlCommand.Parameters.AddWithValue("@end_time", endTime);
                 using (SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(m_sqlCommand))
                 {
@@ -220,50 +220,50 @@ namespace Watcher
                 return null;
             }
             int count = m_dataTable.Rows.Count;
-            double[] array = new double[count];
-            double[] array2 = new double[count];
-            double[] array3 = new double[count];
-            double[] array4 = new double[count];
-            DateTime[] array5 = new DateTime[count];
-            int num = 0;
+            double[] cpuSystem = new double[count];
+            double[] cpuUser = new double[count];
+            double[] cpuOned = new double[count];
+            double[] cpuTotal = new double[count];
+            DateTime[] timeStamps = new DateTime[count];
+            int rowIndex = 0;
             foreach (DataRow row in m_dataTable.Rows)
             {
-                double num2 = (double)row["cpu_sys"];
-                array[num] = num2;
-                double num3 = (double)row["cpu_user"];
-                array2[num] = num3;
-                double num4 = (double)row["cpu_oned"];
-                array3[num] = num4;
-                double num5 = num4 + num3 + num2;
-                array4[num] = num5;
-                DateTimeOffset dateTimeOffset2 = (DateTimeOffset)row["log_time"];
-                array5[num] = dateTimeOffset2.ToLocalTime().DateTime;
-                num++;
+                double system = (double)row["cpu_sys"];
+                cpuSystem[rowIndex] = system;
+                double user = (double)row["cpu_user"];
+                cpuUser[rowIndex] = user;
+                double oned = (double)row["cpu_oned"];
+                cpuOned[rowIndex] = oned;
+                double total = oned + user + system;
+                cpuTotal[rowIndex] = total;
+                DateTimeOffset logTime = (DateTimeOffset)row["log_time"];
+                timeStamps[rowIndex] = logTime.ToLocalTime().DateTime;
+                rowIndex++;
             }
             LinePlot linePlot = new LinePlot();
-            linePlot.DataSource = array;
+            linePlot.DataSource = cpuSystem;
             linePlot.Color = Color.Red;
-            LinePlot linePlot2 = linePlot;
-            linePlot2.Label = "CPUSystem";
-            linePlot2.AbscissaData = array5;
+            LinePlot systemPlot = linePlot;
+            systemPlot.Label = "CPUSystem";
+            systemPlot.AbscissaData = timeStamps;
             linePlot = new LinePlot();
-            linePlot.DataSource = array2;
+            linePlot.DataSource = cpuUser;
             linePlot.Color = Color.Green;
-            LinePlot linePlot3 = linePlot;
-            linePlot3.Label = "CPU.User";
-            linePlot3.AbscissaData = array5;
+            LinePlot userPlot = linePlot;
+            userPlot.Label = "CPU.User";
+            userPlot.AbscissaData = timeStamps;
             linePlot = new LinePlot();
-            linePlot.DataSource = array3;
+            linePlot.DataSource = cpuOned;
             linePlot.Color = Color.Blue;
-            LinePlot linePlot4 = linePlot;
-            linePlot4.Label = "CPU.OneD";
-            linePlot4.AbscissaData = array5;
+            LinePlot onedPlot = linePlot;
+            onedPlot.Label = "CPU.OneD";
+            onedPlot.AbscissaData = timeStamps;
             linePlot = new LinePlot();
-            linePlot.DataSource = array4;
+            linePlot.DataSource = cpuTotal;
             linePlot.Color = Color.Orange;
-            LinePlot linePlot5 = linePlot;
-            linePlot5.Label = "CPU.Total";
-            linePlot5.AbscissaData = array5;
+            LinePlot totalPlot = linePlot;
+            totalPlot.Label = "CPU.Total";
+            totalPlot.AbscissaData = timeStamps;
             plotSurface2D.Clear();
             Legend legend = new Legend();
             legend.AttachTo(PlotSurface2D.XAxisPosition.Top, PlotSurface2D.YAxisPosition.Right);
@@ -276,14 +276,14 @@ namespace Watcher
             Grid grid = new Grid();
             grid.MajorGridPen = new Pen(Color.Gainsboro);
             plotSurface2D.Add(grid, PlotSurface2D.XAxisPosition.Bottom, PlotSurface2D.YAxisPosition.Left);
-            plotSurface2D.Add(linePlot2);
-            plotSurface2D.Add(linePlot3);
-            plotSurface2D.Add(linePlot4);
-            plotSurface2D.Add(linePlot5);
+            plotSurface2D.Add(systemPlot);
+            plotSurface2D.Add(userPlot);
+            plotSurface2D.Add(onedPlot);
+            plotSurface2D.Add(totalPlot);
             plotSurface2D.Title = "CPU data for " + m_startTime.ToString() + " - " + m_endTime.ToString();
             plotSurface2D.YAxis1.Label = "CPU";
             plotSurface2D.YAxis1.NumberFormat = "{0:00\\%}";
-            linePlot2.AbscissaData = array5;
+            systemPlot.AbscissaData = timeStamps;
             plotSurface2D.XAxis1.AutoScaleText = true;
             plotSurface2D.XAxis1.Label = "Timestamp";
             plotSurface2D.XAxis1.NumberFormat = m_dateFormat;
@@ -306,18 +306,18 @@ namespace Watcher
             if (settings != null)
             {
                 ReportProducer reportProducer = this;
-                string[] obj = new string[5] { "DEVICE: ", m_serialNumber, "   TOTAL RAM: ", null, null };
+                string[] titleParts = new string[5] { "DEVICE: ", m_serialNumber, "   TOTAL RAM: ", null, null };
                 int num = settings.mem;
-                obj[3] = num.ToString();
-                obj[4] = "MB";
-                reportProducer.TitleText = string.Concat(obj);
+                titleParts[3] = num.ToString();
+                titleParts[4] = "MB";
+                reportProducer.TitleText = string.Concat(titleParts);
             }
             else
             {
                 TitleText = "DEVICE: " + m_serialNumber + "   memory data ";
             }
             m_dataTable.Rows.Clear();
-            DateTimeOffset dateTimeOffset = new DateTimeOffset(m_startTime);
+            DateTimeOffset startTime = new DateTimeOffset(m_startTime);
             DateTimeOffset endTime = new DateTimeOffset(m_endTime);
             plotSurface2D.Clear();
             try
@@ -328,7 +328,7 @@ namespace Watcher
                 }
                 m_sqlCommand = new SqlCommand("SELECT mem_media, mem_oned,mem_free,log_time from status WHERE serial=@serial AND log_time > @log_time AND log_time <= @end_time", m_dbConnection);
                 m_sqlCommand.Parameters.AddWithValue("@serial", m_serialNumber);
-                m_sqlCommand.Parameters.AddWithValue("@log_time", dateTimeOffset);
+                m_sqlCommand.Parameters.AddWithValue("@log_time", startTime);
                 m_sqlCommand.Parameters.AddWithValue("@end_time", endTime);
                 using (SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(m_sqlCommand))
                 {
@@ -348,38 +348,38 @@ namespace Watcher
                 return null;
             }
             int count = m_dataTable.Rows.Count;
-            double[] array = new double[count];
-            double[] array2 = new double[count];
-            double[] array3 = new double[count];
-            DateTime[] array4 = new DateTime[count];
-            int num2 = 0;
+            double[] memMedia = new double[count];
+            double[] memOned = new double[count];
+            double[] memFree = new double[count];
+            DateTime[] timeStamps = new DateTime[count];
+            int rowIndex = 0;
             foreach (DataRow row in m_dataTable.Rows)
             {
-                array[num2] = (double)row["mem_media"];
-                array2[num2] = (double)row["mem_oned"];
-                array3[num2] = (double)row["mem_free"];
-                DateTimeOffset dateTimeOffset2 = (DateTimeOffset)row["log_time"];
-                array4[num2] = dateTimeOffset2.ToLocalTime().DateTime;
-                num2++;
+                memMedia[rowIndex] = (double)row["mem_media"];
+                memOned[rowIndex] = (double)row["mem_oned"];
+                memFree[rowIndex] = (double)row["mem_free"];
+                DateTimeOffset logTime = (DateTimeOffset)row["log_time"];
+                timeStamps[rowIndex] = logTime.ToLocalTime().DateTime;
+                rowIndex++;
             }
             LinePlot linePlot = new LinePlot();
-            linePlot.DataSource = array;
+            linePlot.DataSource = memMedia;
             linePlot.Color = Color.Red;
-            LinePlot linePlot2 = linePlot;
-            linePlot2.Label = "MEM.Media";
-            linePlot2.AbscissaData = array4;
+            LinePlot mediaPlot = linePlot;
+            mediaPlot.Label = "MEM.Media";
+            mediaPlot.AbscissaData = timeStamps;
             linePlot = new LinePlot();
-            linePlot.DataSource = array2;
+            linePlot.DataSource = memOned;
             linePlot.Color = Color.Green;
-            LinePlot linePlot3 = linePlot;
-            linePlot3.Label = "MEM.OneD";
-            linePlot3.AbscissaData = array4;
+            LinePlot onedPlot = linePlot;
+            onedPlot.Label = "MEM.OneD";
+            onedPlot.AbscissaData = timeStamps;
             linePlot = new LinePlot();
-            linePlot.DataSource = array3;
+            linePlot.DataSource = memFree;
             linePlot.Color = Color.Blue;
-            LinePlot linePlot4 = linePlot;
-            linePlot4.Label = "MEM.Free";
-            linePlot4.AbscissaData = array4;
+            LinePlot freePlot = linePlot;
+            freePlot.Label = "MEM.Free";
+            freePlot.AbscissaData = timeStamps;
             plotSurface2D.Clear();
             Legend legend = new Legend();
             legend.AttachTo(PlotSurface2D.XAxisPosition.Top, PlotSurface2D.YAxisPosition.Right);
@@ -392,9 +392,9 @@ namespace Watcher
             Grid grid = new Grid();
             grid.MajorGridPen = new Pen(Color.Gainsboro);
             plotSurface2D.Add(grid, PlotSurface2D.XAxisPosition.Bottom, PlotSurface2D.YAxisPosition.Left);
-            plotSurface2D.Add(linePlot2);
-            plotSurface2D.Add(linePlot3);
-            plotSurface2D.Add(linePlot4);
+            plotSurface2D.Add(mediaPlot);
+            plotSurface2D.Add(onedPlot);
+            plotSurface2D.Add(freePlot);
             plotSurface2D.Title = "MEMORY data usage for " + m_startTime.ToString() + " - " + m_endTime.ToString();
             plotSurface2D.YAxis1.Label = "[MByte]";
             plotSurface2D.YAxis1.NumberFormat = "{0:#00}";
@@ -420,18 +420,18 @@ namespace Watcher
             if (settings != null)
             {
                 ReportProducer reportProducer = this;
-                string[] obj = new string[5] { "DEVICE: ", m_serialNumber, "   TOTAL STORAGE: ", null, null };
+                string[] titleParts = new string[5] { "DEVICE: ", m_serialNumber, "   TOTAL STORAGE: ", null, null };
                 int hd = settings.hd;
-                obj[3] = hd.ToString();
-                obj[4] = "MB";
-                reportProducer.TitleText = string.Concat(obj);
+                titleParts[3] = hd.ToString();
+                titleParts[4] = "MB";
+                reportProducer.TitleText = string.Concat(titleParts);
             }
             else
             {
                 TitleText = "DEVICE: " + m_serialNumber + "   storage data ";
             }
             m_dataTable.Rows.Clear();
-            DateTimeOffset dateTimeOffset = new DateTimeOffset(m_startTime);
+            DateTimeOffset startTime = new DateTimeOffset(m_startTime);
             DateTimeOffset endTime = new DateTimeOffset(m_endTime);
             plotSurface2D.Clear();
             try
@@ -442,7 +442,7 @@ namespace Watcher
                 }
                 m_sqlCommand = new SqlCommand("SELECT hd_free,log_time from status WHERE serial=@serial AND log_time > @log_time AND log_time <= @end_time", m_dbConnection);
                 m_sqlCommand.Parameters.AddWithValue("@serial", m_serialNumber);
-                m_sqlCommand.Parameters.AddWithValue("@log_time", dateTimeOffset);
+                m_sqlCommand.Parameters.AddWithValue("@log_time", startTime);
                 m_sqlCommand.Parameters.AddWithValue("@end_time", endTime);
                 using (SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(m_sqlCommand))
                 {
@@ -461,21 +461,21 @@ namespace Watcher
                 plotSurface2D.Refresh();
                 return null;
             }
-            double[] array = new double[m_dataTable.Rows.Count];
-            DateTime[] array2 = new DateTime[m_dataTable.Rows.Count];
-            int num = 0;
+            double[] hdFree = new double[m_dataTable.Rows.Count];
+            DateTime[] timeStamps = new DateTime[m_dataTable.Rows.Count];
+            int rowIndex = 0;
             foreach (DataRow row in m_dataTable.Rows)
             {
-                array[num] = (double)row["hd_free"];
-                DateTimeOffset dateTimeOffset2 = (DateTimeOffset)row["log_time"];
-                array2[num] = dateTimeOffset2.ToLocalTime().DateTime;
-                num++;
+                hdFree[rowIndex] = (double)row["hd_free"];
+                DateTimeOffset logTime = (DateTimeOffset)row["log_time"];
+                timeStamps[rowIndex] = logTime.ToLocalTime().DateTime;
+                rowIndex++;
             }
             LinePlot linePlot = new LinePlot();
-            linePlot.DataSource = array;
+            linePlot.DataSource = hdFree;
             linePlot.Color = Color.Red;
             LinePlot linePlot2 = linePlot;
-            linePlot2.AbscissaData = array2;
+            linePlot2.AbscissaData = timeStamps;
             plotSurface2D.Clear();
             Grid grid = new Grid();
             grid.MajorGridPen = new Pen(Color.Gainsboro);
@@ -503,7 +503,7 @@ namespace Watcher
             m_serialNumber = serialNumber;
             TitleText = "DEVICE: " + m_serialNumber + "   --   ERROR DATA for" + m_startTime.ToString() + " - " + m_endTime.ToString();
             m_dataTable.Rows.Clear();
-            DateTimeOffset dateTimeOffset = new DateTimeOffset(m_startTime);
+            DateTimeOffset startTime = new DateTimeOffset(m_startTime);
             DateTimeOffset endTime = new DateTimeOffset(m_endTime);
             plotSurface2D.Clear();
             try
@@ -514,7 +514,7 @@ namespace Watcher
                 }
                 m_sqlCommand = new SqlCommand("SELECT last_error,log_time from status WHERE serial=@serial AND log_time > @log_time AND log_time <= @end_time", m_dbConnection);
                 m_sqlCommand.Parameters.AddWithValue("@serial", m_serialNumber);
-                m_sqlCommand.Parameters.AddWithValue("@log_time", dateTimeOffset);
+                m_sqlCommand.Parameters.AddWithValue("@log_time", startTime);
                 m_sqlCommand.Parameters.AddWithValue("@end_time", endTime);
                 using (SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(m_sqlCommand))
                 {
@@ -533,21 +533,21 @@ namespace Watcher
                 plotSurface2D.Refresh();
                 return null;
             }
-            double[] array = new double[m_dataTable.Rows.Count];
-            DateTime[] array2 = new DateTime[m_dataTable.Rows.Count];
-            int num = 0;
+            double[] errorFlags = new double[m_dataTable.Rows.Count];
+            DateTime[] timeStamps = new DateTime[m_dataTable.Rows.Count];
+            int rowIndex = 0;
             foreach (DataRow row in m_dataTable.Rows)
             {
-                array[num] = Convert.ToDouble((((string)row["last_error"]).Length > 0) ? 1 : 0);
-                DateTimeOffset dateTimeOffset2 = (DateTimeOffset)row["log_time"];
-                array2[num] = dateTimeOffset2.ToLocalTime().DateTime;
-                num++;
+                errorFlags[rowIndex] = Convert.ToDouble((((string)row["last_error"]).Length > 0) ? 1 : 0);
+                DateTimeOffset logTime = (DateTimeOffset)row["log_time"];
+                timeStamps[rowIndex] = logTime.ToLocalTime().DateTime;
+                rowIndex++;
             }
             LinePlot linePlot = new LinePlot();
-            linePlot.DataSource = array;
+            linePlot.DataSource = errorFlags;
             linePlot.Color = Color.Red;
             LinePlot linePlot2 = linePlot;
-            linePlot2.AbscissaData = array2;
+            linePlot2.AbscissaData = timeStamps;
             plotSurface2D.Clear();
             Grid grid = new Grid();
             grid.MajorGridPen = new Pen(Color.Gainsboro);
@@ -576,7 +576,7 @@ namespace Watcher
                 return m_settings[serial];
             }
             SqlDataReader sqlDataReader = null;
-            HWLimits hWLimits = new HWLimits();
+            HWLimits limits = new HWLimits();
             try
             {
                 if (m_dbConnection.State != ConnectionState.Open)
@@ -588,9 +588,9 @@ namespace Watcher
                 sqlDataReader = sqlCommand.ExecuteReader();
                 while (sqlDataReader.Read())
                 {
-                    hWLimits.hw_type = (string)sqlDataReader["hw_type"];
-                    hWLimits.mem = (int)sqlDataReader["mem"];
-                    hWLimits.hd = (int)sqlDataReader["storage"];
+                    limits.hw_type = (string)sqlDataReader["hw_type"];
+                    limits.mem = (int)sqlDataReader["mem"];
+                    limits.hd = (int)sqlDataReader["storage"];
                 }
             }
             catch (Exception ex)
@@ -602,8 +602,8 @@ namespace Watcher
             {
                 sqlDataReader?.Close();
             }
-            m_settings[serial] = hWLimits;
-            return hWLimits;
+            m_settings[serial] = limits;
+            return limits;
         }
     }
 }
