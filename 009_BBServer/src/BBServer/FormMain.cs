@@ -176,9 +176,9 @@ namespace BBServer
 
                 setImageFromRemote();
             }
-            catch (Exception obj)
+            catch (Exception ex)
             {
-                string failure = obj.ToString();
+                string failure = ex.ToString();
                 ToolStripStatusLabelInfo.Text = failure;
             }
 
@@ -783,10 +783,10 @@ namespace BBServer
             {pathname = Path.Combine(startup, Properties.Settings.Default.HelpPath);
                 ProcUtil.StartProc(pathname);
             }
-            catch (Exception obj)
+            catch (Exception ex)
             {
-                LibUtils.ThemedMessageBox.Show(this, "Failed to load help: " + obj.Message, "Error loading file", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                Logging.Logger.Instance.LogCritical("Failed to load help: " + obj.ToString());
+                LibUtils.ThemedMessageBox.Show(this, "Failed to load help: " + ex.Message, "Error loading file", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                Logging.Logger.Instance.LogCritical("Failed to load help: " + ex.ToString());
             }
            
         }
@@ -798,10 +798,10 @@ namespace BBServer
             try { pathname = Path.Combine(startup, Properties.Settings.Default.ManualPath);
                 ProcUtil.StartProc(pathname);
             }
-            catch (Exception obj)
+            catch (Exception ex)
             {
-                LibUtils.ThemedMessageBox.Show(this, "Failed to load Manual: " + obj.Message, "Error loading file", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                Logging.Logger.Instance.LogCritical("Failed to load manual: " + obj.ToString());
+                LibUtils.ThemedMessageBox.Show(this, "Failed to load Manual: " + ex.Message, "Error loading file", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                Logging.Logger.Instance.LogCritical("Failed to load manual: " + ex.ToString());
             }
  
         }
