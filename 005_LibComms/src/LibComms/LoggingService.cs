@@ -201,7 +201,7 @@ namespace LibComms
 
                 foreach (IMessageSink sink in sinks)
                 {
-                    sink.SinkMessage(ep.Address, data, (int)data.Length);
+                    sink.SinkMessage(ep.Address, data, data.Length);
                 }
             }
         }

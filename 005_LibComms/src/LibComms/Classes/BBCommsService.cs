@@ -299,7 +299,7 @@ namespace LibComms
                 throw new InvalidOperationException(msg);
             }
 
-            long totalLength = (long)contentLength;
+            long totalLength = contentLength;
             writer.Write(IPAddress.HostToNetworkOrder(totalLength));
             writer.Flush();
 

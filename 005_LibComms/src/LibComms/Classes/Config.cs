@@ -34,8 +34,8 @@ namespace LibComms
                     dbs.ApkVers = System.Text.Encoding.ASCII.GetString(data, ++index, lenApkVers);
                     index += lenApkVers;
 
-                    dbs.GlobalVolume = (byte)data[index++];
-                    dbs.BackgroundVolume = (byte)data[index++];
+                    dbs.GlobalVolume = data[index++];
+                    dbs.BackgroundVolume = data[index++];
 
                     int lenAndroidId = data[index++];
                     dbs.AndroidId = Encoding.ASCII.GetString(data, index++, lenAndroidId);

@@ -196,7 +196,7 @@ namespace LibComms
             writer.Write(OP_CHK_SPACE); //OP_CHK_SPACE
             long contentLength = packager.ContentLength;
 
-            writer.Write(IPAddress.HostToNetworkOrder((long)contentLength)); //OP_CHK_SPACE
+            writer.Write(IPAddress.HostToNetworkOrder(contentLength)); //OP_CHK_SPACE
 
             writer.Flush();
 
@@ -215,7 +215,7 @@ namespace LibComms
                         {
                             long available = IPAddress.NetworkToHostOrder(reader.ReadInt64());
 
-                            throw new InvalidOperationException(string.Format("Insufficient space on screen. Required: {0}. Available: {1}.", stringFromBytes((long)contentLength), stringFromBytes(available)));
+                            throw new InvalidOperationException(string.Format("Insufficient space on screen. Required: {0}. Available: {1}.", stringFromBytes(contentLength), stringFromBytes(available)));
                         }
                     case OP_STATUS:
                         {
@@ -228,7 +228,7 @@ namespace LibComms
             }
 
             writer.Write(OP_PACKAGE); //OP_PACKAGE
-            writer.Write(IPAddress.HostToNetworkOrder((long)packager.PackageLength));
+            writer.Write(IPAddress.HostToNetworkOrder(packager.PackageLength));
 
             long increment = 0;
             int counter = REPORT_AFTER;
@@ -269,7 +269,7 @@ namespace LibComms
                     MainUiSync.MainSetStatusFromDisplay(display.Address.ToString(), String.Format("Completed: {0:f2}%.", ((float)increment / packager.PackageLength) * 100));
                 }
             }
-            while ((long)packager.PackageLength > increment);
+            while (packager.PackageLength > increment);
 
             writer.Flush();
             if (1 != reader.ReadByte())
@@ -294,7 +294,7 @@ namespace LibComms
             // Op Code
             writer.Write(OP_CHK_SPACE); //OP_CHK_SPACE
             var length = contentLength;
-            writer.Write(IPAddress.HostToNetworkOrder((long)length)); //OP_CHK_SPACE
+            writer.Write(IPAddress.HostToNetworkOrder(length)); //OP_CHK_SPACE
 
             writer.Flush();
 
@@ -313,7 +313,7 @@ namespace LibComms
                         {
                             long available = IPAddress.NetworkToHostOrder(reader.ReadInt64());
 
-                            throw new InvalidOperationException(string.Format("Insufficient space on screen. Required: {0}. Available: {1}.", stringFromBytes((long)length), stringFromBytes(available)));
+                            throw new InvalidOperationException(string.Format("Insufficient space on screen. Required: {0}. Available: {1}.", stringFromBytes(length), stringFromBytes(available)));
                         }
                     case OP_STATUS:
                         {
@@ -480,7 +480,7 @@ namespace LibComms
                         {
                             long available = IPAddress.NetworkToHostOrder(reader.ReadInt64());
 
-                            throw new InvalidOperationException(string.Format("Insufficient space on screen. Required: {0}. Available: {1}.", stringFromBytes((long)length), stringFromBytes(available)));
+                            throw new InvalidOperationException(string.Format("Insufficient space on screen. Required: {0}. Available: {1}.", stringFromBytes(length), stringFromBytes(available)));
                         }
                     case OP_STATUS: //NOTIFICATION
                         {
