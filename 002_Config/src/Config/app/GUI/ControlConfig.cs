@@ -754,7 +754,7 @@ namespace Config
 				this.udpSender.Close();
 				this.m_waveIn.Dispose();
 				waveOut.Dispose();
-				((IDisposable)this.selectedCodec).Dispose();
+				this.selectedCodec.Dispose();
 			}
 		}
 
