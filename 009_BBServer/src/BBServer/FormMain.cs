@@ -126,7 +126,7 @@ namespace BBServer
             pictureBoxArea.Controls.Add(m_textEditor);
             m_textEditor.Location = new Point(0, 0);
             m_textEditor.Size = pictureBoxArea.Size;
-            m_textEditor.Anchor = (AnchorStyles) (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+            m_textEditor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             
             Theme.CustomiseForm(m_textEditor);
             m_textEditor.Visible = false; 

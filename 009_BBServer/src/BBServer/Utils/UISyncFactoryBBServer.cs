@@ -31,7 +31,7 @@ namespace Utils
         public UISyncBBServer(FormMain FormMain)
         {
             m_mainUI = FormMain;
-            Sync = (ISynchronizeInvoke)FormMain;
+            Sync = FormMain;
         }
 
         public void Execute(Action action)
