@@ -82,7 +82,7 @@ namespace Designer.UserControls
       foreach (var control in TheCanvasPanel.Controls.Cast<Control>().ToList())
       {
         IStreamable ctr = ((IStreamable)control);
-        TheCanvasPanel.Controls.SetChildIndex((Control)control, (biggestIndex - ctr.GetZIndex()));
+        TheCanvasPanel.Controls.SetChildIndex(control, (biggestIndex - ctr.GetZIndex()));
       }
 		}
 	}

@@ -146,8 +146,8 @@ namespace Designer.UserControls
             }
 
             // -------------------- Background Sound Level -----------------
-            this.soundControlHGlobal.Value = (int)canvasControl.SoundLevel;
-            this.soundControlHBackground.Value = (int)canvasControl.BackgroundVolume;
+            this.soundControlHGlobal.Value = canvasControl.SoundLevel;
+            this.soundControlHBackground.Value = canvasControl.BackgroundVolume;
 
             this.checkBoxBacgroundRadio.Checked = canvasControl.RadioOn;
             this.textBoxRadioLink.Text = m_canvasControl.RadioLink;
@@ -365,7 +365,7 @@ namespace Designer.UserControls
 
         private void buttonSelectColor_Click(object sender, EventArgs e)
         {
-            Color currentSolidColor = (Color)colorPanel.BackColor;
+            Color currentSolidColor = colorPanel.BackColor;
             if (!CommonDialogs.SelectColor(this, ref currentSolidColor))
                 return;
             if (currentSolidColor != null)

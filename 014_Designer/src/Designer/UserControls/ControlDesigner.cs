@@ -333,7 +333,7 @@ namespace Designer.UserControls {
         }
 
         private void buttonPreview_Click(object sender, EventArgs e) {
-            if ((string)buttonPreview.ImageKey == "16-Brush.png") { //Change to Design Mode
+            if (buttonPreview.ImageKey == "16-Brush.png") { //Change to Design Mode
                 buttonPreview.Text = "  Switch to Preview";
                 buttonPreview.ImageKey = "15-Search.png";
                 TheCanvasPanel.BackgroundImage = this.CanvasPannelImage;

@@ -45,7 +45,7 @@ namespace Designer.EventDriven.UserControls
             EventDef = new InfoEvent(myselfsufix);
             Interop.AddEventName(myselfsufix, EventDef.CurrentIdentifier);
             
-            BackgroundImage = (Image)Resources.EV_SpeakerGrey;
+            BackgroundImage = Resources.EV_SpeakerGrey;
             BackgroundImageLayout = ImageLayout.Stretch;
             DefaultBackgroundImage = BackgroundImage;
             BorderStyle = BorderStyle.FixedSingle;
@@ -75,7 +75,7 @@ namespace Designer.EventDriven.UserControls
             m_audios = auduos;
             EventDef = eventDef;
            
-            BackgroundImage = (Image)Resources.EV_SpeakerGrey;
+            BackgroundImage = Resources.EV_SpeakerGrey;
             BackgroundImageLayout = ImageLayout.Stretch;
             BorderStyle = BorderStyle.FixedSingle;
 
