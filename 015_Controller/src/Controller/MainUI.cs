@@ -1060,7 +1060,7 @@ namespace Controller.UI
             Size = new Size(m_controlMonitor.Width + CheckPoint.Location.X, m_controlMonitor.Height + CheckPoint.Location.Y + CheckPoint.Height);
             m_controlMonitor.Location = new System.Drawing.Point(CheckPoint.Location.X, CheckPoint.Location.Y);
             Controls.Add(m_controlMonitor);
-            m_controlMonitor.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right));           
+            m_controlMonitor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;           
             m_currentControl = m_controlMonitor;
             MinimumSize = Size;
         }
@@ -1108,7 +1108,7 @@ namespace Controller.UI
             Controls.Add(m_controlBBServer);
             m_currentControl = m_controlBBServer;
             MinimumSize = Size;
-            m_controlBBServer.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right));
+            m_controlBBServer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         }
         #endregion
 
