@@ -512,7 +512,7 @@ namespace Scheduler
                         {
                             if (comboDays.CheckBoxItems[i.ToString()].Checked) 
                             {
-                                selectedDays.Add((int)i);
+                                selectedDays.Add(i);
                             }
                         }
 
