@@ -299,8 +299,7 @@ namespace LibComms
                 throw new InvalidOperationException(msg);
             }
 
-            long totalLength = contentLength;
-            writer.Write(IPAddress.HostToNetworkOrder(totalLength));
+            writer.Write(IPAddress.HostToNetworkOrder(contentLength));
             writer.Flush();
 
             err = reader.ReadByte();

@@ -293,8 +293,7 @@ namespace LibComms
 
             // Op Code
             writer.Write(OP_CHK_SPACE); //OP_CHK_SPACE
-            var length = contentLength;
-            writer.Write(IPAddress.HostToNetworkOrder(length)); //OP_CHK_SPACE
+            writer.Write(IPAddress.HostToNetworkOrder(contentLength)); //OP_CHK_SPACE
 
             writer.Flush();
 
@@ -313,7 +312,7 @@ namespace LibComms
                         {
                             long available = IPAddress.NetworkToHostOrder(reader.ReadInt64());
 
-                            throw new InvalidOperationException(string.Format("Insufficient space on screen. Required: {0}. Available: {1}.", stringFromBytes(length), stringFromBytes(available)));
+                            throw new InvalidOperationException(string.Format("Insufficient space on screen. Required: {0}. Available: {1}.", stringFromBytes(contentLength), stringFromBytes(available)));
                         }
                     case OP_STATUS:
                         {
