@@ -617,9 +617,7 @@ namespace LibAWS
       {
       try
         {
-        PutObjectRequest request = putRequest;
-
-        await m_s3Client.PutObjectAsync( request );
+        await m_s3Client.PutObjectAsync( putRequest );
         m_uiSync.PositiveInfo( "Succesefully uploded\r\nFilename: " + putRequest.Key + "\r\nIn:  " + putRequest.BucketName );
         }
       catch (AmazonS3Exception e)
