@@ -25,9 +25,8 @@ namespace Watcher
                     if (proc.Id != currentProcess.Id && proc.MainModule.FileName == currentProcess.MainModule.FileName)
                     {
                         // found another instance of the process so make an attempt to bring it to focus
-                        System.Diagnostics.Process otherProcess = proc;
-                        IntPtr windowHandle = otherProcess.MainWindowHandle;
-                        ProcUtil.SwitchToThisWindow(otherProcess.MainWindowHandle, true);
+                        IntPtr windowHandle = proc.MainWindowHandle;
+                        ProcUtil.SwitchToThisWindow(proc.MainWindowHandle, true);
                         return;
                     }
                 }

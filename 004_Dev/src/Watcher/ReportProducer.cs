@@ -240,28 +240,24 @@ namespace Watcher
                 timeStamps[rowIndex] = logTime.ToLocalTime().DateTime;
                 rowIndex++;
             }
-            LinePlot linePlot = new LinePlot();
-            linePlot.DataSource = cpuSystem;
-            linePlot.Color = Color.Red;
-            LinePlot systemPlot = linePlot;
+            LinePlot systemPlot = new LinePlot();
+            systemPlot.DataSource = cpuSystem;
+            systemPlot.Color = Color.Red;
             systemPlot.Label = "CPUSystem";
             systemPlot.AbscissaData = timeStamps;
-            linePlot = new LinePlot();
-            linePlot.DataSource = cpuUser;
-            linePlot.Color = Color.Green;
-            LinePlot userPlot = linePlot;
+            LinePlot userPlot = new LinePlot();
+            userPlot.DataSource = cpuUser;
+            userPlot.Color = Color.Green;
             userPlot.Label = "CPU.User";
             userPlot.AbscissaData = timeStamps;
-            linePlot = new LinePlot();
-            linePlot.DataSource = cpuOned;
-            linePlot.Color = Color.Blue;
-            LinePlot onedPlot = linePlot;
+            LinePlot onedPlot = new LinePlot();
+            onedPlot.DataSource = cpuOned;
+            onedPlot.Color = Color.Blue;
             onedPlot.Label = "CPU.OneD";
             onedPlot.AbscissaData = timeStamps;
-            linePlot = new LinePlot();
-            linePlot.DataSource = cpuTotal;
-            linePlot.Color = Color.Orange;
-            LinePlot totalPlot = linePlot;
+            LinePlot totalPlot = new LinePlot();
+            totalPlot.DataSource = cpuTotal;
+            totalPlot.Color = Color.Orange;
             totalPlot.Label = "CPU.Total";
             totalPlot.AbscissaData = timeStamps;
             plotSurface2D.Clear();
@@ -305,12 +301,10 @@ namespace Watcher
             HWLimits settings = GetSettings(serialNumber);
             if (settings != null)
             {
-                ReportProducer reportProducer = this;
                 string[] titleParts = new string[5] { "DEVICE: ", m_serialNumber, "   TOTAL RAM: ", null, null };
-                int num = settings.mem;
-                titleParts[3] = num.ToString();
+                titleParts[3] = settings.mem.ToString();
                 titleParts[4] = "MB";
-                reportProducer.TitleText = string.Concat(titleParts);
+                TitleText = string.Concat(titleParts);
             }
             else
             {
@@ -362,22 +356,19 @@ namespace Watcher
                 timeStamps[rowIndex] = logTime.ToLocalTime().DateTime;
                 rowIndex++;
             }
-            LinePlot linePlot = new LinePlot();
-            linePlot.DataSource = memMedia;
-            linePlot.Color = Color.Red;
-            LinePlot mediaPlot = linePlot;
+            LinePlot mediaPlot = new LinePlot();
+            mediaPlot.DataSource = memMedia;
+            mediaPlot.Color = Color.Red;
             mediaPlot.Label = "MEM.Media";
             mediaPlot.AbscissaData = timeStamps;
-            linePlot = new LinePlot();
-            linePlot.DataSource = memOned;
-            linePlot.Color = Color.Green;
-            LinePlot onedPlot = linePlot;
+            LinePlot onedPlot = new LinePlot();
+            onedPlot.DataSource = memOned;
+            onedPlot.Color = Color.Green;
             onedPlot.Label = "MEM.OneD";
             onedPlot.AbscissaData = timeStamps;
-            linePlot = new LinePlot();
-            linePlot.DataSource = memFree;
-            linePlot.Color = Color.Blue;
-            LinePlot freePlot = linePlot;
+            LinePlot freePlot = new LinePlot();
+            freePlot.DataSource = memFree;
+            freePlot.Color = Color.Blue;
             freePlot.Label = "MEM.Free";
             freePlot.AbscissaData = timeStamps;
             plotSurface2D.Clear();
@@ -419,12 +410,10 @@ namespace Watcher
             HWLimits settings = GetSettings(serialNumber);
             if (settings != null)
             {
-                ReportProducer reportProducer = this;
                 string[] titleParts = new string[5] { "DEVICE: ", m_serialNumber, "   TOTAL STORAGE: ", null, null };
-                int hd = settings.hd;
-                titleParts[3] = hd.ToString();
+                titleParts[3] = settings.hd.ToString();
                 titleParts[4] = "MB";
-                reportProducer.TitleText = string.Concat(titleParts);
+                TitleText = string.Concat(titleParts);
             }
             else
             {
@@ -474,12 +463,11 @@ namespace Watcher
             LinePlot linePlot = new LinePlot();
             linePlot.DataSource = hdFree;
             linePlot.Color = Color.Red;
-            LinePlot linePlot2 = linePlot;
-            linePlot2.AbscissaData = timeStamps;
+            linePlot.AbscissaData = timeStamps;
             plotSurface2D.Clear();
             Grid grid = new Grid();
             grid.MajorGridPen = new Pen(Color.Gainsboro);
-            plotSurface2D.Add(linePlot2);
+            plotSurface2D.Add(linePlot);
             plotSurface2D.Title = "FREE STORAGE data for " + m_startTime.ToString() + " - " + m_endTime.ToString();
             plotSurface2D.YAxis1.Label = "[MByte]";
             plotSurface2D.YAxis1.NumberFormat = "{0:##00}";
@@ -546,13 +534,12 @@ namespace Watcher
             LinePlot linePlot = new LinePlot();
             linePlot.DataSource = errorFlags;
             linePlot.Color = Color.Red;
-            LinePlot linePlot2 = linePlot;
-            linePlot2.AbscissaData = timeStamps;
+            linePlot.AbscissaData = timeStamps;
             plotSurface2D.Clear();
             Grid grid = new Grid();
             grid.MajorGridPen = new Pen(Color.Gainsboro);
             plotSurface2D.Add(grid, PlotSurface2D.XAxisPosition.Bottom, PlotSurface2D.YAxisPosition.Left);
-            plotSurface2D.Add(linePlot2);
+            plotSurface2D.Add(linePlot);
             plotSurface2D.Title = "ERROR data for " + m_startTime.ToString() + " - " + m_endTime.ToString();
             plotSurface2D.YAxis1.Label = "ERROR on";
             plotSurface2D.YAxis1.WorldMax = 1.0;
