@@ -156,11 +156,9 @@ namespace Monitor
             {
                 int iNoOfLInes = 0;
                 richTextBoxInfo.Clear();
-                String check_String;
                 foreach (String line in AllLines)
                 {
-                    check_String = line;
-                    if (check_String.Contains(TextBoxFilter.Text))
+                    if (line.Contains(TextBoxFilter.Text))
                     {
                         RichTextBoxExtensions.AppendText(richTextBoxInfo,line, Filtering.GetLogLevelColor(line));
                     }
@@ -271,13 +269,11 @@ namespace Monitor
                 int iNoOfLInes = 0;
                 richTextBoxInfo.Clear();
                 StringBuilder strBuilder = new StringBuilder();
-                String check_String;
                 foreach (String line in AllLines)
                 {
-                    check_String = line;
                     if(TextBoxFilter.Text.Length>0)
                     { 
-                        if (check_String.Contains(TextBoxFilter.Text))
+                        if (line.Contains(TextBoxFilter.Text))
                         {
                             strBuilder.Append(line);
                         }
@@ -309,8 +305,7 @@ namespace Monitor
                 StringBuilder strBuilder = new StringBuilder();
                 foreach (String line in AllLines)
                 {
-                    String check_String = line;
-                    if ((comboBoxIP.Text == "ALL") || (check_String.StartsWith(comboBoxIP.Text + " ") || check_String.StartsWith("LOCAL ") && check_String.Contains(comboBoxIP.Text)))
+                    if ((comboBoxIP.Text == "ALL") || (line.StartsWith(comboBoxIP.Text + " ") || line.StartsWith("LOCAL ") && line.Contains(comboBoxIP.Text)))
                     {
                         strBuilder.Append(line);
                     }
