@@ -566,8 +566,6 @@ namespace Designer.Behaviours
 			var objLocation = m_thisControl.Location;
 			var objSize = m_thisControl.Size;
 
-			Control objControl = m_thisControl;
-
 			switch (m_selectedEdge)
 			{
 				case Edge.Left:
@@ -645,7 +643,7 @@ namespace Designer.Behaviours
 					m_thisControl.Location = new Point(objLocation.X,
 													   objLocation.Y + e.Y);
 					m_thisControl.Width = e.X;
-					m_thisControl.Height = objControl.Height - e.Y;
+					m_thisControl.Height = m_thisControl.Height - e.Y;
 					break;
 
 				case Edge.BottomLeft:

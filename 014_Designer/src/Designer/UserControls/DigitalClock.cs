@@ -57,8 +57,7 @@ namespace Designer.UserControls
         public void Repaint()
         {
             Text = DateTime.Now.AddMinutes(Offset).ToString(Use24h ? "HH:mm" : "h:mm tt");
-            var f = FontManager.Factory.FontFromTextParameters(MTextParameters);
-            Font = f;
+            Font = FontManager.Factory.FontFromTextParameters(MTextParameters);
             ForeColor = MTextParameters.Color;
 
             TextAlign = MTextParameters.CotainmentAlign();

@@ -138,9 +138,7 @@ namespace Designer.EventDriven.UserControls
 
                 Limits.CURRENT_EVENT_AUDIO++;
 
-                EventAudioControl localans = new EventAudioControl(bounds, z, audios, evDef, controlDesigner);
-           
-                AllControlls.Add(localans);
+                AllControlls.Add(new EventAudioControl(bounds, z, audios, evDef, controlDesigner));
 
             }
             return createcdIdentifier;

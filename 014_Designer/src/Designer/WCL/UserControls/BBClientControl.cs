@@ -60,8 +60,7 @@ namespace Designer.UserControls
     {
       InitializeComponent();
 
-      string str = name;
-      Text = Name = str;
+      Text = Name = name;
       m_zindex = zIndex;
       Bounds = bounds;
 
@@ -70,7 +69,7 @@ namespace Designer.UserControls
       DefaultBackground = BackgroundImage;
       BorderStyle = BorderStyle.FixedSingle;
 
-      m_behaviorController = new BehaviourController(str, str, form);
+      m_behaviorController = new BehaviourController(name, name, form);
 
       SetCommonAttributes();
       ControlProperties = new BBClientProps(this);

@@ -94,8 +94,7 @@ namespace Designer.UserControls
        if (Text.Length <= 0)
          Text = CONSTTEXT;
       
-      Font fa = Designer.Text.FontManager.Factory.FontFromTextParameters(MTextParameters);
-      Font = fa;
+      Font = Designer.Text.FontManager.Factory.FontFromTextParameters(MTextParameters);
       ForeColor = MTextParameters.Color;
       TextAlign = MTextParameters.CotainmentAlign();
     }
