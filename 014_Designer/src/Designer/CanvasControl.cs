@@ -10,7 +10,7 @@ using System.Xml;
 using System.IO;
 using AESEncryption;
 using Designer.XmlUtils;
-using Writers = LibCommon.CollectedExtensions;
+using CollectedExtensions = LibCommon.CollectedExtensions;
 using Interop = LibCommon.Interop;
 using NodaTime;
 using Timezone = NodaTime.TimeZones.TzdbZoneLocation;
@@ -137,7 +137,7 @@ namespace Designer.UserControls
                     if (CryptoUtils.IsEncripted(fileStream))
                     {
                         Interop.UseEncryption = true;
-                        var bytes = Writers.ReadAllBytes(fileStream);
+                        var bytes = CollectedExtensions.ReadAllBytes(fileStream);
                         text = Crypto.Instance.Decrypt(bytes);
                     }
                     else
@@ -415,7 +415,7 @@ namespace Designer.UserControls
             xdp.AddAttributeToNode(xdp.Root, "Notes", m_notes);
 
             string timeZone = m_timeZoneStr;
-            if (Writers.TryGetKey(TimeZonesDictionary, m_timeZoneStr, out timeZone))
+            if (CollectedExtensions.TryGetKey(TimeZonesDictionary, m_timeZoneStr, out timeZone))
             {
                 xdp.AddAttributeToNode(xdp.Root, "TimeZone", timeZone);
             }

@@ -38,19 +38,19 @@ namespace Designer.EventDriven.UserControls
             
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             int nameIndex = Limits.CURRENT_EVENT_AUDIO;
-            var myselfsufix = "event_audio" + nameIndex;
-            while (form != null && form.Controls.Find(myselfsufix, true).Length > 0)
-                myselfsufix = "event_audio" + (++nameIndex);
-            Text = Name = myselfsufix;
-            EventDef = new InfoEvent(myselfsufix);
-            Interop.AddEventName(myselfsufix, EventDef.CurrentIdentifier);
+            var controlName = "event_audio" + nameIndex;
+            while (form != null && form.Controls.Find(controlName, true).Length > 0)
+                controlName = "event_audio" + (++nameIndex);
+            Text = Name = controlName;
+            EventDef = new InfoEvent(controlName);
+            Interop.AddEventName(controlName, EventDef.CurrentIdentifier);
             
             BackgroundImage = Resources.EV_SpeakerGrey;
             BackgroundImageLayout = ImageLayout.Stretch;
             DefaultBackgroundImage = BackgroundImage;
             BorderStyle = BorderStyle.FixedSingle;
 
-            m_behaviorController = new BehaviourController(myselfsufix, myselfsufix, form);
+            m_behaviorController = new BehaviourController(controlName, controlName, form);
             m_zindex = 0;
             SetCommonAttributes();
             ControlProperties = new EventAudioProps(this);
@@ -66,8 +66,8 @@ namespace Designer.EventDriven.UserControls
         private EventAudioControl(Rectangle bounds, int zIndex, Dictionary<string, string> auduos, InfoEvent eventDef , ControlDesigner form)
         {
            InitializeComponent();
-           var myselfsufix = "event_audio" + Limits.CURRENT_EVENT_AUDIO;
-            Text = Name = myselfsufix;
+           var controlName = "event_audio" + Limits.CURRENT_EVENT_AUDIO;
+            Text = Name = controlName;
             
             m_zindex = zIndex;
             Bounds = bounds;
@@ -79,7 +79,7 @@ namespace Designer.EventDriven.UserControls
             BackgroundImageLayout = ImageLayout.Stretch;
             BorderStyle = BorderStyle.FixedSingle;
 
-            m_behaviorController = new BehaviourController(myselfsufix, myselfsufix, form);
+            m_behaviorController = new BehaviourController(controlName, controlName, form);
            
             SetCommonAttributes();
             ControlProperties = new EventAudioProps(this);
