@@ -137,11 +137,11 @@ namespace LibComms
                 try
                 {
                     string nm = readString(rdr);
-                    int gd = IPAddress.NetworkToHostOrder(rdr.ReadInt32());
-                    int dt = IPAddress.NetworkToHostOrder(rdr.ReadInt32());
-                    int lt = IPAddress.NetworkToHostOrder(rdr.ReadInt32());
-                    int sg = IPAddress.NetworkToHostOrder(rdr.ReadInt32());
-                    cls.Add(new BBClientInfo(nm , gd , dt , lt , sg));
+                    int left = IPAddress.NetworkToHostOrder(rdr.ReadInt32());
+                    int top = IPAddress.NetworkToHostOrder(rdr.ReadInt32());
+                    int width = IPAddress.NetworkToHostOrder(rdr.ReadInt32());
+                    int height = IPAddress.NetworkToHostOrder(rdr.ReadInt32());
+                    cls.Add(new BBClientInfo(nm , left , top , width , height));
                 }
                 catch (Exception x)
                 {
