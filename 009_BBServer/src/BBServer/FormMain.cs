@@ -561,7 +561,7 @@ namespace BBServer
             {
                 if (!String.IsNullOrEmpty(comboBoxIPAddress.Text))
                 {
-                    var client = BBClientInfo.getOneClientInf0(comboBoxIPAddress.Text, comboBoxName.Text);
+                    var client = BBClientInfo.getOneClientInfo(comboBoxIPAddress.Text, comboBoxName.Text);
                     comboBoxName.DataSource = BBClientInfo.getClientNames(comboBoxIPAddress.Text);
                 }
                 else
@@ -579,7 +579,7 @@ namespace BBServer
             {
                 if (!String.IsNullOrEmpty(comboBoxIPAddress.Text) && !String.IsNullOrEmpty(comboBoxName.Text))
                 {
-                    var info = BBClientInfo.getOneClientInf0(comboBoxIPAddress.Text, comboBoxName.Text);
+                    var info = BBClientInfo.getOneClientInfo(comboBoxIPAddress.Text, comboBoxName.Text);
                     if (info != null)
                     {
                         labelLocation.Text = "X:" + info.X.ToString() + " Y:" + info.Y.ToString();

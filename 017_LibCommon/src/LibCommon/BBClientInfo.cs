@@ -41,7 +41,7 @@ namespace LibCommon
             return clients.Select(c => c.Name).ToList();
         }
 
-        public static BBClientInfo getOneClientInf0(string ipAddress, string name)
+        public static BBClientInfo getOneClientInfo(string ipAddress, string name)
         {
             List<BBClientInfo> clients;
             if (!AllClients.TryGetValue(ipAddress, out clients) || clients == null)
