@@ -91,9 +91,9 @@ namespace LibYeti
             }
             catch (Exception e)
             {
-                var v1 = e.Message;
-                if (e.InnerException != null) v1 = e.InnerException.Message;
-                NegativeInfo(v1);
+                var message = e.Message;
+                if (e.InnerException != null) message = e.InnerException.Message;
+                NegativeInfo(message);
                 m_authorized = false;
                 return false;
             }
