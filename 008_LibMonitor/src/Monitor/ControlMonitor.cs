@@ -555,8 +555,8 @@ namespace Monitor
             if (IsmouseDown)
             {
                 string monitor_app = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Settings.Default.MonitorAppName);
-                FileInfo per = new FileInfo(monitor_app);
-                if (!per.Exists)return;
+                FileInfo monitorAppFile = new FileInfo(monitor_app);
+                if (!monitorAppFile.Exists)return;
                 Cursor.Current = Cursors.WaitCursor;
                 String argum = mousePosition.X.ToString() + "," + mousePosition.Y.ToString();
                 try
