@@ -38,6 +38,15 @@ namespace Designer.XmlUtils
 
 		public const int DEFAULT_ZINDEX = 0;
 
+		// prefix + index, or with the next index whose name no control of the designer holds yet
+		public static string FreeControlName(ControlDesigner form, string prefix, int index)
+		{
+			string name = prefix + index;
+			while (form != null && form.Controls.Find(name, true).Length > 0)
+				name = prefix + (++index);
+			return name;
+		}
+
 		public static string ReadMultilineText(string text)
 		{
 			// Replace any \n that weren't preceeded by a \r.

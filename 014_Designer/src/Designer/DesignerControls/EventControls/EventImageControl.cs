@@ -29,10 +29,7 @@ namespace Designer.EventDriven.UserControls
 
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
 
-			int nameIndex = Limits.CURRENT_EVENT_IMAGE;
-			String key_name = "event_image" + nameIndex;
-			while (form != null && form.Controls.Find(key_name, true).Length > 0)
-				key_name = "event_image" + (++nameIndex);
+			String key_name = DesignUtils.FreeControlName(form, "event_image", Limits.CURRENT_EVENT_IMAGE);
 
 			Text = Name = key_name;
 						

@@ -37,10 +37,7 @@ namespace Designer.EventDriven.UserControls
             InitializeComponent();
             
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-            int nameIndex = Limits.CURRENT_EVENT_AUDIO;
-            var controlName = "event_audio" + nameIndex;
-            while (form != null && form.Controls.Find(controlName, true).Length > 0)
-                controlName = "event_audio" + (++nameIndex);
+            var controlName = DesignUtils.FreeControlName(form, "event_audio", Limits.CURRENT_EVENT_AUDIO);
             Text = Name = controlName;
             EventDef = new InfoEvent(controlName);
             Interop.AddEventName(controlName, EventDef.CurrentIdentifier);

@@ -36,10 +36,7 @@ namespace Designer.EventDriven.UserControls
         {
             this.InitializeComponent();
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-            int nameIndex = Limits.CURRENT_EVENT_SLIDESHOW;
-            string name = "event_slideshow" + nameIndex.ToString();
-            while (form != null && form.Controls.Find(name, true).Length > 0)
-                name = "event_slideshow" + (++nameIndex).ToString();
+            string name = DesignUtils.FreeControlName(form, "event_slideshow", Limits.CURRENT_EVENT_SLIDESHOW);
             Text = Name = name;
             EventDef = new InfoEvent(name);
             Interval = 2;

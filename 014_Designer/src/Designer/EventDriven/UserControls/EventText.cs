@@ -59,10 +59,7 @@ namespace Designer.EventDriven.UserControls
         {
             InitializeComponent();
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-            int nameIndex = Limits.CURRENT_EVENT_TEXT;
-            string controlName = "event_text" + nameIndex;
-            while (form != null && form.Controls.Find(controlName, true).Length > 0)
-                controlName = "event_text" + (++nameIndex);
+            string controlName = DesignUtils.FreeControlName(form, "event_text", Limits.CURRENT_EVENT_TEXT);
             EventDef = new InfoEvent(controlName);
             Interop.AddEventName(controlName, EventDef.CurrentIdentifier);
             Text = Name = controlName;

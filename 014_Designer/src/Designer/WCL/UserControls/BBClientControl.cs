@@ -33,10 +33,7 @@ namespace Designer.UserControls
       InitializeComponent();
       SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
 
-      int nameIndex = Limits.CURRENT_BBOARD;
-      string str = "bbclient_" + nameIndex;
-      while (form != null && form.Controls.Find(str, true).Length > 0)
-        str = "bbclient_" + (++nameIndex);
+      string str = DesignUtils.FreeControlName(form, "bbclient_", Limits.CURRENT_BBOARD);
       Text = Name = str;
 
       BackgroundImage = Resources.BBoard;
