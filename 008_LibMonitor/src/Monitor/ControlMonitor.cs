@@ -305,7 +305,7 @@ namespace Monitor
                 StringBuilder strBuilder = new StringBuilder();
                 foreach (String line in AllLines)
                 {
-                    if ((comboBoxIP.Text == "ALL") || (line.StartsWith(comboBoxIP.Text + " ") || line.StartsWith("LOCAL ") && line.Contains(comboBoxIP.Text)))
+                    if ((comboBoxIP.Text == "ALL") || UISyncMonitor.IsOfScreen(line, comboBoxIP.Text))
                     {
                         strBuilder.Append(line);
                     }

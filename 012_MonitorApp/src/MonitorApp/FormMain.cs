@@ -388,7 +388,7 @@ namespace MonitorApp {
                 StringBuilder strBuilder = new StringBuilder();
 
                 foreach (var line in this.AllLines) {
-                    if ((this.comboBoxIPFilter.Text == "ALL") || (line.StartsWith(this.comboBoxIPFilter.Text + " ") || line.StartsWith("LOCAL ") && line.Contains(this.comboBoxIPFilter.Text))) {
+                    if ((this.comboBoxIPFilter.Text == "ALL") || UISyncMonitor.IsOfScreen(line, this.comboBoxIPFilter.Text)) {
                         strBuilder.Append(line);
                     }
                     ++linesCount;

@@ -72,10 +72,14 @@ namespace Monitor.Utils
             }
             string filter = m_monitor.TextBoxFilter.Text;
             string screen = m_comboBoxIP.Text;
-            if ((filter.Length > 0 && !line.Contains(filter)) || (screen.Length > 0 && screen != "ALL" && ipAddress != screen && !(ipAddress == "LOCAL" && line.Contains(screen))))
+            if ((filter.Length > 0 && !line.Contains(filter)) || (screen.Length > 0 && screen != "ALL" && !IsOfScreen(line, screen)))
                 return;
             m_monitor.richTextBoxInfo.AppendText(line, color);
         }
+
+        // a screen's line is shown under that screen only, a LOCAL line under each screen it names
+        public static bool IsOfScreen(string line, string screen) =>
+            line.StartsWith(screen + " ") || line.StartsWith("LOCAL ") && line.Contains(screen);
 
         public void MonitorUpdateImage(Image image)
         {
