@@ -98,7 +98,7 @@ namespace AESEncryption
 				stream.Position = 0;
 				byte[] decryptedBytes = new byte[stream.Length];
 				stream.Read(decryptedBytes, 0, decryptedBytes.Length);
-				return encoding.GetString(decryptedBytes);
+				return encoding.GetString(decryptedBytes).TrimEnd('\0');
 			}
 		}
 
