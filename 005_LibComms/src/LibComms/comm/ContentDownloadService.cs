@@ -378,21 +378,15 @@ namespace LibComms
                     this.MainUiSync.MainSetStatusFromDisplay(display.Address.ToString(), "Preparing media file...");
                 }
 
-                byte[] mediaData;
+                byte[] mediaData = new byte[0];
+                string error = "Media File is empty!";
                 try
                 {
                     mediaData = File.ReadAllBytes(filename);
                 }
                 catch (Exception e)
                 {
-                    foreach(DisplayDescriptor display in validDisplays)
-                    {
-                        this.MainUiSync.MainSetUploading(display.Address.ToString(), false);
-                        this.MainUiSync.MainSetStatusFromDisplay(display.Address.ToString(), "");
-                    }
-
-                    errorCallback.Invoke(new List<string>() { e.Message });
-                    return;
+                    error = e.Message;
                 }
                 if (mediaData.Count() > 0)
                 {
@@ -407,7 +401,7 @@ namespace LibComms
                         this.MainUiSync.MainSetStatusFromDisplay(display.Address.ToString(), "");
                     }
 
-                    errorCallback.Invoke(new List<string>() { "Media File is empty!" });
+                    errorCallback.Invoke(new List<string>() { error });
                 }
             });                        
         }
