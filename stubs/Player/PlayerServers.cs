@@ -100,7 +100,6 @@ namespace Player
                 case OP_CONFIG_GET:
                 case OP_LOG_GET:
                 case OP_SCREENSHOT_GET:
-                    reader.ReadBytes(3);    // these opcodes come as 4-byte little-endian integers
                     string file = op == OP_CONFIG_GET ? DesignFile : op == OP_LOG_GET ? LogFile : ScreenshotFile;
                     byte[] content = new byte[0];
                     locked(() => { if (File.Exists(file)) content = File.ReadAllBytes(file); });
@@ -110,7 +109,6 @@ namespace Player
                     if (content.Length > 0) reader.ReadByte();
                     break;
                 case OP_SCREENSHOT_TAKE:
-                    reader.ReadBytes(3);
                     locked(takeScreenshot);
                     break;
             }

@@ -21,10 +21,10 @@ namespace LibComms
         const byte OP_CHK_SPACE = 4;
         const byte OP_PACKAGE = 5;
         const byte OP_CHK_SPACE_MEDIA = 6;
-        private const int OP_CONFIG_GET = 11;
-        private const int OP_LOG_GET = 12;
-        private const int OP_SCREENSHOT_TAKE = 13;
-        private const int OP_SCREENSHOT_GET = 14;
+        private const byte OP_CONFIG_GET = 11;
+        private const byte OP_LOG_GET = 12;
+        private const byte OP_SCREENSHOT_TAKE = 13;
+        private const byte OP_SCREENSHOT_GET = 14;
 
         private const int BUFFER_LEN = 8192;
         private const int REPORT_AFTER = (1024 * 512);
