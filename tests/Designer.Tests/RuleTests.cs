@@ -74,6 +74,11 @@ namespace Designer.Tests
                 {
                     Assert.Null(host.Place("controlLocalNetwork", 300, 300));
                     Assert.StartsWith("Maximum of 1 Network Players", host.Said());
+                    // a removed event image that is not the last one: the next one takes a name no control holds
+                    var image = host.Place("controlEventImage", 10, 10);
+                    var kept = host.Place("controlEventImage", 50, 50);
+                    DesignerHost.Click(image, "toolStripMenuRemove_Click");
+                    Assert.NotEqual(kept.Name, host.Place("controlEventImage", 90, 90).Name);
                 }
             }
         }
